@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class testobj : MonoBehaviour {
+
+    void Awake () {
+        gameObject.SetActive(ShareClass.TestMode);
+	}
+}
