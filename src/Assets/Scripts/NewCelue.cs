@@ -1268,7 +1268,7 @@ public class NewCelue
     {
         int rand = UnityEngine.Random.Range(0, 1000) % 10;
 
-        List<SpinRewardItemBean> SpinReward2 = Usertype.Spin_Reward;
+        List<RewardItem> SpinReward2 = Usertype.Spin_Reward;
 
         int rewardArrLen = SpinReward2.Count;
         int idx = 0;
