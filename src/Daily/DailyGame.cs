@@ -1,5 +1,3 @@
-using Assets.Scripts.ads;
-using CYDEVEXToolkit.General;
 using DG.Tweening;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Assets.Scripts.ads;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.SceneManagement;

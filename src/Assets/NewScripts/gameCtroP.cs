@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Language;
-using Stores;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

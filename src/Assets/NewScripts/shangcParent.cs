@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using DG.Tweening;
 using Language;
-using Stores;
 using UnityEngine;
 using UnityEngine.UI;
 

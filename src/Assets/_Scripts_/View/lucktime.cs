@@ -1,4 +1,3 @@
-using CYDEVEXToolkit.General;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -2,7 +2,6 @@ using System;
 using Facebook.Unity;
 using ConfigUtility;
 using DG.Tweening;
-using Tapjoy;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;

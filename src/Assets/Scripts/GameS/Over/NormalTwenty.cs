@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using PlaySound;
+using static PlaySound;
 using Language;
 public class NormalTwenty : tanchuang
 {

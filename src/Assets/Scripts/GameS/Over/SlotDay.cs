@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using PlaySound;
+using static PlaySound;
 public class SlotDay : tanchuang
 {
     public RectTransform[] btn;

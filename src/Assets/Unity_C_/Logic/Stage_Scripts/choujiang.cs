@@ -4,10 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Language;
 using DG.Tweening;
-using RUISKit;
-using RUIS4;
-using PlaySound;
-using ElmeTix.UI;
+using static PlaySound;
 
 public class choujiang : tanchuang
 {

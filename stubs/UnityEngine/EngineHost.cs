@@ -1,0 +1,124 @@
+// NOT part of Unity: the host's API to the engine stand-in, for the player (player/) and the tests.
+// It resets the engine between in-process runs, sets the phone's settings and the hooks that stand for scene
+// files and prefabs, runs frames, delivers input and reads what is on screen.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+	public static class EngineHost
+	{
+		// Builds a scene's root objects and their scripts (scene name -> objects); serialized fields are filled after.
+		public static Action<string> SceneBuilder;
+		// Resources.Load of a prefab by path: an object made with MakePrefab.
+		public static Func<string, GameObject> PrefabLoader;
+		// Whether a serialized field holds a prefab (its object is only copied by Instantiate).
+		public static Func<FieldInfo, bool> IsPrefabField;
+		// The script a field's object (or prefab) must carry, or null for the field's own type.
+		public static Func<FieldInfo, Type> FieldScript;
+		// The server that every WWW request goes to, whatever host its URL names.
+		public static string ServerAddress = "http://127.0.0.1:8765";
+		// Errors and exceptions logged by the game (Debug.LogError, exceptions in scripts).
+		public static readonly List<string> Errors = new List<string>();
+
+		// Starts afresh: no objects, time 0, PlayerPrefs read again from dataPath, the given phone language.
+		public static void Reset(string dataPath, SystemLanguage language = SystemLanguage.English, int seed = 0)
+		{
+			Engine.Reset();
+			DG.Tweening.DOTween.Reset();
+			PlayerPrefs.Reset();
+			Resources.Reset();
+			Input.Reset();
+			EventSystem.system = null;
+			EventSystem.pointed = null;
+			Random.Reset(seed);
+			Time.timeScale = 1;
+			Errors.Clear();
+			Application.persistentDataPath = dataPath;
+			Application.systemLanguage = language;
+		}
+
+		// A prefab asset: an object outside the scene whose scripts never run; Instantiate copies it.
+		public static GameObject MakePrefab(string name, params Type[] scripts)
+		{
+			Engine.makingAsset++;
+			try { return new GameObject(name, scripts); }
+			finally { Engine.makingAsset--; }
+		}
+
+		public static void LoadScene(string name) => Engine.LoadNow(name);
+		public static string ActiveScene => SceneManager.GetActiveScene().name;
+		public static void RunFrames(int frames) { for (int i = 0; i < frames; i++) Engine.Frame(); }
+		public static void RunSeconds(float seconds) => RunFrames((int)Math.Ceiling(seconds / Engine.FrameTime));
+
+		// The objects of the scene (and those kept across scenes), depth first in sibling order.
+		public static IEnumerable<GameObject> Objects => Engine.AllObjects();
+		public static IEnumerable<GameObject> ActiveObjects => Engine.AllObjects().Where(g => g.activeInHierarchy);
+		public static string TextOf(GameObject go) => go.components.OfType<Text>().FirstOrDefault()?.text;
+
+		// ---- input for the next frame ----
+		public static void Key(KeyCode key) => Input.keysDown.Add(key);
+		public static void Pause(bool paused)
+		{
+			foreach (var m in Engine.behaviours.ToList()) if (!m.destroyed && m.awoken) Engine.Call(m, "OnApplicationPause", paused);
+		}
+
+		// Pointer down on an object: mouse and touch state, IPointerDownHandler up its parents, OnMouseDown.
+		public static void Press(GameObject go)
+		{
+			Pointer(go, TouchPhase.Began);
+			Input.down[0] = Input.held[0] = true;
+			Send<IPointerDownHandler>(go, (h, e) => h.OnPointerDown(e));
+			Mouse(go, "OnMouseDown");
+		}
+		// The held pointer moves onto another object: OnMouseEnter and IPointerEnterHandler there.
+		public static void Enter(GameObject go)
+		{
+			Pointer(go, TouchPhase.Moved);
+			Send<IPointerEnterHandler>(go, (h, e) => h.OnPointerEnter(e));
+			Mouse(go, "OnMouseEnter");
+		}
+		// Pointer up over an object: IPointerUpHandler, OnMouseUp on the pressed object, and a click if asked.
+		public static void Release(GameObject pressed, GameObject over, bool click)
+		{
+			Pointer(over ?? pressed, TouchPhase.Ended);
+			Input.held[0] = false; Input.up[0] = true;
+			if (pressed != null)
+			{
+				Send<IPointerUpHandler>(pressed, (h, e) => h.OnPointerUp(e));
+				Mouse(pressed, "OnMouseUp");
+			}
+			if (click && over != null) { Send<IPointerClickHandler>(over, (h, e) => h.OnPointerClick(e)); Mouse(over, "OnMouseUpAsButton"); }
+		}
+
+		static void Pointer(GameObject go, TouchPhase phase)
+		{
+			if (go != null) Input.mousePosition = go.transform.position;
+			EventSystem.pointed = go;
+			var touch = new Touch { position = Input.mousePosition, phase = phase };
+			if (Input.touchList.Count == 0) Input.touchList.Add(touch); else Input.touchList[0] = touch;
+		}
+		static void Send<T>(GameObject go, Action<T, PointerEventData> call) where T : class
+		{
+			for (var t = go.transform; t != null; t = t.parent)
+			{
+				var handlers = t.gameObject.components.OfType<T>().Where(h => !(h is Behaviour b) || b.isActiveAndEnabled).ToList();
+				if (handlers.Count == 0) continue;
+				var e = new PointerEventData(EventSystem.current) { position = Input.mousePosition, pointerPress = go, pointerEnter = go };
+				foreach (var h in handlers)
+					try { call(h, e); } catch (Exception ex) { Debug.LogException(ex); }
+				return;
+			}
+		}
+		static void Mouse(GameObject go, string message)
+		{
+			if (!go.activeInHierarchy) return;
+			foreach (var m in go.components.OfType<MonoBehaviour>().ToList()) if (m.isActiveAndEnabled) Engine.Call(m, message);
+		}
+	}
+}

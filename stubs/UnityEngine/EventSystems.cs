@@ -1,0 +1,44 @@
+// Stand-in for UnityEngine.EventSystems: the pointer handler interfaces, PointerEventData, RaycastResult and
+// EventSystem. The host delivers pointer events to the handlers (EngineHost.Press/Release/Enter).
+using System.Collections.Generic;
+
+namespace UnityEngine.EventSystems
+{
+	public interface IEventSystemHandler { }
+	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+
+	public class BaseEventData
+	{
+		public BaseEventData(EventSystem eventSystem) { }
+	}
+
+	public class PointerEventData : BaseEventData
+	{
+		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+		public Vector2 position { get; set; }
+		public GameObject pointerPress { get; set; }
+		public GameObject pointerEnter { get; set; }
+	}
+
+	public struct RaycastResult
+	{
+		public GameObject gameObject;
+	}
+
+	public class EventSystem : Behaviour
+	{
+		internal static GameObject pointed;
+		internal static EventSystem system;
+		public static EventSystem current => system != null ? system : system = Object.FindObjectOfType<EventSystem>() ?? new GameObject("EventSystem").AddComponent<EventSystem>();
+		// What the host's pointer is over (no geometry here: the object the host pressed).
+		public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+		{
+			if (pointed != null && pointed.activeInHierarchy) raycastResults.Add(new RaycastResult { gameObject = pointed });
+		}
+		public bool IsPointerOverGameObject() => pointed != null && pointed.activeInHierarchy;
+	}
+}

@@ -1,0 +1,21 @@
+// Stand-in for UnityEngine.SceneManagement: loading a scene destroys the old scene's objects (but those kept by
+// DontDestroyOnLoad) at the end of the frame and has the host build the new one (EngineHost.SceneBuilder).
+namespace UnityEngine.SceneManagement
+{
+	public struct Scene
+	{
+		public string name { get; internal set; }
+	}
+
+	public static class SceneManager
+	{
+		public static Scene GetActiveScene() => new Scene { name = Engine.activeScene };
+		public static void LoadScene(string sceneName) => Engine.loads.Add(new AsyncOperation { scene = sceneName, frame = -1 });
+		public static AsyncOperation LoadSceneAsync(string sceneName)
+		{
+			var op = new AsyncOperation { scene = sceneName, frame = Engine.frameCount };
+			Engine.loads.Add(op);
+			return op;
+		}
+	}
+}

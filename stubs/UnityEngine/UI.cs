@@ -1,0 +1,95 @@
+// Stand-in for UnityEngine.UI: Graphic, Text, Image, Selectable, Button (a click raises onClick when
+// interactable), ScrollRect, Scrollbar, the layout groups and LayoutRebuilder. They hold data; nothing draws.
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+	public class Graphic : Behaviour
+	{
+		[SerializeField] Color m_Color = Color.white;
+		public virtual Color color { get => m_Color; set => m_Color = value; }
+		public bool raycastTarget = true;
+		public RectTransform rectTransform => (RectTransform)transform;
+	}
+
+	public class MaskableGraphic : Graphic { }
+
+	public class Text : MaskableGraphic
+	{
+		[SerializeField] string m_Text = "";
+		public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
+		public int fontSize = 14;
+	}
+
+	public class Image : MaskableGraphic
+	{
+		public enum Type { Simple, Sliced, Tiled, Filled }
+		[SerializeField] Sprite m_Sprite;
+		public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
+		public float fillAmount = 1;
+		public Type type;
+		public void SetNativeSize() { }
+	}
+
+	[Serializable]
+	public struct SpriteState
+	{
+		public Sprite highlightedSprite, pressedSprite, disabledSprite;
+	}
+
+	public class Selectable : Behaviour
+	{
+		public bool interactable = true;
+		public SpriteState spriteState;
+		public Graphic targetGraphic;
+		public Image image { get => targetGraphic as Image ?? GetComponent<Image>(); set => targetGraphic = value; }
+		public bool IsInteractable() => interactable;
+	}
+
+	public class Button : Selectable, IPointerClickHandler
+	{
+		public class ButtonClickedEvent : UnityEvent { }
+		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+		public void OnPointerClick(PointerEventData eventData)
+		{
+			if (isActiveAndEnabled && interactable) onClick.Invoke();
+		}
+	}
+
+	public class Scrollbar : Selectable
+	{
+		public float value;
+		public float size;
+	}
+
+	public class ScrollRect : Behaviour
+	{
+		public RectTransform content;
+		public float verticalNormalizedPosition = 1;
+		public float horizontalNormalizedPosition;
+		public Vector2 normalizedPosition { get => new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); set { horizontalNormalizedPosition = value.x; verticalNormalizedPosition = value.y; } }
+	}
+
+	public class LayoutGroup : Behaviour
+	{
+		public RectOffset padding = new RectOffset();
+	}
+	public class HorizontalOrVerticalLayoutGroup : LayoutGroup
+	{
+		public float spacing;
+	}
+	public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+	public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+	public class GridLayoutGroup : LayoutGroup
+	{
+		public Vector2 cellSize = new Vector2(100, 100);
+		public Vector2 spacing;
+	}
+
+	public static class LayoutRebuilder
+	{
+		public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { }
+	}
+}
