@@ -145,7 +145,7 @@ namespace DG.Tweening
 				if (t.killed || !t.playing) continue;
 				if (t.target is UnityEngine.Object o && o == null) { t.killed = true; tweens.Remove(t); continue; }
 				t.elapsed += deltaTime;
-				t.Goto(t.elapsed);
+				try { t.Goto(t.elapsed); } catch (Exception e) { UnityEngine.Debug.LogException(e); }
 			}
 		}
 

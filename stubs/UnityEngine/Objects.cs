@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) => !IsNull(o);
 		public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public override bool Equals(object o) => o is Object u ? this == u : o == null && destroyed;
+		public override bool Equals(object o) => ReferenceEquals(this, o) || o == null && destroyed;
 		public override int GetHashCode() => base.GetHashCode();
 		public override string ToString() => name;
 
