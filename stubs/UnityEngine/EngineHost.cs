@@ -25,6 +25,8 @@ namespace UnityEngine
 		public static string ServerAddress = "http://127.0.0.1:8765";
 		// Errors and exceptions logged by the game (Debug.LogError, exceptions in scripts).
 		public static readonly List<string> Errors = new List<string>();
+		// Set when the game calls Application.Quit.
+		public static bool QuitRequested;
 
 		// Starts afresh: no objects, time 0, PlayerPrefs read again from dataPath, the given phone language.
 		public static void Reset(string dataPath, SystemLanguage language = SystemLanguage.English, int seed = 0)
@@ -39,6 +41,7 @@ namespace UnityEngine
 			Random.Reset(seed);
 			Time.timeScale = 1;
 			Errors.Clear();
+			QuitRequested = false;
 			Application.persistentDataPath = dataPath;
 			Application.systemLanguage = language;
 		}

@@ -24,6 +24,10 @@ namespace UnityEngine
 		public static SystemLanguage systemLanguage { get; internal set; } = SystemLanguage.English;
 		public static string persistentDataPath { get; internal set; } = "";
 		public static NetworkReachability internetReachability { get; internal set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+		public static string identifier => "com.crossword.bible.cookies.find.english";
+		public static void OpenURL(string url) => Console.Error.WriteLine("Application.OpenURL: " + url);
+		// The app asks to end: the host sees it in EngineHost.QuitRequested.
+		public static void Quit() { EngineHost.QuitRequested = true; }
 	}
 
 	public static class Screen
