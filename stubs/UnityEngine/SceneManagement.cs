@@ -10,7 +10,12 @@ namespace UnityEngine.SceneManagement
 	public static class SceneManager
 	{
 		public static Scene GetActiveScene() => new Scene { name = Engine.activeScene };
-		public static void LoadScene(string sceneName) => Engine.loads.Add(new AsyncOperation { scene = sceneName, frame = -1 });
+		// A direct load happens at the end of the frame and drops loads still waiting for activation.
+		public static void LoadScene(string sceneName)
+		{
+			Engine.loads.Clear();
+			Engine.loads.Add(new AsyncOperation { scene = sceneName, frame = -1 });
+		}
 		public static AsyncOperation LoadSceneAsync(string sceneName)
 		{
 			var op = new AsyncOperation { scene = sceneName, frame = Engine.frameCount };
