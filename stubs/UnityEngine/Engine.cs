@@ -159,16 +159,21 @@ namespace UnityEngine
 			foreach (var f in SerializedFields(c.GetType()))
 			{
 				if (f.GetValue(c) != null) continue;
-				var ft = f.FieldType;
-				object v = null;
-				if (ft == typeof(string)) v = "";
-				else if (ft.IsArray) v = Array.CreateInstance(ft.GetElementType(), 0);
-				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(ft);
-				else if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) v = FieldObject(c, f);
-				else if (typeof(ScriptableObject).IsAssignableFrom(ft) && !ft.IsAbstract) v = ScriptableObject.CreateInstance(ft);
-				else if (!typeof(Object).IsAssignableFrom(ft) && IsSerializableClass(ft)) v = Activator.CreateInstance(ft);
+				var v = EngineHost.FieldValue?.Invoke(f) ?? DefaultValue(c, f);
 				if (v != null) f.SetValue(c, v);
 			}
+		}
+
+		static object DefaultValue(Component c, FieldInfo f)
+		{
+			var ft = f.FieldType;
+			if (ft == typeof(string)) return "";
+			if (ft.IsArray) return Array.CreateInstance(ft.GetElementType(), 0);
+			if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(ft);
+			if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) return FieldObject(c, f);
+			if (typeof(ScriptableObject).IsAssignableFrom(ft) && !ft.IsAbstract) return ScriptableObject.CreateInstance(ft);
+			if (!typeof(Object).IsAssignableFrom(ft) && IsSerializableClass(ft)) return Activator.CreateInstance(ft);
+			return null;
 		}
 
 		static object FieldObject(Component owner, FieldInfo f)

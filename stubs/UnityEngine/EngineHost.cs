@@ -21,6 +21,8 @@ namespace UnityEngine
 		public static Func<FieldInfo, bool> IsPrefabField;
 		// The script a field's object (or prefab) must carry, or null for the field's own type.
 		public static Func<FieldInfo, Type> FieldScript;
+		// A value the scene file would hold for a serialized field (a sprite array, say), or null for the rules above.
+		public static Func<FieldInfo, object> FieldValue;
 		// The server that every WWW request goes to, whatever host its URL names.
 		public static string ServerAddress = "http://127.0.0.1:8765";
 		// Errors and exceptions logged by the game (Debug.LogError, exceptions in scripts).
@@ -55,6 +57,8 @@ namespace UnityEngine
 		}
 
 		public static void LoadScene(string name) => Engine.LoadNow(name);
+		// The app ends: Unity writes PlayerPrefs to disk on quit.
+		public static void Quit() => PlayerPrefs.Save();
 		public static string ActiveScene => SceneManager.GetActiveScene().name;
 		public static void RunFrames(int frames) { for (int i = 0; i < frames; i++) Engine.Frame(); }
 		public static void RunSeconds(float seconds) => RunFrames((int)Math.Ceiling(seconds / Engine.FrameTime));
