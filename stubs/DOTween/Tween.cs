@@ -6,9 +6,9 @@ using System.Collections.Generic;
 
 namespace DG.Tweening
 {
-	public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InExpo, OutExpo, InOutExpo, InCirc, OutCirc, InOutCirc, InBack, OutBack, InOutBack }
-	public enum LoopType { Restart, Yoyo, Incremental }
-	public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+	public enum Ease { Linear, OutQuad, InOutQuad, OutCubic, OutExpo, InOutCirc, OutBack }
+	public enum LoopType { Restart, Yoyo }
+	public enum RotateMode { Fast, FastBeyond360 }
 	public delegate void TweenCallback();
 	public delegate T DOGetter<out T>();
 	public delegate void DOSetter<in T>(T pNewValue);
@@ -81,7 +81,6 @@ namespace DG.Tweening
 			if (t.playing && !t.killed) { t.playing = false; t.onPause?.Invoke(); }
 			return t;
 		}
-		public static T Play<T>(this T t) where T : Tween { t.playing = true; return t; }
 		public static void Restart(this Tween t, bool includeDelay = true, float changeDelayTo = -1)
 		{
 			if (t.killed) return;
@@ -99,7 +98,7 @@ namespace DG.Tweening
 	{
 		readonly List<(float at, Tween tween)> items = new List<(float, Tween)>();
 		readonly List<(float at, TweenCallback callback)> callbacks = new List<(float, TweenCallback)>();
-		float lastAppend, lastPos = -1;
+		float lastPos = -1;
 
 		internal Sequence() { duration = 0; }
 		internal override void Startup() { }
@@ -124,9 +123,8 @@ namespace DG.Tweening
 			duration = Math.Max(duration, at + t.FullDuration);
 			return this;
 		}
-		public Sequence Append(Tween t) { lastAppend = duration; return Add(duration, t); }
+		public Sequence Append(Tween t) => Add(duration, t);
 		public Sequence Insert(float atPosition, Tween t) => Add(atPosition, t);
-		public Sequence Join(Tween t) => Add(lastAppend, t);
 		public Sequence AppendInterval(float interval) { duration += interval; return this; }
 		public Sequence AppendCallback(TweenCallback callback) { callbacks.Add((duration, callback)); return this; }
 	}

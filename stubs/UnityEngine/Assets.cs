@@ -35,7 +35,7 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public byte[] bytes { get; }
+		readonly byte[] bytes;
 		public string text => Encoding.UTF8.GetString(bytes);
 		internal TextAsset(byte[] bytes) { this.bytes = bytes; }
 	}
@@ -95,8 +95,6 @@ namespace UnityEngine
 	{
 		static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
 		public static string ToJson(object obj) => obj == null ? "" : JsonSerializer.Serialize(obj, obj.GetType(), options);
-		public static string ToJson(object obj, bool prettyPrint) => obj == null ? "" : JsonSerializer.Serialize(obj, obj.GetType(), new JsonSerializerOptions(options) { WriteIndented = prettyPrint });
 		public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
-		public static object FromJson(string json, Type type) => JsonSerializer.Deserialize(json, type, options);
 	}
 }

@@ -18,24 +18,20 @@ namespace UnityEngine
 			}
 		}
 		public Vector3 ScreenToWorldPoint(Vector3 position) => position;
-		public Vector3 WorldToScreenPoint(Vector3 position) => position;
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public float volume = 1;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
+		public void Play() { }
 		public void PlayOneShot(AudioClip clip) { }
-		public void Stop() { isPlaying = false; }
+		public void Stop() { }
 	}
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
 	}
 
 	public class Renderer : Component
@@ -59,19 +55,16 @@ namespace UnityEngine
 		public Vector2 size = Vector2.one;
 	}
 
-	public class Canvas : Behaviour { }
-
 	public class CanvasGroup : Component
 	{
 		public float alpha = 1;
 		public bool interactable = true;
-		public bool blocksRaycasts = true;
 	}
 
 	[System.Serializable]
 	public class RectOffset
 	{
-		public int left, right, top, bottom;
+		public int left;
 	}
 
 	public static class RectTransformUtility

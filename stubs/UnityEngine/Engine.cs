@@ -26,7 +26,7 @@ namespace UnityEngine
 		internal static float time, realtime, deltaTime;
 		internal static string activeScene = "";
 
-		internal class Invocation { public MonoBehaviour owner; public string method; public float due, repeat; }
+		internal class Invocation { public MonoBehaviour owner; public string method; public float due; }
 
 		internal static void Reset()
 		{
@@ -242,7 +242,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Object Instantiate(Object original, Transform parent, bool worldPositionStays, Vector3? position)
+		internal static Object Instantiate(Object original, Transform parent, bool worldPositionStays)
 		{
 			if (original is ScriptableObject so)
 			{
@@ -259,11 +259,11 @@ namespace UnityEngine
 				GameObject Clone(Transform st, Transform newParent)
 				{
 					var sg = st.gameObject;
-					var g = new GameObject(sg.name) { tag = sg.tag, layer = sg.layer, m_Active = sg.m_Active };
+					var g = new GameObject(sg.name) { tag = sg.tag, m_Active = sg.m_Active };
 					var t = (RectTransform)g.transform;
 					var s = (RectTransform)st;
 					t.localPosition = s.localPosition; t.localScale = s.localScale; t.localEulerAngles = s.localEulerAngles;
-					t.sizeDelta = s.sizeDelta; t.anchorMin = s.anchorMin; t.anchorMax = s.anchorMax; t.pivot = s.pivot;
+					t.sizeDelta = s.sizeDelta;
 					map[sg] = g; map[st] = t;
 					if (newParent != null) t.SetParent(newParent, false);
 					foreach (var c in sg.components)
@@ -283,7 +283,6 @@ namespace UnityEngine
 				foreach (var kv in map.ToList())
 					if (kv.Key is Component sc && !(sc is Transform)) CopyFields(sc, kv.Value, map);
 				if (parent != null) root.transform.SetParent(parent, worldPositionStays);
-				if (position.HasValue) root.transform.position = position.Value;
 			}
 			finally { building--; }
 			if (building == 0) Flush();
@@ -412,11 +411,9 @@ namespace UnityEngine
 		{
 			if (loads.Count == 0) return;
 			var op = loads[0];
-			op.progress = 0.9f;
 			if (!op.allowSceneActivation || op.frame == frameCount) return;
 			loads.RemoveAt(0);
 			LoadNow(op.scene);
-			op.progress = 1;
 			op.isDone = true;
 		}
 
@@ -425,7 +422,7 @@ namespace UnityEngine
 		internal static void Frame()
 		{
 			frameCount++;
-			deltaTime = FrameTime * Time.timeScale;
+			deltaTime = FrameTime;
 			time += deltaTime;
 			realtime += FrameTime;
 			foreach (var m in behaviours.ToList())
@@ -435,7 +432,7 @@ namespace UnityEngine
 			foreach (var i in invokes.ToList())
 			{
 				if (time < i.due || !invokes.Contains(i)) continue;
-				if (i.repeat < 0) invokes.Remove(i); else i.due += Math.Max(i.repeat, FrameTime);
+				invokes.Remove(i);
 				Call(i.owner, i.method);
 			}
 			RunCoroutines(false);

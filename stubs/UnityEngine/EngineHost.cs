@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace UnityEngine
@@ -41,7 +40,6 @@ namespace UnityEngine
 			EventSystem.system = null;
 			EventSystem.pointed = null;
 			Random.Reset(seed);
-			Time.timeScale = 1;
 			Errors.Clear();
 			QuitRequested = false;
 			Application.persistentDataPath = dataPath;
@@ -59,7 +57,7 @@ namespace UnityEngine
 		public static void LoadScene(string name) => Engine.LoadNow(name);
 		// The app ends: Unity writes PlayerPrefs to disk on quit.
 		public static void Quit() => PlayerPrefs.Save();
-		public static string ActiveScene => SceneManager.GetActiveScene().name;
+		public static string ActiveScene => Engine.activeScene;
 		public static void RunFrames(int frames) { for (int i = 0; i < frames; i++) Engine.Frame(); }
 		public static void RunSeconds(float seconds) => RunFrames((int)Math.Ceiling(seconds / Engine.FrameTime));
 
@@ -116,7 +114,7 @@ namespace UnityEngine
 			{
 				var handlers = t.gameObject.components.OfType<T>().Where(h => !(h is Behaviour b) || b.isActiveAndEnabled).ToList();
 				if (handlers.Count == 0) continue;
-				var e = new PointerEventData(EventSystem.current) { position = Input.mousePosition, pointerPress = go, pointerEnter = go };
+				var e = new PointerEventData(EventSystem.current) { position = Input.mousePosition };
 				foreach (var h in handlers)
 					try { call(h, e); } catch (Exception ex) { Debug.LogException(ex); }
 				return;

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.EventSystems: the pointer handler interfaces, PointerEventData, RaycastResult and
 // EventSystem. The host delivers pointer events to the handlers (EngineHost.Press/Release/Enter).
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.EventSystems
 {
@@ -20,8 +21,6 @@ namespace UnityEngine.EventSystems
 	{
 		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 		public Vector2 position { get; set; }
-		public GameObject pointerPress { get; set; }
-		public GameObject pointerEnter { get; set; }
 	}
 
 	public struct RaycastResult
@@ -33,7 +32,7 @@ namespace UnityEngine.EventSystems
 	{
 		internal static GameObject pointed;
 		internal static EventSystem system;
-		public static EventSystem current => system != null ? system : system = Object.FindObjectOfType<EventSystem>() ?? new GameObject("EventSystem").AddComponent<EventSystem>();
+		public static EventSystem current => system != null ? system : system = Engine.AllObjects().Where(g => g.activeInHierarchy).Select(g => g.components.OfType<EventSystem>().FirstOrDefault()).FirstOrDefault(e => e != null) ?? new GameObject("EventSystem").AddComponent<EventSystem>();
 		// What the host's pointer is over (no geometry here: the object the host pressed).
 		public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
 		{

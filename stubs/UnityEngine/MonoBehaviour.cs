@@ -23,14 +23,7 @@ namespace UnityEngine
 		public void StopCoroutine(Coroutine routine) => Engine.coroutines.Remove(routine);
 		public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
 
-		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, repeat = -1 });
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, repeat = repeatRate });
-		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
-		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
-		public bool IsInvoking() => Engine.invokes.Exists(i => i.owner == this);
-		public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.owner == this && i.method == methodName);
-
-		public static void print(object message) => Debug.Log(message);
+		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time });
 	}
 
 	public class YieldInstruction { }
@@ -66,7 +59,6 @@ namespace UnityEngine
 		internal string scene;
 		internal int frame;
 		public bool isDone { get; internal set; }
-		public float progress { get; internal set; }
 		public bool allowSceneActivation { get; set; } = true;
 	}
 }

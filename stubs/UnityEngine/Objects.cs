@@ -20,12 +20,9 @@ namespace UnityEngine
 		public override int GetHashCode() => base.GetHashCode();
 		public override string ToString() => name;
 
-		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Instantiate(original, null, false, null);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Instantiate(original, parent, false, null);
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Engine.Instantiate(original, parent, worldPositionStays, null);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Instantiate(original, null, false, position);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Instantiate(original, parent, false, position);
-		public static Object Instantiate(Object original) => Engine.Instantiate(original, null, false, null);
+		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Instantiate(original, null, false);
+		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Instantiate(original, parent, false);
+		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Engine.Instantiate(original, parent, worldPositionStays);
 
 		public static void Destroy(Object obj) => Engine.Destroy(obj, 0);
 		public static void Destroy(Object obj, float t) => Engine.Destroy(obj, t);
@@ -35,7 +32,6 @@ namespace UnityEngine
 			var go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go != null) go.transform.root.gameObject.keep = true;
 		}
-		public static T FindObjectOfType<T>() where T : Object => Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
 	}
 
 	public class GameObject : Object
@@ -43,7 +39,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool m_Active = true, keep, asset;
 		public string tag { get; set; } = "Untagged";
-		public int layer { get; set; }
 		public Transform transform { get; }
 		public GameObject gameObject => this;
 
@@ -78,27 +73,15 @@ namespace UnityEngine
 
 		// A component the object lacks is added (the scene would have put it there).
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-		public Component GetComponent(Type type)
+		internal Component GetComponent(Type type)
 		{
 			var c = components.FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
 			if (c == null && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) c = AddComponent(type);
 			return c;
 		}
-		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>(false).FirstOrDefault();
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-		public T[] GetComponentsInChildren<T>(bool includeInactive) =>
-			Engine.Tree(transform).Where(t => includeInactive || t.gameObject.activeInHierarchy)
-				.SelectMany(t => t.gameObject.components).OfType<T>().ToArray();
-		public T GetComponentInParent<T>()
-		{
-			for (var t = transform; t != null; t = t.parent)
-				foreach (var c in t.gameObject.components) if (c is T r) return r;
-			return default;
-		}
 
 		public static GameObject Find(string name) => Engine.Find(name);
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.AllObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
-		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 	}
 
 	public class Component : Object
@@ -109,11 +92,6 @@ namespace UnityEngine
 		public override string name { get => go.name; set => go.name = value; }
 		public string tag { get => go.tag; set => go.tag = value; }
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type type) => go.GetComponent(type);
-		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-		public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>(false);
-		public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
 		public bool CompareTag(string t) => go.tag == t;
 	}
 

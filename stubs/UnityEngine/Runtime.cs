@@ -5,8 +5,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11 }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 	public enum SystemLanguage
 	{
 		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
@@ -14,8 +14,8 @@ namespace UnityEngine
 		Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish,
 		Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
 	}
-	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { None = 0, Escape = 27 }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public static class Application
 	{
@@ -23,7 +23,7 @@ namespace UnityEngine
 		public static bool isEditor => false;
 		public static SystemLanguage systemLanguage { get; internal set; } = SystemLanguage.English;
 		public static string persistentDataPath { get; internal set; } = "";
-		public static NetworkReachability internetReachability { get; internal set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string identifier => "com.crossword.bible.cookies.find.english";
 		public static void OpenURL(string url) => Console.Error.WriteLine("Application.OpenURL: " + url);
 		// The app asks to end: the host sees it in EngineHost.QuitRequested.
@@ -40,25 +40,20 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime => Engine.deltaTime;
-		public static float unscaledDeltaTime => Engine.FrameTime;
 		public static float time => Engine.time;
 		public static float realtimeSinceStartup => Engine.realtime;
-		public static int frameCount => Engine.frameCount;
-		public static float timeScale { get; set; } = 1;
 	}
 
 	// Log lines go to standard error; exceptions and errors are also kept for the host (EngineHost.Errors).
 	public static class Debug
 	{
 		public static void Log(object message) => Console.Error.WriteLine(message);
-		public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + message);
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); EngineHost.Errors.Add(message?.ToString()); }
 		public static void LogException(Exception e) { Console.Error.WriteLine("Exception: " + e); EngineHost.Errors.Add(e.ToString()); }
 	}
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -84,7 +79,7 @@ namespace UnityEngine
 			for (int i = touchList.Count - 1; i >= 0; i--)
 			{
 				var t = touchList[i];
-				if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) touchList.RemoveAt(i);
+				if (t.phase == TouchPhase.Ended) touchList.RemoveAt(i);
 				else { t.phase = TouchPhase.Stationary; touchList[i] = t; }
 			}
 		}

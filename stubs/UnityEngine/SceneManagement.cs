@@ -2,14 +2,8 @@
 // DontDestroyOnLoad) at the end of the frame and has the host build the new one (EngineHost.SceneBuilder).
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene
-	{
-		public string name { get; internal set; }
-	}
-
 	public static class SceneManager
 	{
-		public static Scene GetActiveScene() => new Scene { name = Engine.activeScene };
 		// A direct load happens at the end of the frame and drops loads still waiting for activation.
 		public static void LoadScene(string sceneName)
 		{

@@ -16,7 +16,7 @@ namespace UnityEngine
 		public Vector3 localEulerAngles { get; set; }
 
 		public Transform parent { get => m_Parent; set => SetParent(value, true); }
-		public Transform root { get { var t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
+		internal Transform root { get { var t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 		public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
@@ -74,9 +74,9 @@ namespace UnityEngine
 			double r = deg * Math.PI / 180, c = Math.Cos(r), s = Math.Sin(r);
 			return new Vector3((float)(v.x * c - v.y * s), (float)(v.x * s + v.y * c), v.z);
 		}
-		public Vector3 lossyScale => m_Parent == null ? localScale : Vector3.Scale(m_Parent.lossyScale, localScale);
-		public Vector3 TransformPoint(Vector3 p) => position + RotZ(eulerAngles.z, Vector3.Scale(lossyScale, p));
-		public Vector3 InverseTransformPoint(Vector3 w)
+		internal Vector3 lossyScale => m_Parent == null ? localScale : Vector3.Scale(m_Parent.lossyScale, localScale);
+		internal Vector3 TransformPoint(Vector3 p) => position + RotZ(eulerAngles.z, Vector3.Scale(lossyScale, p));
+		internal Vector3 InverseTransformPoint(Vector3 w)
 		{
 			var v = RotZ(-eulerAngles.z, w - position);
 			var s = lossyScale;
@@ -87,31 +87,28 @@ namespace UnityEngine
 			get => m_Parent == null ? localPosition : m_Parent.TransformPoint(localPosition);
 			set => localPosition = m_Parent == null ? value : m_Parent.InverseTransformPoint(value);
 		}
-		public Vector3 eulerAngles
+		internal Vector3 eulerAngles
 		{
 			get => m_Parent == null ? localEulerAngles : m_Parent.eulerAngles + localEulerAngles;
 			set => localEulerAngles = m_Parent == null ? value : value - m_Parent.eulerAngles;
 		}
-		public Quaternion localRotation { get => Quaternion.Euler(localEulerAngles); set => localEulerAngles = value.euler; }
-		public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.euler; }
+		public Quaternion rotation { get => new Quaternion { euler = eulerAngles }; set => eulerAngles = value.euler; }
 	}
 
 	public class RectTransform : Transform
 	{
 		public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
-		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
 		public Vector2 anchoredPosition
 		{
 			get => new Vector2(localPosition.x, localPosition.y);
 			set => localPosition = new Vector3(value.x, value.y, localPosition.z);
 		}
+		// The pivot is the centre: the lower left corner moves, the upper right one stays.
 		public Vector2 offsetMin
 		{
-			get => anchoredPosition - Vector2.Scale(sizeDelta, pivot);
-			set { var d = value - offsetMin; sizeDelta -= d; anchoredPosition += Vector2.Scale(d, Vector2.one - pivot); }
+			get => anchoredPosition - sizeDelta / 2;
+			set { var d = value - offsetMin; sizeDelta -= d; anchoredPosition += d / 2; }
 		}
-		public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
+		public Rect rect => new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y);
 	}
 }

@@ -10,7 +10,6 @@ namespace UnityEngine.UI
 	{
 		[SerializeField] Color m_Color = Color.white;
 		public virtual Color color { get => m_Color; set => m_Color = value; }
-		public bool raycastTarget = true;
 		public RectTransform rectTransform => (RectTransform)transform;
 	}
 
@@ -25,12 +24,9 @@ namespace UnityEngine.UI
 
 	public class Image : MaskableGraphic
 	{
-		public enum Type { Simple, Sliced, Tiled, Filled }
 		[SerializeField] Sprite m_Sprite;
 		public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
 		public float fillAmount = 1;
-		public Type type;
-		public void SetNativeSize() { }
 	}
 
 	[Serializable]
@@ -43,9 +39,6 @@ namespace UnityEngine.UI
 	{
 		public bool interactable = true;
 		public SpriteState spriteState;
-		public Graphic targetGraphic;
-		public Image image { get => targetGraphic as Image ?? GetComponent<Image>(); set => targetGraphic = value; }
-		public bool IsInteractable() => interactable;
 	}
 
 	public class Button : Selectable, IPointerClickHandler
@@ -66,26 +59,16 @@ namespace UnityEngine.UI
 
 	public class ScrollRect : Behaviour
 	{
-		public RectTransform content;
-		public float verticalNormalizedPosition = 1;
-		public float horizontalNormalizedPosition;
-		public Vector2 normalizedPosition { get => new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); set { horizontalNormalizedPosition = value.x; verticalNormalizedPosition = value.y; } }
 	}
 
 	public class LayoutGroup : Behaviour
 	{
 		public RectOffset padding = new RectOffset();
 	}
-	public class HorizontalOrVerticalLayoutGroup : LayoutGroup
-	{
-		public float spacing;
-	}
-	public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-	public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+	public class VerticalLayoutGroup : LayoutGroup { }
 	public class GridLayoutGroup : LayoutGroup
 	{
 		public Vector2 cellSize = new Vector2(100, 100);
-		public Vector2 spacing;
 	}
 
 	public static class LayoutRebuilder
