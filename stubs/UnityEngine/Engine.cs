@@ -30,6 +30,8 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
+			// the last run's objects are gone: the game's static references to them compare equal to null
+			foreach (var g in AllObjects().ToList()) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
 			roots = new List<Transform>(); behaviours = new List<MonoBehaviour>(); coroutines = new List<Coroutine>();
 			invokes = new List<Invocation>(); destroys = new List<(Object, float)>(); queued = new List<MonoBehaviour>();
 			toFill = new List<Component>(); filling = new List<FieldInfo>(); loads = new List<AsyncOperation>();

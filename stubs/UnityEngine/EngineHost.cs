@@ -65,6 +65,8 @@ namespace UnityEngine
 		public static IEnumerable<GameObject> Objects => Engine.AllObjects();
 		public static IEnumerable<GameObject> ActiveObjects => Engine.AllObjects().Where(g => g.activeInHierarchy);
 		public static string TextOf(GameObject go) => go.components.OfType<Text>().FirstOrDefault()?.text;
+		// The components an object carries (GetComponent would add a missing one).
+		public static IEnumerable<Component> ComponentsOf(GameObject go) => go.components.Where(c => !c.destroyed);
 
 		// ---- input for the next frame ----
 		public static void Key(KeyCode key) => Input.keysDown.Add(key);

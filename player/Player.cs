@@ -1,0 +1,196 @@
+// The host (Unity's part, not the game's): boots the game's first scene, runs the frame loop, delivers the
+// typed commands (the user's taps) and tells what changed on screen. The scenes and prefabs are in Scenes.cs.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+public class Player
+{
+	// Seconds of frames run after each command (the popups' and buttons' animations end) and at the boot
+	// (the boot scene, then the start screen with its splash).
+	public const float Settle = 1f, BootTime = 4f;
+
+	View shown = new View();
+	// What the boot or the last command printed.
+	public string Output { get; private set; }
+	// The app has ended (quit, or the game asked to end).
+	public bool Ended { get; private set; }
+
+	// Starts the game afresh: PlayerPrefs in dataDir, the phone's language.
+	public static Player Boot(string dataDir, SystemLanguage language = SystemLanguage.English)
+	{
+		EngineHost.Reset(dataDir, language);
+		Scenes.Install();
+		var p = new Player();
+		EngineHost.LoadScene(Scenes.First);
+		EngineHost.RunSeconds(BootTime);
+		p.Output = p.Changes();
+		return p;
+	}
+
+	// One typed command; returns what changed on screen (or what `show` lists).
+	public string Run(string line)
+	{
+		var words = Split(line);
+		if (words.Count == 0 || Ended) return Output = "";
+		var args = words.Skip(1).ToArray();
+		string error = null;
+		switch (words[0])
+		{
+			case "call": error = Call(args); break;
+			case "tap": error = Tap(args.FirstOrDefault()); break;
+			case "swipe": error = Swipe(args.FirstOrDefault() ?? ""); break;
+			case "back": EngineHost.Key(KeyCode.Escape); EngineHost.RunSeconds(Settle); break;
+			case "pause": EngineHost.Pause(true); break;
+			case "resume": EngineHost.Pause(false); EngineHost.RunSeconds(Settle); break;
+			case "wait":
+				if (args.Length == 1 && float.TryParse(args[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var s)) EngineHost.RunSeconds(s);
+				else error = "wait SECONDS";
+				break;
+			case "show": return Output = Show(args.FirstOrDefault());
+			case "quit": EngineHost.Quit(); Ended = true; return Output = "quit";
+			default: error = "unknown command: " + words[0]; break;
+		}
+		var sb = new StringBuilder(error == null ? "" : "! " + error + "\n");
+		sb.Append(Changes());
+		if (EngineHost.QuitRequested) { EngineHost.Quit(); Ended = true; sb.Append("quit\n"); }
+		return Output = sb.ToString();
+	}
+
+	// `call Script.method args`: the tap on a button wired to that public method of the live script.
+	static string Call(string[] args)
+	{
+		var parts = args.FirstOrDefault()?.Split('.');
+		if (parts?.Length != 2) return "call Script.method [args]";
+		var type = Scenes.Script(parts[0]);
+		if (type == null) return "no script " + parts[0];
+		var values = args.Skip(1).ToArray();
+		var method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+			.FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == values.Length);
+		if (method == null) return $"no public {parts[1]} with {values.Length} argument(s) in {parts[0]}";
+		var target = method.IsStatic ? null : Live(type);
+		if (!method.IsStatic && target == null) return "no live " + parts[0] + " on screen";
+		object[] converted;
+		try { converted = method.GetParameters().Select((p, i) => Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray(); }
+		catch (Exception e) { return e.Message; }
+		try { method.Invoke(target, converted); }
+		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+		EngineHost.RunSeconds(Settle);
+		return null;
+	}
+
+	static Component Live(Type type) =>
+		EngineHost.ActiveObjects.SelectMany(EngineHost.ComponentsOf).FirstOrDefault(c => type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled));
+
+	// `tap NAME`: pointer down, up and click on the active object of that name (or path a/b).
+	static string Tap(string name)
+	{
+		var go = Find(name);
+		if (go == null) return "nothing named " + name + " on screen";
+		EngineHost.Press(go);
+		EngineHost.RunFrames(1);
+		EngineHost.Release(go, go, true);
+		EngineHost.RunSeconds(Settle);
+		return null;
+	}
+
+	static GameObject Find(string name) =>
+		name == null ? null : EngineHost.ActiveObjects.FirstOrDefault(g => g.name == name || Path(g).EndsWith("/" + name));
+
+	// `swipe LETTERS`: press the wheel's key of the first letter, move over the keys of the others, release.
+	static string Swipe(string letters)
+	{
+		var keyType = Scenes.Script("KeyParent");
+		var keys = EngineHost.ActiveObjects.SelectMany(EngineHost.ComponentsOf).Where(c => keyType != null && keyType.IsInstanceOfType(c)).ToList();
+		var path = new List<GameObject>();
+		foreach (var letter in letters)
+		{
+			var key = keys.FirstOrDefault(k => string.Equals((string)keyType.GetProperty("tvalue").GetValue(k), letter.ToString(), StringComparison.OrdinalIgnoreCase));
+			if (key == null) return "no key " + letter + " on the wheel";
+			keys.Remove(key);
+			path.Add(key.gameObject);
+		}
+		if (path.Count == 0) return "swipe LETTERS";
+		EngineHost.Press(path[0]);
+		EngineHost.RunFrames(1);
+		foreach (var go in path.Skip(1)) { EngineHost.Enter(go); EngineHost.RunFrames(1); }
+		EngineHost.Release(path[0], path[path.Count - 1], false);
+		EngineHost.RunSeconds(Settle);
+		return null;
+	}
+
+	// `show [NAME]`: the active objects (under NAME), indented, with their scripts and texts.
+	static string Show(string name)
+	{
+		var sb = new StringBuilder();
+		var roots = name == null ? EngineHost.ActiveObjects.Where(g => g.transform.parent == null) : new[] { Find(name) }.Where(g => g != null);
+		void Walk(GameObject g, int depth)
+		{
+			var scripts = EngineHost.ComponentsOf(g).Where(c => !(c is Transform)).Select(c => c.GetType().Name);
+			var text = EngineHost.TextOf(g);
+			sb.Append(' ', depth * 2).Append(g.name);
+			if (scripts.Any()) sb.Append(" [").Append(string.Join(", ", scripts)).Append(']');
+			if (!string.IsNullOrEmpty(text)) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+			sb.Append('\n');
+			for (int i = 0; i < g.transform.childCount; i++)
+				if (g.transform.GetChild(i).gameObject.activeInHierarchy) Walk(g.transform.GetChild(i).gameObject, depth + 1);
+		}
+		foreach (var r in roots) Walk(r, 0);
+		return sb.Length == 0 ? "nothing named " + name + " on screen\n" : sb.ToString();
+	}
+
+	// What is on screen: the scene, the open popups, the texts shown (by object path).
+	class View
+	{
+		public string scene = "";
+		public List<string> popups = new List<string>();
+		public Dictionary<string, string> texts = new Dictionary<string, string>();
+	}
+
+	static View Look()
+	{
+		var popup = Scenes.Script("tanchuang");
+		var s = new View { scene = EngineHost.ActiveScene };
+		foreach (var g in EngineHost.ActiveObjects)
+		{
+			if (popup != null && EngineHost.ComponentsOf(g).Any(popup.IsInstanceOfType)) s.popups.Add(g.name.Replace("(Clone)", ""));
+			var text = EngineHost.TextOf(g);
+			if (!string.IsNullOrEmpty(text)) s.texts[Path(g)] = text;
+		}
+		return s;
+	}
+
+	// Lines: "scene NAME", "popups A, B" (or "popups none"), "PATH: text" for each text shown anew or changed,
+	// "PATH: -" for a text no longer shown (in the same scene).
+	string Changes()
+	{
+		var now = Look();
+		var sb = new StringBuilder();
+		bool newScene = now.scene != shown.scene;
+		if (newScene) sb.Append("scene ").Append(now.scene).Append('\n');
+		if (!now.popups.SequenceEqual(shown.popups)) sb.Append("popups ").Append(now.popups.Count == 0 ? "none" : string.Join(", ", now.popups)).Append('\n');
+		foreach (var kv in now.texts)
+			if (!shown.texts.TryGetValue(kv.Key, out var old) || old != kv.Value) sb.Append(kv.Key).Append(": ").Append(kv.Value.Replace("\n", "\\n")).Append('\n');
+		if (!newScene)
+			foreach (var k in shown.texts.Keys.Where(k => !now.texts.ContainsKey(k))) sb.Append(k).Append(": -\n");
+		shown = now;
+		return sb.ToString();
+	}
+
+	static string Path(GameObject g) => g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;
+
+	// Words split at spaces; "a quoted string" is one word.
+	static List<string> Split(string line)
+	{
+		var words = new List<string>();
+		var parts = (line ?? "").Split('"');
+		for (int i = 0; i < parts.Length; i++)
+			if (i % 2 == 1) words.Add(parts[i]);
+			else words.AddRange(parts[i].Split((char[])null, StringSplitOptions.RemoveEmptyEntries));
+		return words;
+	}
+}

@@ -1,0 +1,120 @@
+// What Unity's scene files and prefabs would tell, and nothing else: each scene's root objects and the scripts they
+// carry, the prefabs' scripts, the fields whose object must carry a particular script, the values a scene holds.
+// The engine stand-in fills every other serialized field with a new child object (see ../shared/DESIGN.md).
+//
+// A scene is the static method of Scenes named like it (add one, in its own file if you like: partial class).
+// Objects: O(name, parts...), a part being a script's name or a child object made with O.
+// The tables below are keyed "Script.field" (the field's declaring class) or by prefab name: keep them sorted.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+static partial class Scenes
+{
+	public const string First = "Loading";
+
+	// Prefab name (Resources "Prefabs/NAME") -> its script, where it isn't the script named like the prefab (case aside).
+	static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
+	{
+		["quit"] = "quitPanl",
+	};
+
+	// "Script.field" -> the script the field's object (or prefab) carries, where it isn't the field's own type.
+	static readonly Dictionary<string, string> FieldScripts = new Dictionary<string, string>
+	{
+		["Startcontrol.Taskbtn"] = "taskbtnParent",
+		["Startcontrol.dailybtnobj"] = "Dailybtn",
+		["Theme_start.Taskbtn"] = "themeTaskbtn",
+		["Theme_start.dailybtnobj"] = "Dailybtn",
+		["Theme_start.fbbtn"] = "Fbbtn",
+		["Theme_start.jinbiscbtn"] = "scjinbi",
+		["Theme_start.specialbtn"] = "Special",
+		["Theme_start.suyebtn"] = "suye",
+	};
+
+	// "Script.field" of a prefab (only copied by Instantiate, never in the scene itself).
+	static readonly HashSet<string> PrefabFields = new HashSet<string>
+	{
+		"testEvent.prb",
+	};
+
+	// "Script.field" -> the value the scene file holds (a sprite array, say), where the default rules don't fit.
+	static readonly Dictionary<string, Func<object>> FieldValues = new Dictionary<string, Func<object>>
+	{
+	};
+
+	// ---- the scenes ----
+
+	// The boot: the persistent objects (kept across scenes by PreLoading). Their Start runs in this order (Unity's
+	// script execution order): PreLoading starts the game after AD, PlaySound and UnityInAppsIntegration are set up.
+	static void Loading()
+	{
+		O("Persistent", O("AD", "AD"), O("PlaySound", "PlaySound"), O("UnityInAppsIntegration", "UnityInAppsIntegration"),
+			O("tuisong", "tuisong"), O("testEvent", "testEvent"), O("BgmController", "BgmController"), O("PreLoading", "PreLoading"),
+			O("jiluActivetime", "jiluActivetime"));
+	}
+
+	// The classic look's start screen.
+	static void Start()
+	{
+		MainCamera();
+		O("Canvas", O("suye", "suye"), O("jinbisc", "scjinbi"), O("Special", "Special"), O("Adbtn", "Adbtn"), O("fbbtn", "Fbbtn"), "Startcontrol");
+	}
+
+	// The themes' start screen: the splash, then the start screen.
+	static void Start2()
+	{
+		MainCamera();
+		O("Canvas", O("Adbtn", "Adbtn"), "Theme_start");
+	}
+
+	// ---- the host's side of the tables ----
+
+	static GameObject MainCamera() => O("Main Camera", "Camera", "SceneFadeInOut").Tagged("MainCamera");
+	static GameObject Tagged(this GameObject go, string tag) { go.tag = tag; return go; }
+
+	// An object of the scene: its children (made first) and scripts, in the order given.
+	static GameObject O(string name, params object[] parts)
+	{
+		var go = new GameObject(name);
+		foreach (var part in parts)
+			if (part is GameObject child) child.transform.SetParent(go.transform, false);
+			else go.AddComponent(Script((string)part) ?? throw new ArgumentException("no script " + part));
+		return go;
+	}
+
+	static Dictionary<string, Type> scripts;
+	// A script (or engine component) by its class name.
+	public static Type Script(string name)
+	{
+		scripts ??= new[] { "Game", "Stubs" }.Select(Assembly.Load).SelectMany(a => a.GetTypes())
+			.Where(t => typeof(Component).IsAssignableFrom(t)).GroupBy(t => t.Name).ToDictionary(g => g.Key, g => g.First());
+		return scripts.TryGetValue(name, out var t) ? t : null;
+	}
+
+	static string Key(FieldInfo f) => f.DeclaringType.Name + "." + f.Name;
+
+	// Sets the engine's hooks to these tables.
+	public static void Install()
+	{
+		EngineHost.SceneBuilder = name =>
+		{
+			var scene = typeof(Scenes).GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic, Type.EmptyTypes);
+			if (scene == null) Debug.LogError("the player has no scene " + name);
+			else scene.Invoke(null, null);
+		};
+		EngineHost.PrefabLoader = path =>
+		{
+			var name = path.Substring(path.LastIndexOf('/') + 1);
+			var script = Prefabs.TryGetValue(name, out var s) ? Script(s)
+				: scripts.Values.FirstOrDefault(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && typeof(MonoBehaviour).IsAssignableFrom(t));
+			return EngineHost.MakePrefab(name, script == null ? Type.EmptyTypes : new[] { script });
+		};
+		EngineHost.IsPrefabField = f => PrefabFields.Contains(Key(f));
+		EngineHost.FieldScript = f => FieldScripts.TryGetValue(Key(f), out var s) ? Script(s) : null;
+		EngineHost.FieldValue = f => FieldValues.TryGetValue(Key(f), out var v) ? v() : null;
+		Script("");
+	}
+}
