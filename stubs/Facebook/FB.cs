@@ -1,0 +1,39 @@
+// Stands in for the Facebook SDK's sign-in (Facebook.Unity). Nobody is logged in until a login is asked
+// for; then the phone's account (StandIns.Host.Account) is logged in, or the login fails if it has none.
+using System;
+using System.Collections.Generic;
+using StandIns;
+
+namespace Facebook.Unity
+{
+	public class AccessToken
+	{
+		public static AccessToken CurrentAccessToken;
+		public string UserId;
+	}
+
+	public class LoginResult
+	{
+		public string Error;
+		public AccessToken AccessToken;
+	}
+
+	public static class FB
+	{
+		public static bool IsLoggedIn => AccessToken.CurrentAccessToken != null;
+
+		public static void LogInWithReadPermissions(IEnumerable<string> permissions, Action<LoginResult> callback)
+		{
+			Host.Record("Facebook: login " + (string.IsNullOrEmpty(Host.Account) ? "failed (no account)" : Host.Account));
+			if (!string.IsNullOrEmpty(Host.Account))
+				AccessToken.CurrentAccessToken = new AccessToken { UserId = Host.Account };
+			callback(new LoginResult { AccessToken = AccessToken.CurrentAccessToken, Error = IsLoggedIn ? null : "no account on this phone" });
+		}
+
+		public static void LogOut()
+		{
+			Host.Record("Facebook: logout");
+			AccessToken.CurrentAccessToken = null;
+		}
+	}
+}
