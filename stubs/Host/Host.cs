@@ -21,6 +21,14 @@ namespace StandIns
 
 		public static readonly List<string> Asked = new List<string>();
 
+		// A new app run (EngineHost.Reset): nothing asked yet, nobody logged in, the store unpaid.
+		public static void Reset()
+		{
+			Asked.Clear();
+			Facebook.Unity.AccessToken.CurrentAccessToken = null;
+			UnityEngine.Purchasing.UnityPurchasing.AcceptNextPurchase = false;
+		}
+
 		public static void Record(string what)
 		{
 			Asked.Add(what);

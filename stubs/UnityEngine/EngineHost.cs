@@ -40,6 +40,7 @@ namespace UnityEngine
 			EventSystem.system = null;
 			EventSystem.pointed = null;
 			Random.Reset(seed);
+			StandIns.Host.Reset();
 			Errors.Clear();
 			QuitRequested = false;
 			Application.persistentDataPath = dataPath;
