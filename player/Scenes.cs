@@ -21,6 +21,12 @@ static partial class Scenes
 		["quit"] = "quitPanl",
 	};
 
+	// The same, for the themes' look (Themetype other than 0), where the prefab differs from the classic one.
+	static readonly Dictionary<string, string> ThemePrefabs = new Dictionary<string, string>
+	{
+		["Setting"] = "theme_Setting",
+	};
+
 	// "Script.field" -> the script the field's object (or prefab) carries, where it isn't the field's own type.
 	static readonly Dictionary<string, string> FieldScripts = new Dictionary<string, string>
 	{
@@ -43,6 +49,9 @@ static partial class Scenes
 	// "Script.field" -> the value the scene file holds (a sprite array, say), where the default rules don't fit.
 	static readonly Dictionary<string, Func<object>> FieldValues = new Dictionary<string, Func<object>>
 	{
+		["SettingP.Contryspr"] = () => Sprites(7),
+		["theme_Setting.soundspr"] = () => Sprites(2),
+		["themeTaskbtn.im"] = () => Sprites(6),
 	};
 
 	// ---- the scenes ----
@@ -60,20 +69,27 @@ static partial class Scenes
 	static void Start()
 	{
 		MainCamera();
-		O("Canvas", O("suye", "suye"), O("jinbisc", "scjinbi"), O("Special", "Special"), O("Adbtn", "Adbtn"), O("fbbtn", "Fbbtn"), "Startcontrol");
+		O("Canvas", Off(O("zhepanl")), O("suye", "suye"), O("jinbisc", "scjinbi"), O("Special", "Special"), Adbtn(), O("fbbtn", "Fbbtn"), "Startcontrol");
 	}
 
 	// The themes' start screen: the splash, then the start screen.
 	static void Start2()
 	{
 		MainCamera();
-		O("Canvas", O("Adbtn", "Adbtn"), "Theme_start");
+		O("Canvas", Off(O("zhepanl")), Adbtn(), "Theme_start");
 	}
+
+	// The free coins button (a rewarded video); its diamond is set up (Awake) before it.
+	static GameObject Adbtn() => O("Adbtn", O("dia", "Diamondbtn"), "Adbtn");
 
 	// ---- the host's side of the tables ----
 
 	static GameObject MainCamera() => O("Main Camera", "Camera", "SceneFadeInOut").Tagged("MainCamera");
 	static GameObject Tagged(this GameObject go, string tag) { go.tag = tag; return go; }
+	// An object the scene holds hidden (the popup mask, say).
+	static GameObject Off(GameObject go) { go.SetActive(false); return go; }
+	// A sprite array the scene file fills: n blank sprites.
+	static Sprite[] Sprites(int n) => Enumerable.Range(0, n).Select(i => new Sprite { name = "sprite" + i }).ToArray();
 
 	// An object of the scene: its children (made first) and scripts, in the order given.
 	static GameObject O(string name, params object[] parts)
@@ -105,12 +121,15 @@ static partial class Scenes
 			if (scene == null) Debug.LogError("the player has no scene " + name);
 			else scene.Invoke(null, null);
 		};
+		var made = new Dictionary<(string, Type), GameObject>();
 		EngineHost.PrefabLoader = path =>
 		{
 			var name = path.Substring(path.LastIndexOf('/') + 1);
-			var script = Prefabs.TryGetValue(name, out var s) ? Script(s)
+			var script = PlayerPrefs.GetInt("Themetype") != 0 && ThemePrefabs.TryGetValue(name, out var s) || Prefabs.TryGetValue(name, out s) ? Script(s)
 				: scripts.Values.FirstOrDefault(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && typeof(MonoBehaviour).IsAssignableFrom(t));
-			return EngineHost.MakePrefab(name, script == null ? Type.EmptyTypes : new[] { script });
+			if (!made.TryGetValue((name, script), out var prefab))
+				made[(name, script)] = prefab = EngineHost.MakePrefab(name, script == null ? Type.EmptyTypes : new[] { script });
+			return prefab;
 		};
 		EngineHost.IsPrefabField = f => PrefabFields.Contains(Key(f));
 		EngineHost.FieldScript = f => FieldScripts.TryGetValue(Key(f), out var s) ? Script(s) : null;

@@ -86,7 +86,8 @@ namespace UnityEngine
 			else if (type == typeof(Sprite)) r = new Sprite { name = name };
 			else if (type == typeof(AudioClip)) r = new AudioClip { name = name };
 			else if (typeof(ScriptableObject).IsAssignableFrom(type)) r = ScriptableObject.CreateInstance(type);
-			return cache[key] = r;
+			if (!(r is GameObject || r is Component)) cache[key] = r; // prefabs: the host's loader keeps them
+			return r;
 		}
 	}
 

@@ -14,7 +14,7 @@ namespace UnityEngine
 	{
 		// Builds a scene's root objects and their scripts (scene name -> objects); serialized fields are filled after.
 		public static Action<string> SceneBuilder;
-		// Resources.Load of a prefab by path: an object made with MakePrefab.
+		// Resources.Load of a prefab by path: an object made with MakePrefab (asked at each load: it may depend on the game's state).
 		public static Func<string, GameObject> PrefabLoader;
 		// Whether a serialized field holds a prefab (its object is only copied by Instantiate).
 		public static Func<FieldInfo, bool> IsPrefabField;
