@@ -1,5 +1,4 @@
 using GameAnalyticsSDK;
-using GameAnalyticsSDK.Events;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Facebook.Unity;
