@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		readonly string name;
 
-		public AndroidJavaObject(string className, params object[] args) { name = className; }
+		public AndroidJavaObject(string className) { name = className; }
 
 		public T Call<T>(string method, params object[] args) => Answer<T>(method, args);
 		public T CallStatic<T>(string method, params object[] args) => Answer<T>(method, args);
