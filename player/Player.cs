@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using StandIns;
 using UnityEngine;
 
 public class Player
@@ -20,10 +21,14 @@ public class Player
 	// The app has ended (quit, or the game asked to end).
 	public bool Ended { get; private set; }
 
-	// Starts the game afresh: PlayerPrefs in dataDir, the phone's language.
-	public static Player Boot(string dataDir, SystemLanguage language = SystemLanguage.English)
+	// Starts the game afresh: PlayerPrefs in dataDir; the phone's language and country; the phone's Facebook account
+	// ("" none); the save server's folder (null: the stand-in's default).
+	public static Player Boot(string dataDir, SystemLanguage language = SystemLanguage.English, string country = "US", string account = "player", string saves = null)
 	{
 		EngineHost.Reset(dataDir, language);
+		Host.Country = country;
+		Host.Account = account;
+		if (saves != null) Host.SaveFolder = saves;
 		Scenes.Install();
 		var p = new Player();
 		EngineHost.LoadScene(Scenes.First);

@@ -6,12 +6,13 @@ using UnityEngine;
 
 static class Program
 {
-	const string Usage = "dotnet run --project player -- [--data DIR] [--language NAME] [--country CODE]";
+	const string Usage = "dotnet run --project player -- [--data DIR] [--language NAME] [--country CODE] [--account NAME] [--saves DIR]";
 
 	static int Main(string[] args)
 	{
 		string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".wordgame", "data");
 		var language = SystemLanguage.English;
+		string country = "US", account = "player", saves = null;
 		for (int i = 0; i < args.Length; i++)
 		{
 			string value = i + 1 < args.Length ? args[i + 1] : null;
@@ -19,11 +20,14 @@ static class Program
 			{
 				case "--data" when value != null: data = Path.GetFullPath(value); break;
 				case "--language" when Enum.TryParse(value, true, out language): break;
+				case "--country" when value != null: country = value; break;
+				case "--account" when value != null: account = value; break;
+				case "--saves" when value != null: saves = Path.GetFullPath(value); break;
 				default: Console.Error.WriteLine(Usage); return 2;
 			}
 			i++;
 		}
-		var player = Player.Boot(data, language);
+		var player = Player.Boot(data, language, country, account, saves);
 		Console.Write(player.Output);
 		string line;
 		while (!player.Ended && (line = Console.ReadLine()) != null)
