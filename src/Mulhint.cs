@@ -68,7 +68,7 @@ public class Mulhint : MonoBehaviour
 		}
 	}
 
-	public void replaceText(int type)
+	public void replaceText(int type = 0)
 	{
 		int num = 0;
 		if (type == 0)
@@ -163,7 +163,7 @@ public class Mulhint : MonoBehaviour
 		{
 			StasticsReporter._buy = true;
 			StasticsReporter.buytype = "Hint&Hints";
-			shangcParent.shangcbtn(fbzhepan: true);
+			shangcParent.shangcbtn(flag: true);
 		}
 		else
 		{
@@ -421,7 +421,7 @@ public class Mulhint : MonoBehaviour
 			{
 				wordFinish.Add(text);
 				GameScene.single.WordFinish = wordFinish;
-				StartCoroutine(GameScene.single.setValue(i, TongQue: true));
+				StartCoroutine(GameScene.single.setValue(i, isHint: true));
 				if (wordFinish.Count == num)
 				{
 					GameScene.single.sucflag = true;

@@ -121,7 +121,7 @@ public class shangcParent : tanchuang
     {
     }
 
-    public static void shangcbtn(bool flag)
+    public static void shangcbtn(bool flag = false)
     {
         if (ShareClass.Radtype == 3)
         {

@@ -310,7 +310,7 @@ public class GameScene : MonoBehaviour {
             {
                
                 flag = true;
-                hintyd.yd();
+                hintyd.yd(0);
                
             }
                

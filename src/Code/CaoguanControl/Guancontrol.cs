@@ -22,7 +22,7 @@ public class Guancontrol : MonoBehaviour
 		scjinbi.single.gameObject.SetActive(false);
         int packnow = ShareClass.Pack;
         title.text = ReadChapter.packname[packnow];
-        int[] value = ReadChapter.packValue(ShareClass.Pack);
+        int[] value = (int[])ReadChapter.packValue(ShareClass.Pack);
         int startnum = value[0];
         int numberp = value[1];
         for (int i = 0; i < numberp; i++)

@@ -27,7 +27,7 @@ public class theme_pL : MonoBehaviour
         if (page == ShareClass.Pack)
         {
             int finishpack = PlayerPrefs.GetInt(ShareClass.FINISHNUM);
-            int[] pack = ReadChapter.packValue(page);
+            int[] pack = (int[])ReadChapter.packValue(page);
             ztai.sprite = ztspr;  
             guanka.text = string.Format("{0}/{1}", (finishpack - pack[0]), pack[1]);
             guanka.gameObject.SetActive(true);

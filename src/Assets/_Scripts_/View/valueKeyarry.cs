@@ -50,7 +50,7 @@ public class valueKeyarry : MonoBehaviour
         else
         {
             K = keylist[0];
-            K.keySetForbuy();
+            K.keySetForbuy(false);
             keylist.RemoveAt(0);
         }
         return K;
@@ -69,7 +69,7 @@ public class valueKeyarry : MonoBehaviour
         if (Valuelist.Contains(v)) return;
         v.gameObject.SetActive(false);
         v.xingpanl.SetActive(false);
-        v.setValue(string.Empty);
+        v.setValue(string.Empty, 0);
         Valuelist.Add(v);
     }
 }

@@ -223,7 +223,7 @@ public class finishparent : tanchuang
 	float Pagegift()
 	{
 		float time = 0f;
-		int[] arr = ReadChapter.packProgress(pageFflag?ShareClass.Pack-1:ShareClass.Pack);
+		int[] arr = (int[])ReadChapter.packProgress(pageFflag?ShareClass.Pack-1:ShareClass.Pack);
 		string str = Language.LanguageService.Instance.GetStringByKey ("Chapter", "");
 		chapterText.text = string.Format ("{0} {1}/{2}",str,arr[0]-1,arr[1]);
 		float num = 1f / arr [1];
