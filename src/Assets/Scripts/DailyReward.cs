@@ -18,7 +18,7 @@ public class DailyReward : MonoBehaviour
 	private int finishS;
 	public Text xtext;
 	private MonthBean m;
-	int[] c = new int[] { 6, 15, 25, 50 };
+	public static int[] c = new int[] { 6, 15, 25, 50 };
 	int[] coinarr = new int[] { 30, 40, 50, 80 };
 	private bool btnflag;
 	public Transform jibiyun;
