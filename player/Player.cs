@@ -57,7 +57,7 @@ public class Player
 				else error = "wait SECONDS";
 				break;
 			case "show": return Output = Show(args.FirstOrDefault());
-			case "quit": EngineHost.Quit(); Ended = true; return Output = "quit";
+			case "quit": EngineHost.Quit(); Ended = true; return Output = "quit\n";
 			default: error = "unknown command: " + words[0]; break;
 		}
 		var sb = new StringBuilder(error == null ? "" : "! " + error + "\n");

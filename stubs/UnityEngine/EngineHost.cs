@@ -45,6 +45,24 @@ namespace UnityEngine
 			QuitRequested = false;
 			Application.persistentDataPath = dataPath;
 			Application.systemLanguage = language;
+			FreshStatics();
+		}
+
+		// A new app run is a new process: the game's scripts' (Assembly-CSharp's) static fields start afresh, their
+		// static initializers run again.
+		static void FreshStatics()
+		{
+			var game = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == "Game");
+			foreach (var t in game?.GetTypes() ?? Type.EmptyTypes)
+			{
+				if (t.ContainsGenericParameters || t.Name.StartsWith("<PrivateImplementationDetails>")) continue;
+				foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				// the static constructor's body, called directly (reflection runs a type's initializer only once)
+				if (t.TypeInitializer != null)
+					try { unsafe { ((delegate*<void>)t.TypeInitializer.MethodHandle.GetFunctionPointer())(); } }
+					catch (Exception e) { Debug.LogException(e); }
+			}
 		}
 
 		// A prefab asset: an object outside the scene whose scripts never run; Instantiate copies it.
