@@ -104,7 +104,7 @@ public class Player
 	}
 
 	static GameObject Find(string name) =>
-		name == null ? null : EngineHost.ActiveObjects.FirstOrDefault(g => g.name == name || Path(g).EndsWith("/" + name));
+		name == null ? null : EngineHost.ActiveObjects.FirstOrDefault(g => g.name == name || Path(g) == name || Path(g).EndsWith("/" + name));
 
 	// `swipe LETTERS`: press the wheel's key of the first letter, move over the keys of the others, release.
 	static string Swipe(string letters)
