@@ -25,11 +25,16 @@ static partial class Scenes
 	static readonly Dictionary<string, string> ThemePrefabs = new Dictionary<string, string>
 	{
 		["Setting"] = "theme_Setting",
+		["finishpanl"] = "theme_finishpanl",
 	};
 
-	// "Script.field" -> the script the field's object (or prefab) carries, where it isn't the field's own type.
+	// "Script.field" -> the script the field's object (or prefab) carries, where it isn't the field's own type;
+	// "Scene:Script.field" where it differs by scene.
 	static readonly Dictionary<string, string> FieldScripts = new Dictionary<string, string>
 	{
+		["Game2:GameScene.xText"] = "xtthems",
+		["Game2:valueKeyarry.Keybtn"] = "Kthemes",
+		["Game2:valueKeyarry.Valuebtn"] = "Vthemes",
 		["Startcontrol.Taskbtn"] = "taskbtnParent",
 		["Startcontrol.dailybtnobj"] = "Dailybtn",
 		["Theme_start.Taskbtn"] = "themeTaskbtn",
@@ -43,13 +48,24 @@ static partial class Scenes
 	// "Script.field" of a prefab (only copied by Instantiate, never in the scene itself).
 	static readonly HashSet<string> PrefabFields = new HashSet<string>
 	{
+		"Epanl.Etextp",
+		"GameScene.buykprb",
+		"gameCtroP.frogorUfo",
+		"guli.gpro",
+		"lines.sline",
 		"testEvent.prb",
+		"valueKeyarry.Keybtn",
+		"valueKeyarry.Valuebtn",
+		"xsTextP.prefab",
+		"xsTextP.xingpfab",
 	};
 
 	// "Script.field" -> the value the scene file holds (a sprite array, say), where the default rules don't fit.
 	static readonly Dictionary<string, Func<object>> FieldValues = new Dictionary<string, Func<object>>
 	{
 		["SettingP.Contryspr"] = () => Sprites(7),
+		["finishparent.jinduspr"] = () => Sprites(2),
+		["finishparent.titlebjSpr"] = () => Sprites(2),
 		["theme_Setting.soundspr"] = () => Sprites(2),
 		["themeTaskbtn.im"] = () => Sprites(6),
 	};
@@ -60,7 +76,7 @@ static partial class Scenes
 	// script execution order): PreLoading starts the game after AD, PlaySound and UnityInAppsIntegration are set up.
 	static void Loading()
 	{
-		O("Persistent", O("AD", "AD"), O("PlaySound", "PlaySound"), O("UnityInAppsIntegration", "UnityInAppsIntegration"),
+		O("Persistent", O("AD", "AD"), O("PlaySound", "PlaySound").With<PlaySound>(s => s.soundtype = new AudioClip[5]), O("UnityInAppsIntegration", "UnityInAppsIntegration"),
 			O("tuisong", "tuisong"), O("testEvent", "testEvent"), O("BgmController", "BgmController"), O("PreLoading", "PreLoading"),
 			O("jiluActivetime", "jiluActivetime"));
 	}
@@ -86,6 +102,8 @@ static partial class Scenes
 
 	static GameObject MainCamera() => O("Main Camera", "Camera", "SceneFadeInOut").Tagged("MainCamera");
 	static GameObject Tagged(this GameObject go, string tag) { go.tag = tag; return go; }
+	// A value the scene file gives a script's field that the default rules can't (a flag, a number).
+	static GameObject With<T>(this GameObject go, System.Action<T> set) where T : Component { set(go.GetComponent<T>()); return go; }
 	// An object the scene holds hidden (the popup mask, say).
 	static GameObject Off(GameObject go) { go.SetActive(false); return go; }
 	// A sprite array the scene file fills: n blank sprites.
@@ -132,7 +150,7 @@ static partial class Scenes
 			return prefab;
 		};
 		EngineHost.IsPrefabField = f => PrefabFields.Contains(Key(f));
-		EngineHost.FieldScript = f => FieldScripts.TryGetValue(Key(f), out var s) ? Script(s) : null;
+		EngineHost.FieldScript = f => FieldScripts.TryGetValue(EngineHost.ActiveScene + ":" + Key(f), out var s) || FieldScripts.TryGetValue(Key(f), out s) ? Script(s) : null;
 		EngineHost.FieldValue = f => FieldValues.TryGetValue(Key(f), out var v) ? v() : null;
 		Script("");
 	}
