@@ -1,5 +1,6 @@
 // Stands in for the Facebook SDK's sign-in (Facebook.Unity). Nobody is logged in until a login is asked
-// for; then the phone's account (StandIns.Host.Account) is logged in, or the login fails if it has none.
+// for; then, after a moment of game time (the sign-in dialog), the phone's account (StandIns.Host.Account)
+// is logged in, or the login fails if it has none.
 using System;
 using System.Collections.Generic;
 using StandIns;
@@ -24,10 +25,13 @@ namespace Facebook.Unity
 
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions, Action<LoginResult> callback)
 		{
-			Host.Record("Facebook: login " + (string.IsNullOrEmpty(Host.Account) ? "failed (no account)" : Host.Account));
-			if (!string.IsNullOrEmpty(Host.Account))
-				AccessToken.CurrentAccessToken = new AccessToken { UserId = Host.Account };
-			callback(new LoginResult { AccessToken = AccessToken.CurrentAccessToken, Error = IsLoggedIn ? null : "no account on this phone" });
+			DG.Tweening.DOTween.Sequence().AppendInterval(0.5f).AppendCallback(() =>
+			{
+				Host.Record("Facebook: login " + (string.IsNullOrEmpty(Host.Account) ? "failed (no account)" : Host.Account));
+				if (!string.IsNullOrEmpty(Host.Account))
+					AccessToken.CurrentAccessToken = new AccessToken { UserId = Host.Account };
+				callback(new LoginResult { AccessToken = AccessToken.CurrentAccessToken, Error = IsLoggedIn ? null : "no account on this phone" });
+			});
 		}
 
 		public static void LogOut()
