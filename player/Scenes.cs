@@ -18,7 +18,10 @@ static partial class Scenes
 	// Prefab name (Resources "Prefabs/NAME") -> its script, where it isn't the script named like the prefab (case aside).
 	static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
 	{
+		["PurchaseFailTanChuang"] = "PurchaseFailedTanChuang",
+		["hintDiscount"] = "Discount",
 		["quit"] = "quitPanl",
+		["shangc"] = "theme_shangc",
 	};
 
 	// The same, for the themes' look (Themetype other than 0), where the prefab differs from the classic one.
@@ -70,6 +73,16 @@ static partial class Scenes
 		["themeTaskbtn.im"] = () => Sprites(6),
 	};
 
+	// "Script.field" -> the paths (under the script's object) of an array field's objects, where the scene file lists them.
+	static readonly Dictionary<string, string[]> FieldParts = new Dictionary<string, string[]>
+	{
+		// the shop: its eight coin packs (each with its "no ads" badge), the extra-coins labels, the two "best" badges
+		["shangcParent.adobj"] = Paths("pack{0}/ads", 8),
+		["shangcParent.extrarr"] = Paths("pack{0}/extra", 6, 1),
+		["shangcParent.mIm"] = Paths("best{0}", 2),
+		["shangcParent.objForbig"] = Paths("forbig{0}", 2),
+	};
+
 	// ---- the scenes ----
 
 	// The boot: the persistent objects (kept across scenes by PreLoading). Their Start runs in this order (Unity's
@@ -108,6 +121,21 @@ static partial class Scenes
 	static GameObject Off(GameObject go) { go.SetActive(false); return go; }
 	// A sprite array the scene file fills: n blank sprites.
 	static Sprite[] Sprites(int n) => Enumerable.Range(0, n).Select(i => new Sprite { name = "sprite" + i }).ToArray();
+
+	// Paths "pack0/ads", "pack1/ads", ... of n objects: the path with {0} the index counted from first.
+	static string[] Paths(string path, int n, int first = 0) => Enumerable.Range(first, n).Select(i => string.Format(path, i)).ToArray();
+
+	// An array field's objects: the owner's children at those paths (made if missing), as GameObjects or components.
+	static Array Parts(Component owner, Type type, string[] paths)
+	{
+		var a = Array.CreateInstance(type, paths.Length);
+		for (int i = 0; i < paths.Length; i++)
+		{
+			var g = owner.transform.Find(paths[i]).gameObject;
+			a.SetValue(type == typeof(GameObject) ? g : EngineHost.ComponentsOf(g).FirstOrDefault(type.IsInstanceOfType) ?? g.AddComponent(type), i);
+		}
+		return a;
+	}
 
 	// An object of the scene: its children (made first) and scripts, in the order given.
 	static GameObject O(string name, params object[] parts)
@@ -151,7 +179,8 @@ static partial class Scenes
 		};
 		EngineHost.IsPrefabField = f => PrefabFields.Contains(Key(f));
 		EngineHost.FieldScript = f => FieldScripts.TryGetValue(EngineHost.ActiveScene + ":" + Key(f), out var s) || FieldScripts.TryGetValue(Key(f), out s) ? Script(s) : null;
-		EngineHost.FieldValue = f => FieldValues.TryGetValue(Key(f), out var v) ? v() : null;
+		EngineHost.FieldValue = (c, f) => FieldValues.TryGetValue(Key(f), out var v) ? v()
+			: FieldParts.TryGetValue(Key(f), out var paths) ? Parts(c, f.FieldType.GetElementType(), paths) : null;
 		Script("");
 	}
 }

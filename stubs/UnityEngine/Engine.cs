@@ -161,7 +161,7 @@ namespace UnityEngine
 			foreach (var f in SerializedFields(c.GetType()))
 			{
 				if (f.GetValue(c) != null) continue;
-				var v = EngineHost.FieldValue?.Invoke(f) ?? DefaultValue(c, f);
+				var v = EngineHost.FieldValue?.Invoke(c, f) ?? DefaultValue(c, f);
 				if (v != null) f.SetValue(c, v);
 			}
 		}

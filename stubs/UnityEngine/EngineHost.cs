@@ -20,8 +20,9 @@ namespace UnityEngine
 		public static Func<FieldInfo, bool> IsPrefabField;
 		// The script a field's object (or prefab) must carry, or null for the field's own type.
 		public static Func<FieldInfo, Type> FieldScript;
-		// A value the scene file would hold for a serialized field (a sprite array, say), or null for the rules above.
-		public static Func<FieldInfo, object> FieldValue;
+		// A value the scene file would hold for a serialized field of a script (a sprite array, an array of the object's
+		// children, say), or null for the rules above.
+		public static Func<Component, FieldInfo, object> FieldValue;
 		// The server that every WWW request goes to, whatever host its URL names.
 		public static string ServerAddress = "http://127.0.0.1:8765";
 		// Errors and exceptions logged by the game (Debug.LogError, exceptions in scripts).

@@ -1,6 +1,7 @@
-// Stands in for Unity IAP (UnityEngine.Purchasing), the phone's store. It answers unpaid: every purchase
-// fails through the listener's OnPurchaseFailed, unless a test has set AcceptNextPurchase (the host's
-// switch, not the store's): then the next purchase goes through ProcessPurchase with a Google Play receipt.
+// Stands in for Unity IAP (UnityEngine.Purchasing), the phone's store. It answers unpaid: there is no store
+// on this machine, so its initialization fails (PurchasingUnavailable), unless a test has set AcceptNextPurchase
+// (the host's switch, not the store's): then the store initializes and the next purchase goes through
+// ProcessPurchase with a Google Play receipt; any purchase after it fails through OnPurchaseFailed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -91,6 +92,12 @@ namespace UnityEngine.Purchasing
 
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{
+			if (!AcceptNextPurchase)
+			{
+				Host.Record("Store: unavailable");
+				listener.OnInitializeFailed(InitializationFailureReason.PurchasingUnavailable);
+				return;
+			}
 			var store = new Store { listener = listener, products = builder.products };
 			listener.OnInitialized(store, store);
 		}

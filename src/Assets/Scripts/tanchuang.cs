@@ -122,6 +122,7 @@ public class tanchuang : MonoBehaviour
         nowList.Remove(this);//弹窗
         if (clearflag)
         {//action
+            clearflag = false;//once: shown again before its destruction, it is not counted off twice
             tcName = null;
             Destroy(this.gameObject);
         }
