@@ -18,10 +18,11 @@ public class PreLoading : MonoBehaviour
         DontDestroyOnLoad(gameObject);
     }
 
-    //the game starts: the player's data, the strategy config, the levels and ads, then the start screen of the theme
+    //the game starts: the player's data and daily calendar, the strategy config, the levels and ads, then the start screen of the theme
     void Start()
     {
         GameData.Start();
+        DailySave.init();
         new NewCelue().config = JsonUtility.FromJson<Server.Data.ConfigClass>(Resources.Load<TextAsset>("config").text);
         NewCelue.single.init();
         SceneManager.LoadScene(ShareClass.Theme == 0 ? "Start" : "Start2");

@@ -86,6 +86,7 @@ public class DailySave
         }
         else
         {
+            CoinMonth.Clear();
             foreach (YearBean year in cnow.Years)//get CoinMonth
             {
                 foreach (MonthBean month in year.Months)
