@@ -19,6 +19,7 @@ static partial class Scenes
 	static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
 	{
 		["PurchaseFailTanChuang"] = "PurchaseFailedTanChuang",
+		["changelangue"] = "Changelange",
 		["hintDiscount"] = "Discount",
 		["quit"] = "quitPanl",
 		["shangc"] = "theme_shangc",
@@ -66,6 +67,7 @@ static partial class Scenes
 	// "Script.field" -> the value the scene file holds (a sprite array, say), where the default rules don't fit.
 	static readonly Dictionary<string, Func<object>> FieldValues = new Dictionary<string, Func<object>>
 	{
+		["Changelange.btnspr"] = () => Sprites(2),
 		["SettingP.Contryspr"] = () => Sprites(7),
 		["finishparent.jinduspr"] = () => Sprites(2),
 		["finishparent.titlebjSpr"] = () => Sprites(2),
@@ -76,6 +78,9 @@ static partial class Scenes
 	// "Script.field" -> the paths (under the script's object) of an array field's objects, where the scene file lists them.
 	static readonly Dictionary<string, string[]> FieldParts = new Dictionary<string, string[]>
 	{
+		// the languages' buttons, each with its frame
+		["Changelange.kuang"] = Paths("lang{0}/kuang", 7),
+		["Changelange.langIm"] = Paths("lang{0}", 7),
 		// the shop: its eight coin packs (each with its "no ads" badge), the extra-coins labels, the two "best" badges
 		["shangcParent.adobj"] = Paths("pack{0}/ads", 8),
 		["shangcParent.extrarr"] = Paths("pack{0}/extra", 6, 1),
