@@ -1,5 +1,5 @@
 // Stand-in for the Unity runtime itself (not an API the scripts see): the scene's object tree, the life cycle
-// called by reflection (Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy), the player loop
+// called by reflection (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy), the player loop
 // with simulated time, coroutines, Invoke, Destroy at end of frame, Instantiate as a deep copy, scene loads,
 // and the filling of serialized fields that a scene file would have done. The host drives it via EngineHost.
 using System;
@@ -23,7 +23,7 @@ namespace UnityEngine
 		internal static List<AsyncOperation> loads = new List<AsyncOperation>();
 		internal static int makingAsset, building, frameCount;
 		static bool deferFill;
-		internal static float time, realtime, deltaTime;
+		internal static float time, realtime, deltaTime, fixedTime;
 		internal static string activeScene = "";
 
 		internal class Invocation { public MonoBehaviour owner; public string method; public float due; }
@@ -36,7 +36,7 @@ namespace UnityEngine
 			invokes = new List<Invocation>(); destroys = new List<(Object, float)>(); queued = new List<MonoBehaviour>();
 			toFill = new List<Component>(); filling = new List<FieldInfo>(); loads = new List<AsyncOperation>();
 			makingAsset = building = frameCount = 0; deferFill = false;
-			time = realtime = deltaTime = 0; activeScene = "";
+			time = realtime = deltaTime = fixedTime = 0; activeScene = "";
 		}
 
 		// ---- the tree ----
@@ -420,7 +420,7 @@ namespace UnityEngine
 		}
 
 		// ---- the player loop: one frame of 1/60 s ----
-		internal const float FrameTime = 1 / 60f;
+		internal const float FrameTime = 1 / 60f, FixedStep = 0.02f;
 		internal static void Frame()
 		{
 			frameCount++;
@@ -429,6 +429,10 @@ namespace UnityEngine
 			realtime += FrameTime;
 			foreach (var m in behaviours.ToList())
 				if (!m.started && !m.destroyed && m.awoken && m.isActiveAndEnabled) { m.started = true; Call(m, "Start"); }
+			// FixedUpdate at Unity's fixed step (0.02 s), as many times as the frame's time holds
+			for (; fixedTime + FixedStep <= time; fixedTime += FixedStep)
+				foreach (var m in behaviours.ToList())
+					if (m.started && !m.destroyed && m.isActiveAndEnabled) Call(m, "FixedUpdate");
 			foreach (var m in behaviours.ToList())
 				if (m.started && !m.destroyed && m.isActiveAndEnabled) Call(m, "Update");
 			foreach (var i in invokes.ToList())
