@@ -136,7 +136,7 @@ public class Player
 		void Walk(GameObject g, int depth)
 		{
 			var scripts = EngineHost.ComponentsOf(g).Where(c => !(c is Transform)).Select(c => c.GetType().Name);
-			var text = EngineHost.TextOf(g);
+			var text = Shown(g);
 			sb.Append(' ', depth * 2).Append(g.name);
 			if (scripts.Any()) sb.Append(" [").Append(string.Join(", ", scripts)).Append(']');
 			if (!string.IsNullOrEmpty(text)) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
@@ -163,7 +163,7 @@ public class Player
 		foreach (var g in EngineHost.ActiveObjects)
 		{
 			if (popup != null && EngineHost.ComponentsOf(g).Any(popup.IsInstanceOfType)) s.popups.Add(g.name.Replace("(Clone)", ""));
-			var text = EngineHost.TextOf(g);
+			var text = Shown(g);
 			if (!string.IsNullOrEmpty(text)) s.texts[Path(g)] = text;
 		}
 		return s;
@@ -186,7 +186,19 @@ public class Player
 		return sb.ToString();
 	}
 
-	static string Path(GameObject g) => g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;
+	// An object's path; among siblings of the same name (the copies of a prefab) each is numbered: NAME#2.
+	static string Path(GameObject g)
+	{
+		var parent = g.transform.parent;
+		if (parent == null) return g.name;
+		var same = Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i).gameObject).Where(x => x.name == g.name).ToList();
+		return Path(parent.gameObject) + "/" + g.name + (same.Count > 1 ? "#" + (same.IndexOf(g) + 1) : "");
+	}
+
+	// What an object shows: its text, or the letter its picture draws (the themes' look draws letters as pictures,
+	// sprites named by the letter).
+	static string Shown(GameObject g) => EngineHost.TextOf(g) ?? EngineHost.ComponentsOf(g).OfType<UnityEngine.UI.Image>()
+		.FirstOrDefault(i => i.sprite != null && i.sprite.name.Length == 1 && i.color.a > 0)?.sprite.name;
 
 	// Words split at spaces; "a quoted string" is one word.
 	static List<string> Split(string line)

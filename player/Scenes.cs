@@ -36,7 +36,8 @@ static partial class Scenes
 	// "Scene:Script.field" where it differs by scene.
 	static readonly Dictionary<string, string> FieldScripts = new Dictionary<string, string>
 	{
-		["Game2:GameScene.xText"] = "xtthems",
+		["Game:valueKeyarry.Keybtn"] = "keyBtn",
+		["Game:valueKeyarry.Valuebtn"] = "Valuebtn",
 		["Game2:valueKeyarry.Keybtn"] = "Kthemes",
 		["Game2:valueKeyarry.Valuebtn"] = "Vthemes",
 		["Startcontrol.Taskbtn"] = "taskbtnParent",
@@ -69,8 +70,11 @@ static partial class Scenes
 	{
 		["Changelange.btnspr"] = () => Sprites(2),
 		["SettingP.Contryspr"] = () => Sprites(7),
+		["Valuebtn.sp"] = () => Sprites(2),
 		["finishparent.jinduspr"] = () => Sprites(2),
 		["finishparent.titlebjSpr"] = () => Sprites(2),
+		["keyBtn.buysp"] = () => Sprites(2),
+		["keyBtn.sp"] = () => Sprites(2),
 		["theme_Setting.soundspr"] = () => Sprites(2),
 		["themeTaskbtn.im"] = () => Sprites(6),
 	};
