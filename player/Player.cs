@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using StandIns;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class Player
 {
@@ -66,19 +67,24 @@ public class Player
 		return Output = sb.ToString();
 	}
 
-	// `call Script.method args`: the tap on a button wired to that public method of the live script.
+	// `call Script.method args`: the tap on a button wired to that public method of the live script (`Script#N`: the
+	// N-th live one, in the order `show` lists them); a button that isn't interactable (or in a group that isn't) does nothing.
 	static string Call(string[] args)
 	{
 		var parts = args.FirstOrDefault()?.Split('.');
-		if (parts?.Length != 2) return "call Script.method [args]";
-		var type = Scenes.Script(parts[0]);
-		if (type == null) return "no script " + parts[0];
+		if (parts?.Length != 2) return "call Script[#N].method [args]";
+		var which = parts[0].Split('#');
+		int nth = 1;
+		if (which.Length > 2 || which.Length == 2 && (!int.TryParse(which[1], out nth) || nth < 1)) return "call Script[#N].method [args]";
+		var type = Scenes.Script(which[0]);
+		if (type == null) return "no script " + which[0];
 		var values = args.Skip(1).ToArray();
 		var method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
 			.FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == values.Length);
 		if (method == null) return $"no public {parts[1]} with {values.Length} argument(s) in {parts[0]}";
-		var target = method.IsStatic ? null : Live(type);
+		var target = method.IsStatic ? null : Live(type).Skip(nth - 1).FirstOrDefault();
 		if (!method.IsStatic && target == null) return "no live " + parts[0] + " on screen";
+		if (target != null && !Interactable(target.gameObject)) return parts[0] + " is not interactable";
 		object[] converted;
 		try { converted = method.GetParameters().Select((p, i) => Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray(); }
 		catch (Exception e) { return e.Message; }
@@ -88,8 +94,17 @@ public class Player
 		return null;
 	}
 
-	static Component Live(Type type) =>
-		EngineHost.ActiveObjects.SelectMany(EngineHost.ComponentsOf).FirstOrDefault(c => type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled));
+	static IEnumerable<Component> Live(Type type) =>
+		EngineHost.ActiveObjects.SelectMany(EngineHost.ComponentsOf).Where(c => type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled));
+
+	// The object's own buttons and the canvas groups over it let it be tapped.
+	static bool Interactable(GameObject go)
+	{
+		if (EngineHost.ComponentsOf(go).OfType<Selectable>().Any(s => !s.interactable)) return false;
+		for (var t = go.transform; t != null; t = t.parent)
+			if (EngineHost.ComponentsOf(t.gameObject).OfType<CanvasGroup>().Any(g => !g.interactable)) return false;
+		return true;
+	}
 
 	// `tap NAME`: pointer down, up and click on the active object of that name (or path a/b).
 	static string Tap(string name)
@@ -128,7 +143,8 @@ public class Player
 		return null;
 	}
 
-	// `show [NAME]`: the active objects (under NAME), indented, with their scripts and texts.
+	// `show [NAME]`: the active objects (under NAME), indented, with their scripts, texts, images' sprites and
+	// "(not interactable)" on a button or group that can't be tapped.
 	static string Show(string name)
 	{
 		var sb = new StringBuilder();
@@ -140,6 +156,9 @@ public class Player
 			sb.Append(' ', depth * 2).Append(g.name);
 			if (scripts.Any()) sb.Append(" [").Append(string.Join(", ", scripts)).Append(']');
 			if (!string.IsNullOrEmpty(text)) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+			var sprite = EngineHost.ComponentsOf(g).OfType<Image>().FirstOrDefault()?.sprite;
+			if (sprite != null && sprite.name != text) sb.Append(" <").Append(sprite.name).Append('>');
+			if (EngineHost.ComponentsOf(g).Any(c => c is Selectable b && !b.interactable || c is CanvasGroup cg && !cg.interactable)) sb.Append(" (not interactable)");
 			sb.Append('\n');
 			for (int i = 0; i < g.transform.childCount; i++)
 				if (g.transform.GetChild(i).gameObject.activeInHierarchy) Walk(g.transform.GetChild(i).gameObject, depth + 1);

@@ -48,6 +48,7 @@ static partial class Scenes
 		["Theme_start.jinbiscbtn"] = "scjinbi",
 		["Theme_start.specialbtn"] = "Special",
 		["Theme_start.suyebtn"] = "suye",
+		["theme_Guan.gPage"] = "theme_gPage",
 	};
 
 	// "Script.field" of a prefab (only copied by Instantiate, never in the scene itself).
@@ -59,6 +60,7 @@ static partial class Scenes
 		"guli.gpro",
 		"lines.sline",
 		"testEvent.prb",
+		"theme_Guan.gPage",
 		"valueKeyarry.Keybtn",
 		"valueKeyarry.Valuebtn",
 		"xsTextP.prefab",
@@ -69,14 +71,29 @@ static partial class Scenes
 	static readonly Dictionary<string, Func<object>> FieldValues = new Dictionary<string, Func<object>>
 	{
 		["Changelange.btnspr"] = () => Sprites(2),
+		["Guancontrol.guan"] = LevelPrefab,
+		["Guanlevel.suos"] = () => Sprites(2),
+		["PageControl.page"] = ChapterRowPrefab,
 		["SettingP.Contryspr"] = () => Sprites(7),
 		["Valuebtn.sp"] = () => Sprites(2),
 		["finishparent.jinduspr"] = () => Sprites(2),
 		["finishparent.titlebjSpr"] = () => Sprites(2),
 		["keyBtn.buysp"] = () => Sprites(2),
 		["keyBtn.sp"] = () => Sprites(2),
+		["pagelevel.gou"] = () => new Sprite { name = "gou" },
+		["pangePanl.szxSp"] = () => Sprites(3),
 		["theme_Setting.soundspr"] = () => Sprites(2),
+		["theme_gL.fIO"] = () => Camera.main.GetComponent<SceneFadeInOut>(), // unset in the prefab: the script takes the camera's
+		["theme_gL.fsprite"] = () => Sprites(2),
+		["theme_gPage.gl"] = ThemeLevelPrefab,
+		["theme_pageControl.page"] = ThemeChapterRowPrefab,
 		["themeTaskbtn.im"] = () => Sprites(6),
+	};
+
+	// "Script.field" -> a component of the script's own object (the field's type), not a child's.
+	static readonly HashSet<string> OwnFields = new HashSet<string>
+	{
+		"theme_pL.gbtn",
 	};
 
 	// "Script.field" -> the paths (under the script's object) of an array field's objects, where the scene file lists them.
@@ -90,6 +107,11 @@ static partial class Scenes
 		["shangcParent.extrarr"] = Paths("pack{0}/extra", 6, 1),
 		["shangcParent.mIm"] = Paths("best{0}", 2),
 		["shangcParent.objForbig"] = Paths("forbig{0}", 2),
+		// the chapter list: up to four chapters a row; a level's letters
+		["Guanlevel.T"] = Paths("letter{0}", 7),
+		["pangePanl.pagel"] = Paths("chapter{0}", 4),
+		["pangePanl.szx"] = Paths("szx{0}", 3),
+		["theme_pageP.pagel"] = Paths("chapter{0}", 4),
 	};
 
 	// ---- the scenes ----
@@ -189,7 +211,8 @@ static partial class Scenes
 		EngineHost.IsPrefabField = f => PrefabFields.Contains(Key(f));
 		EngineHost.FieldScript = f => FieldScripts.TryGetValue(EngineHost.ActiveScene + ":" + Key(f), out var s) || FieldScripts.TryGetValue(Key(f), out s) ? Script(s) : null;
 		EngineHost.FieldValue = (c, f) => FieldValues.TryGetValue(Key(f), out var v) ? v()
-			: FieldParts.TryGetValue(Key(f), out var paths) ? Parts(c, f.FieldType.GetElementType(), paths) : null;
+			: FieldParts.TryGetValue(Key(f), out var paths) ? Parts(c, f.FieldType.GetElementType(), paths)
+			: OwnFields.Contains(Key(f)) ? EngineHost.ComponentsOf(c.gameObject).FirstOrDefault(f.FieldType.IsInstanceOfType) ?? c.gameObject.AddComponent(f.FieldType) : null;
 		Script("");
 	}
 }
