@@ -40,6 +40,8 @@ static partial class Scenes
 		["Game:valueKeyarry.Valuebtn"] = "Valuebtn",
 		["Game2:valueKeyarry.Keybtn"] = "Kthemes",
 		["Game2:valueKeyarry.Valuebtn"] = "Vthemes",
+		["Game:gameCtroP.frogorUfo"] = "Frogjump",
+		["Game2:gameCtroP.frogorUfo"] = "UFOmove",
 		["Startcontrol.Taskbtn"] = "taskbtnParent",
 		["Startcontrol.dailybtnobj"] = "Dailybtn",
 		["Theme_start.Taskbtn"] = "themeTaskbtn",
@@ -71,6 +73,7 @@ static partial class Scenes
 	static readonly Dictionary<string, Func<object>> FieldValues = new Dictionary<string, Func<object>>
 	{
 		["Changelange.btnspr"] = () => Sprites(2),
+		["FrogAndUFO.game"] = () => EngineHost.Empty,
 		["Guancontrol.guan"] = LevelPrefab,
 		["Guanlevel.suos"] = () => Sprites(2),
 		["PageControl.page"] = ChapterRowPrefab,

@@ -162,7 +162,7 @@ namespace UnityEngine
 			{
 				if (f.GetValue(c) != null) continue;
 				var v = EngineHost.FieldValue?.Invoke(c, f) ?? DefaultValue(c, f);
-				if (v != null) f.SetValue(c, v);
+				if (v != null && v != EngineHost.Empty) f.SetValue(c, v);
 			}
 		}
 

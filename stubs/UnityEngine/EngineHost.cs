@@ -21,8 +21,9 @@ namespace UnityEngine
 		// The script a field's object (or prefab) must carry, or null for the field's own type.
 		public static Func<FieldInfo, Type> FieldScript;
 		// A value the scene file would hold for a serialized field of a script (a sprite array, an array of the object's
-		// children, say), or null for the rules above.
+		// children, say), Empty where the file leaves it empty (the code sets it), or null for the rules above.
 		public static Func<Component, FieldInfo, object> FieldValue;
+		public static readonly object Empty = new object();
 		// The server that every WWW request goes to, whatever host its URL names.
 		public static string ServerAddress = "http://127.0.0.1:8765";
 		// Errors and exceptions logged by the game (Debug.LogError, exceptions in scripts).
