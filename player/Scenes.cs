@@ -36,6 +36,9 @@ static partial class Scenes
 	// "Scene:Script.field" where it differs by scene.
 	static readonly Dictionary<string, string> FieldScripts = new Dictionary<string, string>
 	{
+		["CalendarPanl.dayItem"] = "dayItem",
+		["DailyControl.CalendarP"] = "CalendarPanl",
+		["DailyControl.RewardP"] = "DailyReward",
 		["Game:valueKeyarry.Keybtn"] = "keyBtn",
 		["Game:valueKeyarry.Valuebtn"] = "Valuebtn",
 		["Game2:valueKeyarry.Keybtn"] = "Kthemes",
@@ -56,6 +59,11 @@ static partial class Scenes
 	// "Script.field" of a prefab (only copied by Instantiate, never in the scene itself).
 	static readonly HashSet<string> PrefabFields = new HashSet<string>
 	{
+		"CalendarPanl.dayItem",
+		"DailyControl.CalendarP",
+		"DailyControl.RewardP",
+		"DailyControl.jibiyun",
+		"DailyReward.jibiyun",
 		"Epanl.Etextp",
 		"GameScene.buykprb",
 		"gameCtroP.frogorUfo",
@@ -72,7 +80,11 @@ static partial class Scenes
 	// "Script.field" -> the value the scene file holds (a sprite array, say), where the default rules don't fit.
 	static readonly Dictionary<string, Func<object>> FieldValues = new Dictionary<string, Func<object>>
 	{
+		["CalendarPanl.textC"] = () => new Color[3],
 		["Changelange.btnspr"] = () => Sprites(2),
+		["DailyPause.soundspr"] = () => Sprites(2),
+		["DailyReward.jbpanspri"] = () => Sprites(2),
+		["DailyReward.jinduSpr"] = () => Sprites(2),
 		["FrogAndUFO.game"] = () => EngineHost.Empty,
 		["Guancontrol.guan"] = LevelPrefab,
 		["Guanlevel.suos"] = () => Sprites(2),
@@ -99,12 +111,24 @@ static partial class Scenes
 		"theme_pL.gbtn",
 	};
 
-	// "Script.field" -> the paths (under the script's object) of an array field's objects, where the scene file lists them.
+	// "Script.field" -> the paths (under the script's object) of an array field's objects (or the path of a field's
+	// object), where the scene file lists them.
 	static readonly Dictionary<string, string[]> FieldParts = new Dictionary<string, string[]>
 	{
 		// the languages' buttons, each with its frame
 		["Changelange.kuang"] = Paths("lang{0}/kuang", 7),
 		["Changelange.langIm"] = Paths("lang{0}", 7),
+		// the daily calendar: the month arrows, the play button's text, the day's line and stars; a day's stars; the
+		// month bonus's four coin piles and the amount in its coin bubble
+		["DailyControl.lastAndnextbtn"] = new[] { "lastbtn", "nextbtn" },
+		["DailyControl.playtext"] = new[] { "playbtn/playtext" },
+		["DailyControl.playtishi"] = new[] { "daytishi/playtishi" },
+		["DailyControl.xing"] = Paths("daytishi/xing{0}", 3),
+		["DailyReward.jbText"] = new[] { "jibxians/jbText" },
+		["DailyReward.jinb"] = Paths("jinb{0}", 4),
+		["dayItem.Xingobj"] = Paths("xingpanl/xing{0}", 3),
+		// a key's two sparkles (the themes' daily puzzle ends with them)
+		["Kthemes.lizi"] = Paths("lizi{0}", 2),
 		// the shop: its eight coin packs (each with its "no ads" badge), the extra-coins labels, the two "best" badges
 		["shangcParent.adobj"] = Paths("pack{0}/ads", 8),
 		["shangcParent.extrarr"] = Paths("pack{0}/extra", 6, 1),
@@ -115,6 +139,13 @@ static partial class Scenes
 		["pangePanl.pagel"] = Paths("chapter{0}", 4),
 		["pangePanl.szx"] = Paths("szx{0}", 3),
 		["theme_pageP.pagel"] = Paths("chapter{0}", 4),
+	};
+
+	// "Script.field" whose object the scene (or prefab) holds hidden.
+	static readonly HashSet<string> HiddenFields = new HashSet<string>
+	{
+		"DailyReward.jibxians",
+		"dayItem.xingpanl",
 	};
 
 	// ---- the scenes ----
@@ -132,18 +163,22 @@ static partial class Scenes
 	static void Start()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), O("suye", "suye"), O("jinbisc", "scjinbi"), O("Special", "Special"), Adbtn(), O("fbbtn", "Fbbtn"), "Startcontrol");
+		O("Canvas", Off(O("zhepanl")), O("suye", "suye"), O("jinbisc", "scjinbi"), O("Special", "Special"), Adbtn(), O("fbbtn", "Fbbtn"),
+			DailyButton("yingobj"), "Startcontrol");
 	}
 
 	// The themes' start screen: the splash, then the start screen.
 	static void Start2()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), Adbtn(), "Theme_start");
+		O("Canvas", Off(O("zhepanl")), Adbtn(), DailyButton("ying"), "Theme_start");
 	}
 
 	// The free coins button (a rewarded video); its diamond is set up (Awake) before it.
 	static GameObject Adbtn() => O("Adbtn", O("dia", "Diamondbtn"), "Adbtn");
+
+	// The daily challenge's button: its "new" mark, its dot and its month-prize badge (named so in each look), shown by the scripts.
+	static GameObject DailyButton(string badge) => O("dailybtnobj", Off(O("newobj")), Off(O("dianobj")), Off(O(badge)));
 
 	// ---- the host's side of the tables ----
 
@@ -170,6 +205,9 @@ static partial class Scenes
 		}
 		return a;
 	}
+
+	// A field's object, hidden.
+	static object Hidden(object o) { (o as GameObject ?? ((Component)o).gameObject).SetActive(false); return o; }
 
 	// An object of the scene: its children (made first) and scripts, in the order given.
 	static GameObject O(string name, params object[] parts)
@@ -214,8 +252,9 @@ static partial class Scenes
 		EngineHost.IsPrefabField = f => PrefabFields.Contains(Key(f));
 		EngineHost.FieldScript = f => FieldScripts.TryGetValue(EngineHost.ActiveScene + ":" + Key(f), out var s) || FieldScripts.TryGetValue(Key(f), out s) ? Script(s) : null;
 		EngineHost.FieldValue = (c, f) => FieldValues.TryGetValue(Key(f), out var v) ? v()
-			: FieldParts.TryGetValue(Key(f), out var paths) ? Parts(c, f.FieldType.GetElementType(), paths)
-			: OwnFields.Contains(Key(f)) ? EngineHost.ComponentsOf(c.gameObject).FirstOrDefault(f.FieldType.IsInstanceOfType) ?? c.gameObject.AddComponent(f.FieldType) : null;
+			: FieldParts.TryGetValue(Key(f), out var paths) ? (f.FieldType.IsArray ? Parts(c, f.FieldType.GetElementType(), paths) : Parts(c, f.FieldType, paths).GetValue(0))
+			: OwnFields.Contains(Key(f)) ? EngineHost.ComponentsOf(c.gameObject).FirstOrDefault(f.FieldType.IsInstanceOfType) ?? c.gameObject.AddComponent(f.FieldType)
+			: HiddenFields.Contains(Key(f)) ? Hidden(Parts(c, f.FieldType, new[] { f.Name }).GetValue(0)) : null;
 		Script("");
 	}
 }

@@ -1,0 +1,15 @@
+// The daily challenge's calendar: DailySence (the themes' look) and OldDailySence (the classic look). See Scenes.cs.
+// The day's puzzle itself is played in the level's scene (Game / Game2) by its DailyGame.
+static partial class Scenes
+{
+	static void DailySence() => DailyCalendar();
+	static void OldDailySence() => DailyCalendar();
+
+	// The month's calendar and its star bonus (DailyControl makes them from its prefabs), the coin counter, the day's
+	// stars (hidden until earned) beside its "DAILY CHALLENGE - n/3" line.
+	static void DailyCalendar()
+	{
+		MainCamera();
+		O("Canvas", Off(O("zhepanl")), O("jinbisc", "scjinbi"), O("daytishi", Off(O("xing0")), Off(O("xing1")), Off(O("xing2"))), "DailyControl");
+	}
+}
