@@ -1,7 +1,6 @@
 // The chapter list and a chapter's levels: Page and Guan (the classic look), Page2 and Guan2 (the themes' look), and
 // the prefabs of their rows. See Scenes.cs.
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -35,31 +34,20 @@ static partial class Scenes
 		O("Canvas", Off(O("zhepanl")), O("jinbisc", "scjinbi"), Off(O("speobj")), O("content", Off(O("saoguang"))), "theme_Guan");
 	}
 
-	// A row of up to four chapters: each chapter locked (not interactable) until its script lights it, its progress and
-	// shine hidden.
+	// A row of up to four chapters, each locked (not interactable) until its script lights it.
 	static object ChapterRowPrefab() => Prefab("page", "pangePanl", g =>
 	{
-		foreach (var c in g.GetComponent<pangePanl>().pagel) { Locked(c.gameObject); Hide(c.Tf, c.saog); }
+		foreach (var c in g.GetComponent<pangePanl>().pagel) Locked(c.gameObject);
 	});
 
-	static object ThemeChapterRowPrefab() => Prefab("page", "theme_pageP", g =>
-	{
-		foreach (var c in g.GetComponent<theme_pageP>().pagel) Hide(c.guanka, c.finish);
-	});
-
-	// A level of the chapter: locked (not interactable), its shine and letters hidden.
+	// A level of the chapter: locked (not interactable) until its script lights it, its letters hidden.
 	static object LevelPrefab() => Prefab("guan", "Guanlevel", g =>
 	{
-		var l = g.GetComponent<Guanlevel>();
 		Locked(g);
-		Hide(l.T.Append<Component>(l.saog).ToArray());
+		foreach (var t in g.GetComponent<Guanlevel>().T) t.gameObject.SetActive(false);
 	});
 
-	static object ThemeLevelPrefab() => Prefab("gl", "theme_gL", g =>
-	{
-		g.GetComponent<Button>().interactable = false;
-		Hide(g.GetComponent<theme_gL>().PassedIm);
-	});
+	static object ThemeLevelPrefab() => Prefab("gl", "theme_gL", g => g.GetComponent<Button>().interactable = false);
 
 	// A prefab a scene's field holds (Instantiate copies it): an object carrying the script, then what its file sets.
 	static Transform Prefab(string name, string script, Action<GameObject> set)
@@ -70,5 +58,4 @@ static partial class Scenes
 	}
 
 	static void Locked(GameObject go) => go.GetComponent<CanvasGroup>().interactable = false;
-	static void Hide(params Component[] parts) { foreach (var c in parts) c.gameObject.SetActive(false); }
 }

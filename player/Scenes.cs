@@ -54,6 +54,7 @@ static partial class Scenes
 		["Theme_start.specialbtn"] = "Special",
 		["Theme_start.suyebtn"] = "suye",
 		["theme_Guan.gPage"] = "theme_gPage",
+		["theme_pageControl.page"] = "theme_pageP",
 	};
 
 	// "Script.field" of a prefab (only copied by Instantiate, never in the scene itself).
@@ -71,6 +72,7 @@ static partial class Scenes
 		"lines.sline",
 		"testEvent.prb",
 		"theme_Guan.gPage",
+		"theme_pageControl.page",
 		"valueKeyarry.Keybtn",
 		"valueKeyarry.Valuebtn",
 		"xsTextP.prefab",
@@ -102,10 +104,9 @@ static partial class Scenes
 		["pagelevel.gou"] = () => new Sprite { name = "gou" },
 		["pangePanl.szxSp"] = () => Sprites(3),
 		["theme_Setting.soundspr"] = () => Sprites(2),
-		["theme_gL.fIO"] = () => Camera.main.GetComponent<SceneFadeInOut>(), // unset in the prefab: the script takes the camera's
+		["theme_gL.fIO"] = () => EngineHost.Empty,
 		["theme_gL.fsprite"] = () => Sprites(2),
 		["theme_gPage.gl"] = ThemeLevelPrefab,
-		["theme_pageControl.page"] = ThemeChapterRowPrefab,
 		["themeTaskbtn.im"] = () => Sprites(6),
 	};
 
@@ -150,7 +151,13 @@ static partial class Scenes
 	static readonly HashSet<string> HiddenFields = new HashSet<string>
 	{
 		"DailyReward.jibxians",
+		"Guanlevel.saog",
 		"dayItem.xingpanl",
+		"pagelevel.Tf",
+		"pagelevel.saog",
+		"theme_gL.PassedIm",
+		"theme_pL.finish",
+		"theme_pL.guanka",
 	};
 
 	// ---- the scenes ----
