@@ -9,7 +9,7 @@ static partial class Scenes
 	static void Game()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), Off(O("Epanl", "Epanl")), O("tishi", "tishi"), O("Mulhint", "Mulhint"), O("lucktime", "lucktime"),
+		O("Canvas", Off(O("zhepanl")), Bonus(), O("tishi", "tishi"), O("Mulhint", "Mulhint"), O("lucktime", "lucktime"),
 			O("jinbisc", "scjinbi"), O("suye", "suyeM"), O("jindu", "jindu"), Lines(),
 			O("GameControl", O("xText", O("rect", O("text", "Text")), "xsText")
 				.With<xsText>(x => { x.rect = (RectTransform)x.transform.GetChild(0); x.text = x.rect.GetChild(0).GetComponent<Text>(); }),
@@ -20,11 +20,25 @@ static partial class Scenes
 	static GameObject Lines() => O("lines", O("xline", O("dash0"), O("dash1"), O("dash2"), O("dash3"), "Xline")
 		.With<Xline>(x => x.rtran = Enumerable.Range(0, 4).Select(i => (RectTransform)x.transform.GetChild(i)).ToList()), "lines");
 
+	// The bonus words: the button with their count (it opens the panel of the words found) and the panel, hidden.
+	static GameObject Bonus()
+	{
+		var ebtn = O("ebtn", O("dijbtn", O("Ewordnum", "Text")), "Button");
+		var panel = Off(O("Epanl", "Epanl")).With<Epanl>(e =>
+		{
+			e.ebtn = ebtn;
+			e.dijbtn = ebtn.transform.GetChild(0);
+			e.Ewordnum = e.dijbtn.GetChild(0).GetComponent<Text>();
+			ebtn.GetComponent<Button>().onClick.AddListener(() => e.dianji(true));
+		});
+		return O("bonus", panel, ebtn);
+	}
+
 	// The themes' level.
 	static void Game2()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), Off(O("Epanl", "Epanl")), O("tishi", "tishi"), O("Mulhint", "Mulhint"), O("lucktime", "lucktime"),
+		O("Canvas", Off(O("zhepanl")), Bonus(), O("tishi", "tishi"), O("Mulhint", "Mulhint"), O("lucktime", "lucktime"),
 			O("jinbisc", "scjinbi"), O("suye", "suyeM"), O("jindu", "jindu"), O("keyxian", "GUIBezierPath").With<GUIBezierPath>(g => g.iskeyxian = true),
 			O("GameControl", O("xText", O("rect"), "xtthems").With<xtthems>(x => x.istheme = true), "valueKeyarry", "guli", "GameControl", "DailyGame"));
 	}

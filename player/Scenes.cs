@@ -28,6 +28,7 @@ static partial class Scenes
 	// The same, for the themes' look (Themetype other than 0), where the prefab differs from the classic one.
 	static readonly Dictionary<string, string> ThemePrefabs = new Dictionary<string, string>
 	{
+		["Pause"] = "theme_Pause",
 		["Setting"] = "theme_Setting",
 		["finishpanl"] = "theme_finishpanl",
 	};
@@ -103,6 +104,7 @@ static partial class Scenes
 		["keyBtn.sp"] = () => Sprites(2),
 		["pagelevel.gou"] = () => new Sprite { name = "gou" },
 		["pangePanl.szxSp"] = () => Sprites(3),
+		["theme_Pause.soundspr"] = () => Sprites(2),
 		["theme_Setting.soundspr"] = () => Sprites(2),
 		["theme_gL.fIO"] = () => EngineHost.Empty,
 		["theme_gL.fsprite"] = () => Sprites(2),
