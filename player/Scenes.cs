@@ -19,6 +19,7 @@ static partial class Scenes
 	static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
 	{
 		["PurchaseFailTanChuang"] = "PurchaseFailedTanChuang",
+		["box7"] = "box7day",
 		["changelangue"] = "Changelange",
 		["hintDiscount"] = "Discount",
 		["quit"] = "quitPanl",
@@ -98,6 +99,7 @@ static partial class Scenes
 		["SettingP.Contryspr"] = () => Sprites(7),
 		["UFOmove.panspr"] = () => Sprites(4),
 		["Valuebtn.sp"] = () => Sprites(2),
+		["box7day.imspr"] = () => Sprites(15),
 		["finishparent.jinduspr"] = () => Sprites(2),
 		["finishparent.titlebjSpr"] = () => Sprites(2),
 		["keyBtn.buysp"] = () => Sprites(2),
@@ -154,6 +156,7 @@ static partial class Scenes
 	{
 		"DailyReward.jibxians",
 		"Guanlevel.saog",
+		"box7day.guanbtn",
 		"dayItem.xingpanl",
 		"pagelevel.Tf",
 		"pagelevel.saog",

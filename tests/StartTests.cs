@@ -5,7 +5,7 @@ using Xunit;
 // The start: the player's boot (PreLoading: GameData, the strategy config, NewCelue.init, the theme's start scene).
 public class StartTests
 {
-	static string NewDataDir()
+	internal static string NewDataDir()
 	{
 		var dir = Path.Combine(Path.GetTempPath(), "wordgame-test-" + Path.GetRandomFileName());
 		Directory.CreateDirectory(dir);
