@@ -40,6 +40,7 @@ static partial class Scenes
 		MainCamera();
 		O("Canvas", Off(O("zhepanl")), Bonus(), O("tishi", "tishi"), O("Mulhint", "Mulhint"), O("lucktime", "lucktime"),
 			O("jinbisc", "scjinbi"), O("suye", "suyeM"), O("jindu", "jindu"), O("keyxian", "GUIBezierPath").With<GUIBezierPath>(g => g.iskeyxian = true),
-			O("GameControl", O("xText", O("rect"), "xtthems").With<xtthems>(x => x.istheme = true), "valueKeyarry", "guli", "GameControl", "DailyGame"));
+			O("GameControl", O("xText", O("rect"), "xtthems").With<xtthems>(x => x.istheme = true), "valueKeyarry", "guli", "GameControl", "DailyGame"));		// the theme's pictures of the level's buttons and background
+		O("Theme_change", "Theme_change");
 	}
 }

@@ -18,7 +18,10 @@ static partial class Scenes
 	// Prefab name (Resources "Prefabs/NAME") -> its script, where it isn't the script named like the prefab (case aside).
 	static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
 	{
+		["Help"] = "GHelp",
 		["PurchaseFailTanChuang"] = "PurchaseFailedTanChuang",
+		["ThemeQiehuan"] = "ThemesQiehuan",
+		["ThemeQiehuanBetween2"] = "ThemesQiehuan",
 		["box7"] = "box7day",
 		["changelangue"] = "Changelange",
 		["hintDiscount"] = "Discount",
@@ -29,9 +32,17 @@ static partial class Scenes
 	// The same, for the themes' look (Themetype other than 0), where the prefab differs from the classic one.
 	static readonly Dictionary<string, string> ThemePrefabs = new Dictionary<string, string>
 	{
+		["Help"] = "theme_help",
 		["Pause"] = "theme_Pause",
 		["Setting"] = "theme_Setting",
 		["finishpanl"] = "theme_finishpanl",
+	};
+
+	// Prefab name -> the values the themes' look's prefab gives its scripts' fields, where they differ from the classic one's.
+	static readonly Dictionary<string, Action<GameObject>> ThemePrefabValues = new Dictionary<string, Action<GameObject>>
+	{
+		["ThemeQiehuan"] = g => g.With<ThemesQiehuan>(t => t.isTheme = true),
+		["ThemeQiehuanBetween2"] = g => g.With<ThemesQiehuan>(t => t.isTheme = true),
 	};
 
 	// "Script.field" -> the script the field's object (or prefab) carries, where it isn't the field's own type;
@@ -102,6 +113,8 @@ static partial class Scenes
 		["box7day.imspr"] = () => Sprites(15),
 		["finishparent.jinduspr"] = () => Sprites(2),
 		["finishparent.titlebjSpr"] = () => Sprites(2),
+		["helpParent.im"] = () => Sprites(2),
+		["helpbtn.im"] = () => Sprites(2),
 		["keyBtn.buysp"] = () => Sprites(2),
 		["keyBtn.sp"] = () => Sprites(2),
 		["pagelevel.gou"] = () => new Sprite { name = "gou" },
@@ -139,6 +152,21 @@ static partial class Scenes
 		["dayItem.Xingobj"] = Paths("xingpanl/xing{0}", 3),
 		// a key's two sparkles (the themes' daily puzzle ends with them)
 		["Kthemes.lizi"] = Paths("lizi{0}", 2),
+		// the guide: its letters (the wheel's keys and line, the grid's words) and its three pages' dots and arrows
+		["GHelp.Hbtn"] = Paths("page0/key{0}", 4),
+		["GHelp.Hsx"] = Paths("page0/line{0}", 3),
+		["GHelp.Text"] = Paths("page0/word{0}", 4),
+		["GHelp.wordT1"] = Paths("page0/cell{0}", 8),
+		["GHelp.wordText"] = Paths("page0/key{0}/letter", 4),
+		["Hxuxian.rtran"] = Paths("dash{0}", 4),
+		["helpParent.btn"] = Paths("arrow{0}", 2),
+		["helpParent.dian"] = Paths("dot{0}", 3),
+		["theme_help.key"] = Paths("page0/key{0}", 4),
+		["theme_help.value"] = Paths("page0/value{0}", 4),
+		["theme_help.value2"] = Paths("vp/letter{0}", 4),
+		// the looks' buttons (0 the classic one, then the themes), each with its frame
+		["ThemesQiehuan.kuang"] = Paths("theme{0}/kuang", 3),
+		["ThemesQiehuan.zhti"] = Paths("theme{0}", 3),
 		// the shop: its eight coin packs (each with its "no ads" badge), the extra-coins labels, the two "best" badges
 		["shangcParent.adobj"] = Paths("pack{0}/ads", 8),
 		["shangcParent.extrarr"] = Paths("pack{0}/extra", 6, 1),
@@ -256,20 +284,25 @@ static partial class Scenes
 			if (scene == null) Debug.LogError("the player has no scene " + name);
 			else scene.Invoke(null, null);
 		};
-		var made = new Dictionary<(string, Type), GameObject>();
+		var made = new Dictionary<(string, Type, bool), GameObject>();
 		EngineHost.PrefabLoader = path =>
 		{
 			var name = path.Substring(path.LastIndexOf('/') + 1);
-			var script = PlayerPrefs.GetInt("Themetype") != 0 && ThemePrefabs.TryGetValue(name, out var s) || Prefabs.TryGetValue(name, out s) ? Script(s)
+			bool themed = PlayerPrefs.GetInt("Themetype") != 0;
+			var script = themed && ThemePrefabs.TryGetValue(name, out var s) || Prefabs.TryGetValue(name, out s) ? Script(s)
 				: scripts.Values.FirstOrDefault(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && typeof(MonoBehaviour).IsAssignableFrom(t));
-			if (!made.TryGetValue((name, script), out var prefab))
-				made[(name, script)] = prefab = EngineHost.MakePrefab(name, script == null ? Type.EmptyTypes : new[] { script });
+			if (!made.TryGetValue((name, script, themed), out var prefab))
+			{
+				made[(name, script, themed)] = prefab = EngineHost.MakePrefab(name, script == null ? Type.EmptyTypes : new[] { script });
+				if (themed && ThemePrefabValues.TryGetValue(name, out var set)) set(prefab);
+			}
 			return prefab;
 		};
 		EngineHost.IsPrefabField = f => PrefabFields.Contains(Key(f));
 		EngineHost.FieldScript = f => FieldScripts.TryGetValue(EngineHost.ActiveScene + ":" + Key(f), out var s) || FieldScripts.TryGetValue(Key(f), out s) ? Script(s) : null;
 		EngineHost.FieldValue = (c, f) => FieldValues.TryGetValue(Key(f), out var v) ? v()
-			: FieldParts.TryGetValue(Key(f), out var paths) ? (f.FieldType.IsArray ? Parts(c, f.FieldType.GetElementType(), paths) : Parts(c, f.FieldType, paths).GetValue(0))
+			: FieldParts.TryGetValue(Key(f), out var paths) ? (f.FieldType.IsArray ? Parts(c, f.FieldType.GetElementType(), paths)
+				: f.FieldType.IsGenericType ? Activator.CreateInstance(f.FieldType, Parts(c, f.FieldType.GetGenericArguments()[0], paths)) : Parts(c, f.FieldType, paths).GetValue(0))
 			: OwnFields.Contains(Key(f)) ? EngineHost.ComponentsOf(c.gameObject).FirstOrDefault(f.FieldType.IsInstanceOfType) ?? c.gameObject.AddComponent(f.FieldType)
 			: HiddenFields.Contains(Key(f)) ? Hidden(Parts(c, f.FieldType, new[] { f.Name }).GetValue(0)) : null;
 		Script("");
