@@ -48,20 +48,21 @@ public class ChapterTests
     public void ChaptersAndLevelsAheadOfTheProgressAreLockedAndRefuseTheTap()
     {
         var p = Returning(1, 12);
-        ReadChapter.read();
-        EngineHost.LoadScene("Page2");
-        EngineHost.RunSeconds(1);
+        p.Run("call Theme_start.play");
+        p.Run("back");
+        p.Run("call theme_Pause.quit");
 
+        Assert.Equal("Guan2", EngineHost.ActiveScene);
+        Assert.Equal(2, p.Run("show Canvas/content").Split("PassedIm").Length - 1);
+        Assert.Contains("! theme_gL#4 is not interactable\n", p.Run("call theme_gL#4.ToGame"));
+        p.Run("back");
         string page = p.Run("show Canvas/cont");
         Assert.Contains("guanka [Text] \"2/10\"", page);
         Assert.Equal(2, page.Split("finish [Image]").Length - 1);
         Assert.Contains("! theme_pL#4 is not interactable\n", p.Run("call theme_pL#4.selectPage"));
-        p.Run("call theme_pL#3.selectPage");
-        Assert.Equal("Guan2", EngineHost.ActiveScene);
-        Assert.Equal(2, p.Run("show Canvas/content").Split("PassedIm").Length - 1);
-        Assert.Contains("! theme_gL#4 is not interactable\n", p.Run("call theme_gL#4.ToGame"));
-        Assert.Equal("Guan2", EngineHost.ActiveScene);
+        Assert.Equal("Page2", EngineHost.ActiveScene);
 
+        p.Run("call theme_pL#3.selectPage");
         p.Run("call theme_gL#2.ToGame");
         Assert.Equal("Game2", EngineHost.ActiveScene);
         Assert.Equal(11, ShareClass.guan);
