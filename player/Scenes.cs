@@ -54,6 +54,8 @@ static partial class Scenes
 		["DailyControl.RewardP"] = "DailyReward",
 		["Game:valueKeyarry.Keybtn"] = "keyBtn",
 		["Game:valueKeyarry.Valuebtn"] = "Valuebtn",
+		["Game:Mulhint.hintTran"] = "hintBtnshake",
+		["Game2:Mulhint.hintTran"] = "theme_hintshake",
 		["Game2:valueKeyarry.Keybtn"] = "Kthemes",
 		["Game2:valueKeyarry.Valuebtn"] = "Vthemes",
 		["Game:gameCtroP.frogorUfo"] = "Frogjump",
@@ -167,6 +169,23 @@ static partial class Scenes
 		// the looks' buttons (0 the classic one, then the themes), each with its frame
 		["ThemesQiehuan.kuang"] = Paths("theme{0}/kuang", 3),
 		["ThemesQiehuan.zhti"] = Paths("theme{0}", 3),
+		// the letter-frequency button with its price ("coin") in a group dimmed by its canvas group (the guide moves it)
+		["DailyGame.LetterFrequencyCoinText"] = new[] { "buykey/coin/LetterFrequencyCoinText" },
+		["DailyGame.buykeyCanv"] = new[] { "buykey" },
+		["GameControl.LetterFrequencyCoinText"] = new[] { "buykey/coin/LetterFrequencyCoinText" },
+		["GameControl.buykeyCanv"] = new[] { "buykey" },
+		["GameScene.buykeyobj"] = new[] { "buykey/buykeyobj" },
+		// the letter hint button's letter, price and lucky count; the hint button's price and lucky count (the button
+		// carries the shake)
+		["Mulhint.coinText"] = new[] { "mulhintTran/Text/Text" },
+		["Mulhint.hinttext"] = new[] { "hintTran/hinttext" },
+		["Mulhint.luckL"] = new[] { "mulhintTran/Text/LuckL" },
+		["Mulhint.luckh"] = new[] { "hintTran/luckh" },
+		["Mulhint.mulText"] = new[] { "mulhintTran/Letter" },
+		// the letter-frequency guide's words, in their bubble (hidden while the keys count)
+		["buyKeyYd.content"] = new[] { "tip/content" },
+		// the hint guides' two texts (the hint's, the letter hint's)
+		["hintyd.contentobj"] = Paths("content{0}", 2),
 		// the shop: its eight coin packs (each with its "no ads" badge), the extra-coins labels, the two "best" badges
 		["shangcParent.adobj"] = Paths("pack{0}/ads", 8),
 		["shangcParent.extrarr"] = Paths("pack{0}/extra", 6, 1),
@@ -184,6 +203,8 @@ static partial class Scenes
 	{
 		"DailyReward.jibxians",
 		"Guanlevel.saog",
+		"Mulhint.mulhintTran",
+		"Mulhint.mulhintTran_NoLF",
 		"box7day.guanbtn",
 		"dayItem.xingpanl",
 		"pagelevel.Tf",
