@@ -108,6 +108,7 @@ static partial class Scenes
 		["Frogjump.Jump"] = () => Sprites(5),
 		["Guancontrol.guan"] = LevelPrefab,
 		["Guanlevel.suos"] = () => Sprites(2),
+		["LevelSpecial.Adspr"] = () => Sprites(3),
 		["PageControl.page"] = ChapterRowPrefab,
 		["SettingP.Contryspr"] = () => Sprites(7),
 		["UFOmove.panspr"] = () => Sprites(4),
