@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Playing a level (Game2, Game): the word judgement, the finish and the next level, the progress kept and resumed.
-// English level 1 is TEA: ATE, EAT, TEA in rows 1-3 (cells #1-#9), ETA its bonus word; level 5 (PLAE) ends chapter 1.
+// English level 1 is TEA: ATE, EAT, TEA in rows 1-3 (cells #1-#9), ETA its bonus word; level 2's special word is OWN
+// (its three letters pay a coin each); level 5 (PLAE) ends chapter 1.
 public class LevelTests
 {
 	static string NewDir() => Path.Combine(Path.GetTempPath(), "level-" + Guid.NewGuid());
@@ -24,7 +25,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void ANewPlayerPlaysTheFirstLevelToTheEndAndTheNextOpens()
+	public void ANewPlayerPlaysTheFirstLevelToTheEndAndTheNextPaysItsSpecialWord()
 	{
 		var p = Player.Boot(NewDir());
 		p.Run("call Theme_start.play");
@@ -45,6 +46,10 @@ public class LevelTests
 		Assert.Contains("popups none\n", p.Output);
 		Assert.Contains("Canvas/GameControl/title: Level 2\n", p.Output);
 		Assert.Equal(1, PlayerPrefs.GetInt("Nowlevel"));
+
+		Assert.DoesNotContain("cointext", p.Run("swipe NOW"));
+		Assert.Contains("Canvas/jinbisc/cointext: 4\n", p.Run("swipe OWN"));
+		Assert.Equal(1, PlayerPrefs.GetInt("spelevel"));
 	}
 
 	[Fact]
