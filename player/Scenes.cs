@@ -33,6 +33,7 @@ static partial class Scenes
 	static readonly Dictionary<string, string> ThemePrefabs = new Dictionary<string, string>
 	{
 		["Help"] = "theme_help",
+		["LuckyWheel"] = "Theme_LuckyWheel",
 		["Pause"] = "theme_Pause",
 		["Setting"] = "theme_Setting",
 		["finishpanl"] = "theme_finishpanl",
@@ -85,6 +86,7 @@ static partial class Scenes
 		"gameCtroP.frogorUfo",
 		"guli.gpro",
 		"lines.sline",
+		"lucktime.hintdiscount",
 		"testEvent.prb",
 		"theme_Guan.gPage",
 		"theme_pageControl.page",
@@ -103,6 +105,7 @@ static partial class Scenes
 		["DailyReward.jbpanspri"] = () => Sprites(2),
 		["DailyReward.jinduSpr"] = () => Sprites(2),
 		["FrogAndUFO.disArr"] = () => Sprites(8),
+		["LuckyWheel.jlspr"] = () => Sprites(4),
 		["FrogAndUFO.game"] = () => EngineHost.Empty,
 		["Frogjump.Blink"] = () => Sprites(4),
 		["Frogjump.Jump"] = () => Sprites(5),
