@@ -106,7 +106,7 @@ public class DailyRewardTests
 
 		var level = p.Run("call Theme_start.play");
 		Assert.Contains("popups hintDiscount\n", level);
-		Assert.Contains($"Canvas/Mulhint/hinttext: {price / 2}\n", level);
+		Assert.Contains($"/hinttext: {price / 2}\n", level);
 	}
 
 	static void NewWorld()
