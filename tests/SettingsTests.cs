@@ -82,38 +82,36 @@ public class SettingsTests
 		Assert.True(Live<Setting>().musicobj.activeSelf);
 	}
 
-	// The themes popup from the pause: in the themes' look another theme changes the level's pictures in place and
-	// the classic one loads the classic level; there, a theme loads the themes' level and the classic one just closes.
+	// The themes popup from the level's pause with look n chosen, closed by its button (close) or the back key.
+	static void Themes(Player p, int n, string close)
+	{
+		p.Run("call GameScene.Pausebtn");
+		p.Run("call SettingP.Themebtn");
+		p.Run("call ThemesQiehuan.slect " + n);
+		p.Run(close);
+		p.Run("wait 1");
+	}
+
+	// In the themes' look another theme changes the level's pictures in place and the classic one loads the classic
+	// level; there, a theme loads the themes' level and the classic one just closes.
 	[Fact]
 	public void ThemesSwitchTheLookInPlaceOrToTheOtherLooksLevel()
 	{
 		var p = Boot();
 		p.Run("call Theme_start.play");
-		p.Run("call GameScene.Pausebtn");
-		p.Run("call SettingP.Themebtn");
-		p.Run("call ThemesQiehuan.slect 2");
-		p.Run("call ThemesQiehuan.Theme_guan");
+		Themes(p, 2, "call ThemesQiehuan.Theme_guan");
 		Assert.Equal(2, PlayerPrefs.GetInt("Themetype"));
 		Assert.Equal("Game2", EngineHost.ActiveScene);
 		Assert.Equal("theme-duck-02", Theme_change.single.duck.sprite.name);
 
-		p.Run("call GameScene.Pausebtn");
-		p.Run("call SettingP.Themebtn");
-		p.Run("call ThemesQiehuan.slect 0");
-		p.Run("back");
-		p.Run("wait 1");
+		Themes(p, 0, "back");
 		Assert.Equal(0, PlayerPrefs.GetInt("Themetype"));
 		Assert.Equal("Game", EngineHost.ActiveScene);
 
-		p.Run("call GameScene.Pausebtn");
-		p.Run("call SettingP.Themebtn");
-		Assert.Contains("popups none\n", p.Run("back"));
+		Themes(p, 0, "back");
 		Assert.Equal("Game", EngineHost.ActiveScene);
-		p.Run("call GameScene.Pausebtn");
-		p.Run("call SettingP.Themebtn");
-		p.Run("call ThemesQiehuan.slect 1");
-		p.Run("call ThemesQiehuan.guan");
-		p.Run("wait 1");
+		Assert.False(tanchuang.ishaveNowPopup());
+		Themes(p, 1, "call ThemesQiehuan.guan");
 		Assert.Equal(1, PlayerPrefs.GetInt("Themetype"));
 		Assert.Equal("Game2", EngineHost.ActiveScene);
 	}
