@@ -20,13 +20,17 @@ static partial class Scenes
 	{
 		["Help"] = "GHelp",
 		["PurchaseFailTanChuang"] = "PurchaseFailedTanChuang",
+		["TaskPanl"] = "Taskcontrol",
+		["Weekqustitem"] = "questitem",
 		["ThemeQiehuan"] = "ThemesQiehuan",
 		["ThemeQiehuanBetween2"] = "ThemesQiehuan",
 		["box7"] = "box7day",
 		["changelangue"] = "Changelange",
 		["hintDiscount"] = "Discount",
 		["quit"] = "quitPanl",
+		["qustitem"] = "questitem",
 		["shangc"] = "theme_shangc",
+		["weekGame"] = "WeekendQuest",
 	};
 
 	// The same, for the themes' look (Themetype other than 0), where the prefab differs from the classic one.
@@ -37,6 +41,14 @@ static partial class Scenes
 		["Pause"] = "theme_Pause",
 		["Setting"] = "theme_Setting",
 		["finishpanl"] = "theme_finishpanl",
+	};
+
+	// Prefab name -> the values its file gives its scripts' fields and components, where the default rules don't fit.
+	static readonly Dictionary<string, Action<GameObject>> PrefabValues = new Dictionary<string, Action<GameObject>>
+	{
+		// a quest's button can't be tapped until its script finds the quest done
+		["Weekqustitem"] = g => g.GetComponent<UnityEngine.UI.Button>().interactable = false,
+		["qustitem"] = g => g.GetComponent<UnityEngine.UI.Button>().interactable = false,
 	};
 
 	// Prefab name -> the values the themes' look's prefab gives its scripts' fields, where they differ from the classic one's.
@@ -114,6 +126,7 @@ static partial class Scenes
 		["LevelSpecial.Adspr"] = () => Sprites(3),
 		["PageControl.page"] = ChapterRowPrefab,
 		["SettingP.Contryspr"] = () => Sprites(7),
+		["Taskcontrol.questarr"] = () => Sprites(6),
 		["UFOmove.panspr"] = () => Sprites(4),
 		["Valuebtn.sp"] = () => Sprites(2),
 		["box7day.imspr"] = () => Sprites(15),
@@ -125,6 +138,7 @@ static partial class Scenes
 		["keyBtn.sp"] = () => Sprites(2),
 		["pagelevel.gou"] = () => new Sprite { name = "gou" },
 		["pangePanl.szxSp"] = () => Sprites(3),
+		["questitem.jinduspr"] = () => Sprites(2),
 		["theme_Pause.soundspr"] = () => Sprites(2),
 		["theme_Setting.soundspr"] = () => Sprites(2),
 		["theme_gL.fIO"] = () => EngineHost.Empty,
@@ -213,6 +227,7 @@ static partial class Scenes
 		"dayItem.xingpanl",
 		"pagelevel.Tf",
 		"pagelevel.saog",
+		"questitem.saoguang",
 		"theme_gL.PassedIm",
 		"theme_pL.finish",
 		"theme_pL.guanka",
@@ -319,6 +334,7 @@ static partial class Scenes
 			if (!made.TryGetValue((name, script, themed), out var prefab))
 			{
 				made[(name, script, themed)] = prefab = EngineHost.MakePrefab(name, script == null ? Type.EmptyTypes : new[] { script });
+				if (PrefabValues.TryGetValue(name, out var values)) values(prefab);
 				if (themed && ThemePrefabValues.TryGetValue(name, out var set)) set(prefab);
 			}
 			return prefab;

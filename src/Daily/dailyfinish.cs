@@ -15,6 +15,10 @@ public class dailyfinish : tanchuang
     public static void Open()
     {
         num = PlayerPrefs.GetInt(ShareClass.DAILYDATELEVEL);
+        if (num == 3)
+        {//当天挑战完成：任务计数
+            taskInformation.instance.TotalDaily += 1;
+        }
         DailySave.resetCurrent();
         MonthBean m = DailySave.GetCurrentMonth;
         int before = 0;
