@@ -150,6 +150,7 @@ static partial class Scenes
 	// "Script.field" -> a component of the script's own object (the field's type), not a child's.
 	static readonly HashSet<string> OwnFields = new HashSet<string>
 	{
+		"KeyParent.Rect",
 		"theme_gPage.rect",
 		"theme_pL.gbtn",
 	};
