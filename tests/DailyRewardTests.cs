@@ -5,7 +5,7 @@ using Server.Data;
 using UnityEngine;
 using Xunit;
 
-// The daily rewards and the lucky wheel: the seven-day box (Daily, box7day, chelue's day count), LuckyWheel.
+// The daily rewards, the tree and the lucky wheel: the seven-day box (Daily, box7day, chelue's day count), suye, LuckyWheel, lucktime.
 public class DailyRewardTests
 {
 	// Days pass: the install day and the box's last opening (the prefs' dates, as the game writes them) move back.
@@ -16,17 +16,19 @@ public class DailyRewardTests
 				PlayerPrefs.SetString(key, Convert.ToDateTime(PlayerPrefs.GetString(key)).AddDays(-days).ToShortDateString());
 	}
 
-	// Swipes a level's words: its finish popup opens.
-	static void Play(Player p, params string[] words)
+	// Swipes a level's words: its finish popup opens. Returns what the screen showed.
+	static string Play(Player p, params string[] words)
 	{
 		var shown = "";
 		foreach (var word in words)
 			shown += p.Run("swipe " + word);
-		Assert.Contains("popups finishpanl\n", shown + p.Run("wait 8"));
+		shown += p.Run("wait 8");
+		Assert.Contains("popups finishpanl\n", shown);
+		return shown;
 	}
 
 	[Fact]
-	public void TheSevenDayBoxOpensAfterTheDaysFirstLevelAndGoesOnTheNextDay()
+	public void TheDaysFirstLevelGrowsTheTreeAndOpensTheSevenDayBoxWhichGoesOnTheNextDay()
 	{
 		var dir = StartTests.NewDataDir();
 		var p = Player.Boot(dir);
@@ -37,7 +39,9 @@ public class DailyRewardTests
 		p = Player.Boot(dir);
 		Assert.DoesNotContain("box7", p.Output);
 		p.Run("call Theme_start.play");
-		Play(p, "TEA", "EAT", "ATE");
+		var finish = Play(p, "TEA", "EAT", "ATE");
+		Assert.Contains("finishpanl(Clone)/suyenumText: +2\n", finish);
+		Assert.Contains("Canvas/suye/suyenum: 2\n", finish);
 		var box = p.Run("call theme_finishpanl.next");
 		Assert.Contains("popups box7\n", box);
 		Assert.Contains("day panl/day1/coin: 30\n", box);
@@ -49,6 +53,7 @@ public class DailyRewardTests
 		p.Run("quit");
 
 		p = Player.Boot(dir);
+		Assert.Contains("Canvas/sujdText: 0/6\n", p.Output);
 		p.Run("call Theme_start.play");
 		Play(p, "TOWN", "NOW", "OWN", "WON");
 		Assert.Contains("popups box7\n", p.Run("call theme_finishpanl.next"));
@@ -161,5 +166,23 @@ public class DailyRewardTests
 
 		Assert.Equal(new[] { 0, 0, 2, 0, 0, 2 }, Enumerable.Range(0, 6).Select(_ => NewCelue.single.LuckSelect()));
 		Assert.Equal(6, PlayerPrefs.GetInt("luckywheeltotal"));
+	}
+
+	[Fact]
+	public void TheTreesLeavesAndStageFollowTheLevelsFinished()
+	{
+		NewWorld();
+		var tree = new GameObject("suye", typeof(suye)).GetComponent<suye>();
+		foreach (var (finished, leaves) in new[] { (1, 2), (11, 23), (36, 99), (196, 741), (436, 2183), (956, 6345) })
+		{
+			PlayerPrefs.SetInt(ShareClass.FINISHNUM, finished);
+			Assert.Equal(leaves, suye.getTreeNum());
+		}
+		PlayerPrefs.SetInt(ShareClass.FINISHNUM, 12);
+		tree.Refresh();
+		Assert.Equal((4, 8, 23), (suye.GetGrownum, suye.lnum, suye.lznum));
+		PlayerPrefs.SetInt(ShareClass.FINISHNUM, 1915);
+		tree.Refresh();
+		Assert.Equal((19, 4150), (suye.GetGrownum, suye.lznum));
 	}
 }
