@@ -1096,7 +1096,8 @@ public class NewCelue
         {
             int itt = int.Parse(str[i]);
             TimeSpan dtt = new TimeSpan(jian + itt * 24, fen, miao);
-            tuisong.send(itt, sendtype, getNoticeContent(itt), dtt);
+            string content = getNoticeContent(itt);
+            tuisong.send(itt, sendtype, content, dtt);
         }
     }
 
