@@ -23,10 +23,11 @@ public class Player
 	public bool Ended { get; private set; }
 
 	// Starts the game afresh: PlayerPrefs in dataDir; the phone's language and country; the phone's Facebook account
-	// ("" none); the save server's folder (null: the stand-in's default).
-	public static Player Boot(string dataDir, SystemLanguage language = SystemLanguage.English, string country = "US", string account = "player", string saves = null)
+	// ("" none); the save server's folder (null: the stand-in's default); a test build (ShareClass.TestMode).
+	public static Player Boot(string dataDir, SystemLanguage language = SystemLanguage.English, string country = "US", string account = "player", string saves = null, bool testMode = false)
 	{
 		EngineHost.Reset(dataDir, language);
+		ShareClass.TestMode = testMode;
 		Host.Country = country;
 		Host.Account = account;
 		if (saves != null) Host.SaveFolder = saves;

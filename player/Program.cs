@@ -6,16 +6,18 @@ using UnityEngine;
 
 static class Program
 {
-	const string Usage = "dotnet run --project player -- [--data DIR] [--language NAME] [--country CODE] [--account NAME] [--saves DIR]";
+	const string Usage = "dotnet run --project player -- [--data DIR] [--language NAME] [--country CODE] [--account NAME] [--saves DIR] [--test-mode]";
 
 	static int Main(string[] args)
 	{
 		string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".wordgame", "data");
 		var language = SystemLanguage.English;
 		string country = "US", account = "player", saves = null;
+		bool testMode = false;
 		for (int i = 0; i < args.Length; i++)
 		{
 			string value = i + 1 < args.Length ? args[i + 1] : null;
+			if (args[i] == "--test-mode") { testMode = true; continue; }
 			switch (args[i])
 			{
 				case "--data" when value != null: data = Path.GetFullPath(value); break;
@@ -27,7 +29,7 @@ static class Program
 			}
 			i++;
 		}
-		var player = Player.Boot(data, language, country, account, saves);
+		var player = Player.Boot(data, language, country, account, saves, testMode);
 		Console.Write(player.Output);
 		string line;
 		while (!player.Ended && (line = Console.ReadLine()) != null)

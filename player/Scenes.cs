@@ -238,10 +238,11 @@ static partial class Scenes
 
 	// The boot: the persistent objects (kept across scenes by PreLoading). Their Start runs in this order (Unity's
 	// script execution order): PreLoading starts the game after AD, PlaySound and UnityInAppsIntegration are set up.
+	// A test build (ShareClass.TestMode) shows the event log (testEvent) and its switches' box (cheluetest).
 	static void Loading()
 	{
 		O("Persistent", O("AD", "AD"), O("PlaySound", "PlaySound").With<PlaySound>(s => s.soundtype = new AudioClip[5]), O("UnityInAppsIntegration", "UnityInAppsIntegration"),
-			O("tuisong", "tuisong"), O("testEvent", "testEvent"), O("BgmController", "BgmController"), O("PreLoading", "PreLoading"),
+			O("tuisong", "tuisong"), O("testEvent", "testEvent", O("cheluetest", "testobj", "cheluetest")), O("BgmController", "BgmController"), O("PreLoading", "PreLoading"),
 			O("jiluActivetime", "jiluActivetime"));
 	}
 
