@@ -65,6 +65,7 @@ static partial class Scenes
 		["CalendarPanl.dayItem"] = "dayItem",
 		["DailyControl.CalendarP"] = "CalendarPanl",
 		["DailyControl.RewardP"] = "DailyReward",
+		["DictionaryPanl.wordtran"] = "wordtype",
 		["Game:valueKeyarry.Keybtn"] = "keyBtn",
 		["Game:valueKeyarry.Valuebtn"] = "Valuebtn",
 		["Game:Mulhint.hintTran"] = "hintBtnshake",
@@ -93,6 +94,7 @@ static partial class Scenes
 		"DailyControl.RewardP",
 		"DailyControl.jibiyun",
 		"DailyReward.jibiyun",
+		"DictionaryPanl.wordtran",
 		"Epanl.Etextp",
 		"GameScene.buykprb",
 		"gameCtroP.frogorUfo",
@@ -104,6 +106,7 @@ static partial class Scenes
 		"theme_pageControl.page",
 		"valueKeyarry.Keybtn",
 		"valueKeyarry.Valuebtn",
+		"wordtype.Wttran",
 		"xsTextP.prefab",
 		"xsTextP.xingpfab",
 	};
