@@ -44,6 +44,7 @@ public class DictionaryTests
 		Assert.Contains("#1/selftext: A hot drink made from dried leaves.\n", panel);
 		Assert.Contains("#2/selftext: A cup of tea.\n", panel);
 		Assert.Contains("Canvas/jinbisc/cointext: 130\n", panel);
+		Assert.Empty(EngineHost.Errors);
 	}
 
 	[Fact]
