@@ -224,9 +224,11 @@ static partial class Scenes
 	static readonly HashSet<string> HiddenFields = new HashSet<string>
 	{
 		"DailyReward.jibxians",
+		"FrogAndUFO.disappearIm",
 		"Guanlevel.saog",
 		"Mulhint.mulhintTran",
 		"Mulhint.mulhintTran_NoLF",
+		"Wtext.num",
 		"box7day.guanbtn",
 		"dayItem.xingpanl",
 		"pagelevel.Tf",
