@@ -85,7 +85,7 @@ public class Player
 		if (method == null) return $"no public {parts[1]} with {values.Length} argument(s) in {parts[0]}";
 		var target = method.IsStatic ? null : Live(type).Skip(nth - 1).FirstOrDefault();
 		if (!method.IsStatic && target == null) return "no live " + parts[0] + " on screen";
-		if (target != null && !Interactable(target.gameObject)) return parts[0] + " is not interactable";
+		if (target != null && !Interactable(Scenes.ButtonOf(target, method))) return parts[0] + " is not interactable";
 		object[] converted;
 		try { converted = method.GetParameters().Select((p, i) => Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray(); }
 		catch (Exception e) { return e.Message; }

@@ -128,6 +128,7 @@ static partial class Scenes
 		["Guanlevel.suos"] = () => Sprites(2),
 		["LevelSpecial.Adspr"] = () => Sprites(3),
 		["PageControl.page"] = ChapterRowPrefab,
+		["RemoveAds.Adspr"] = () => Sprites(3),
 		["SettingP.Contryspr"] = () => Sprites(7),
 		["Taskcontrol.questarr"] = () => Sprites(6),
 		["UFOmove.panspr"] = () => Sprites(4),
@@ -148,6 +149,13 @@ static partial class Scenes
 		["theme_gL.fsprite"] = () => Sprites(2),
 		["theme_gPage.gl"] = ThemeLevelPrefab,
 		["themeTaskbtn.im"] = () => Sprites(6),
+	};
+
+	// "Script.method" -> the field of the button the scene wires to that method, where it isn't the script's own object.
+	static readonly Dictionary<string, string> MethodButtons = new Dictionary<string, string>
+	{
+		["VideoWatch.watchbtn"] = "jilibtn",
+		["finishparent.watchDoubleBonusVideo"] = "VedioBtn",
 	};
 
 	// "Script.field" -> a component of the script's own object (the field's type), not a child's.
@@ -321,6 +329,10 @@ static partial class Scenes
 	}
 
 	static string Key(FieldInfo f) => f.DeclaringType.Name + "." + f.Name;
+
+	// The object whose button the scene wires to the script's method.
+	public static GameObject ButtonOf(Component script, MethodInfo method) =>
+		MethodButtons.TryGetValue(method.DeclaringType.Name + "." + method.Name, out var field) ? ((Component)script.GetType().GetField(field).GetValue(script)).gameObject : script.gameObject;
 
 	// Sets the engine's hooks to these tables.
 	public static void Install()
