@@ -15,7 +15,7 @@ using Xunit;
 // store stand-in: unavailable unless a test's switch opens it for one purchase.
 public class ShopTests
 {
-	static Player NewPlayer(string country = "US")
+	internal static Player NewPlayer(string country = "US")
 	{
 		var p = Player.Boot(Directory.CreateTempSubdirectory("shop-").FullName, country: country);
 		p.Run("call giftPanl.giftbtn");

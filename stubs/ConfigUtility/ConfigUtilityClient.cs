@@ -1,6 +1,7 @@
 // Stands in for the ad network's client (ConfigUtility.ConfigUtilityClient): banner, interstitial and
 // rewarded video. It reports what it is asked to show and ends each ad through the listeners the game
-// registered: an interstitial is shown (OnShow), a rewarded video ends with the reward (OnFinishWithReward).
+// registered: an interstitial is shown (OnShow), a rewarded video ends with the reward (OnFinishWithReward), unless a
+// test has set CloseNextVideo (the host's switch): then the player closes that video early (OnDismiss, no reward).
 using System;
 using StandIns;
 
@@ -20,7 +21,11 @@ namespace ConfigUtility
 
 			internal void Show(object sender) => OnShow?.Invoke(sender, EventArgs.Empty);
 			internal void Reward(object sender) => OnFinishWithReward?.Invoke(sender, EventArgs.Empty);
+			internal void Dismiss(object sender) => OnDismiss?.Invoke(sender, EventArgs.Empty);
 		}
+
+		// the host's switch: a test's own call closes the next rewarded video before its end
+		public static bool CloseNextVideo;
 
 		public AdListener interadListener = new AdListener();
 		public AdListener rewardListener = new AdListener();
@@ -47,9 +52,11 @@ namespace ConfigUtility
 
 		public void ShowRewardAd()
 		{
-			Host.Record("Ads: show rewarded video");
+			Host.Record("Ads: show rewarded video" + (CloseNextVideo ? ", closed early" : ""));
 			rewardListener.Show(this);
-			rewardListener.Reward(this);
+			if (CloseNextVideo) rewardListener.Dismiss(this);
+			else rewardListener.Reward(this);
+			CloseNextVideo = false;
 		}
 
 		public void CleanUp() => Host.Record("Ads: clean up");

@@ -21,12 +21,13 @@ namespace StandIns
 
 		public static readonly List<string> Asked = new List<string>();
 
-		// A new app run (EngineHost.Reset): nothing asked yet, nobody logged in, the store unpaid.
+		// A new app run (EngineHost.Reset): nothing asked yet, nobody logged in, the store unpaid, videos watched to the end.
 		public static void Reset()
 		{
 			Asked.Clear();
 			Facebook.Unity.AccessToken.CurrentAccessToken = null;
 			UnityEngine.Purchasing.UnityPurchasing.AcceptNextPurchase = false;
+			ConfigUtility.ConfigUtilityClient.CloseNextVideo = false;
 		}
 
 		public static void Record(string what)
