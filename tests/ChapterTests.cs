@@ -7,12 +7,13 @@ using Xunit;
 // Choosing a chapter and a level: the chapter list (Page, Page2), a chapter's levels (Guan, Guan2), ReadChapter's chapters.
 public class ChapterTests
 {
-    // A player's second run: the look chosen and the English levels finished.
+    // A player's second run: the look chosen and the English levels finished (the swipe's guide seen).
     static Player Returning(int themetype, int finished)
     {
         string dir = Path.Combine(Path.GetTempPath(), "chapters-" + Guid.NewGuid());
         Player.Boot(dir);
         PlayerPrefs.SetInt("Themetype", themetype);
+        PlayerPrefs.SetInt("huaciyd", 1);
         PlayerPrefs.SetInt("Finishnum", finished);
         PlayerPrefs.SetInt("Nowlevel", finished);
         EngineHost.Quit();

@@ -39,7 +39,7 @@ public class DailyRewardTests
 		p = Player.Boot(dir);
 		Assert.DoesNotContain("box7", p.Output);
 		p.Run("call Theme_start.play");
-		var finish = Play(p, "TEA", "EAT", "ATE");
+		var finish = Play(p, "AT", "TEA", "EAT", "ATE");
 		Assert.Contains("finishpanl(Clone)/suyenumText: +2\n", finish);
 		Assert.Contains("Canvas/suye/suyenum: 2\n", finish);
 		var box = p.Run("call theme_finishpanl.next");
@@ -85,7 +85,7 @@ public class DailyRewardTests
 		p.Run("call giftPanl.giftbtn");
 		p.Run("wait 1");
 		p.Run("call Theme_start.play");
-		Play(p, "TEA", "EAT", "ATE");
+		Play(p, "AT", "TEA", "EAT", "ATE");
 		var wheel = NewCelue.single.config.Strategies.LuckyWheel;
 		wheel.Cost = 150;
 		wheel.Probability[0] = new LuckyWheelItemBean { Coins_30 = 100 };
@@ -107,6 +107,7 @@ public class DailyRewardTests
 		p.Run("wait 1");
 		NewCelue.single.config.Strategies.Test_India_HintDiscount_V4_6 = int.Parse(DateTime.Now.ToString("yyyyMMdd"));
 		PlayerPrefs.SetInt("discounttype4_6", 1);
+		PlayerPrefs.SetInt("huaciyd", 1);
 		int price = NewCelue.single.GethintPrice();
 
 		var level = p.Run("call Theme_start.play");

@@ -4,16 +4,18 @@ using UnityEngine;
 using Xunit;
 
 // A word's meaning: a tap on a word's cell in an English level (gameCtroP.CiJieshi), DictionaryBuy, DictionaryPanl,
-// the first-time guide (Dicyd), the dictionary data (DictionaryValue). Level 1 is ATE (cells 1-3), EAT (4-6), TEA (7-9).
+// the first-time guide (Dicyd), the dictionary data (DictionaryValue). Level 1 is AT (cells 1-2), ATE (3-5), EAT (6-8),
+// TEA (9-11).
 public class DictionaryTests
 {
 	static string NewDir() => Path.Combine(Path.GetTempPath(), "dictionary-" + Guid.NewGuid());
 
-	// An English player (themes' look) with these coins, playing this level.
+	// An English player (themes' look) with these coins, playing this level (the swipe's guide seen).
 	static Player OnLevel(int level, int coins = 200, string dir = null)
 	{
 		dir ??= NewDir();
 		Player.Boot(dir);
+		PlayerPrefs.SetInt("huaciyd", 1);
 		PlayerPrefs.SetInt("Totalcoin", coins);
 		PlayerPrefs.SetInt("Finishnum", level - 1);
 		PlayerPrefs.SetInt("Nowlevel", level - 1);
@@ -29,16 +31,16 @@ public class DictionaryTests
 		var p = OnLevel(1);
 		p.Run("swipe TEA");
 
-		Assert.Contains("DictionaryBuy(Clone)/coin: 50\n", p.Run("tap Valuebtn(Clone)#1"));
+		Assert.Contains("DictionaryBuy(Clone)/coin: 50\n", p.Run("tap Valuebtn(Clone)#3"));
 		string panel = p.Run("call DictionaryBuy.buy");
 		Assert.Contains("popups DictionaryPanl\n", panel);
 		Assert.Contains("DictionaryPanl(Clone)/word: ★★★\n", panel);
 		Assert.Contains("selftext: The past form of \"eat\"\n", panel);
 		Assert.Contains("Canvas/jinbisc/cointext: 150\n", panel);
-		Assert.DoesNotContain("Valuebtn(Clone)#1/valueim", panel);
+		Assert.DoesNotContain("Valuebtn(Clone)#3/valueim", panel);
 
 		p.Run("call DictionaryPanl.guan");
-		Assert.Contains("DictionaryBuy(Clone)/coin: 20\n", p.Run("tap Valuebtn(Clone)#7"));
+		Assert.Contains("DictionaryBuy(Clone)/coin: 20\n", p.Run("tap Valuebtn(Clone)#9"));
 		panel = p.Run("call DictionaryBuy.buy");
 		Assert.Contains("DictionaryPanl(Clone)/word: TEA\n", panel);
 		Assert.Contains("#1/selftext: A hot drink made from dried leaves.\n", panel);
@@ -65,9 +67,10 @@ public class DictionaryTests
 	public void AHintedLetterShowsInTheWordAndTheMeaningsCostLess()
 	{
 		var p = OnLevel(1);
+		p.Run("swipe AT");
 		p.Run("call GameControl.hintbtn");
 
-		Assert.Contains("DictionaryBuy(Clone)/coin: 40\n", p.Run("tap Valuebtn(Clone)#1"));
+		Assert.Contains("DictionaryBuy(Clone)/coin: 40\n", p.Run("tap Valuebtn(Clone)#3"));
 		Assert.Contains("DictionaryPanl(Clone)/word: A★★\n", p.Run("call DictionaryBuy.buy"));
 	}
 
@@ -76,13 +79,13 @@ public class DictionaryTests
 	{
 		string dir = NewDir();
 		var p = OnLevel(1, 200, dir);
-		p.Run("tap Valuebtn(Clone)#1");
+		p.Run("tap Valuebtn(Clone)#3");
 		p.Run("call DictionaryBuy.buy");
 		p.Run("quit");
 
 		p = Player.Boot(dir);
 		p.Run("call Theme_start.play");
-		string panel = p.Run("tap Valuebtn(Clone)#2");
+		string panel = p.Run("tap Valuebtn(Clone)#4");
 		Assert.Contains("popups DictionaryPanl\n", panel);
 		Assert.DoesNotContain("cointext", panel);
 		Assert.Equal(150, PlayerPrefs.GetInt("Totalcoin"));
@@ -98,7 +101,7 @@ public class DictionaryTests
 		Assert.DoesNotContain("PEA", PlayerPrefs.GetString("en_wordbuy"));
 
 		p = OnLevel(1, 30);
-		p.Run("tap Valuebtn(Clone)#1");
+		p.Run("tap Valuebtn(Clone)#3");
 		Assert.Contains("popups shangc\n", p.Run("call DictionaryBuy.buy"));
 		Assert.Equal(30, PlayerPrefs.GetInt("Totalcoin"));
 	}
@@ -108,7 +111,7 @@ public class DictionaryTests
 	{
 		var p = OnLevel(1);
 		p.Run("swipe EAT");
-		p.Run("tap Valuebtn(Clone)#4");
+		p.Run("tap Valuebtn(Clone)#6");
 
 		Assert.Contains("popups VideoWatchGetJieShi\n", p.Run("call DictionaryBuy.guan 0"));
 		Assert.Contains("popups AfterVideoWatchGetJieShi\n", p.Run("call VideoWatchGetJieShi.watchbtn"));

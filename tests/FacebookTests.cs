@@ -26,7 +26,7 @@ public class FacebookTests
 		Assert.Contains("FbSavepanl(Clone)/SaveContent: Your progress is saved!\n", Login(p));
 		p.Run("call FbSavepanl.Savebtn");
 		p.Run("call Theme_start.play");
-		foreach (var w in new[] { "TEA", "EAT", "ATE" }) p.Run("swipe " + w);
+		foreach (var w in new[] { "AT", "TEA", "EAT", "ATE" }) p.Run("swipe " + w);
 		Assert.Contains("popups finishpanl\n", p.Run("wait 5"));
 		int coins = PlayerPrefs.GetInt("Totalcoin");
 		EngineHost.Quit();

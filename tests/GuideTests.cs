@@ -3,16 +3,18 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The first-time guides and the news popups: the hint guide (hintyd) on a new player's first wrong word once two
-// levels are done, the buttons guide (btnchangeYd) and "What's New" (gengxpanl) for a player from an old version,
-// the update reminder, the weekly gift (giftPanl). English level 2's letters are TWON, level 3's ETON.
+// The first-time guides and the news popups: the swipe guide (huaciYd) on a new player's first level, the hint guide
+// (hintyd) on a new player's first wrong word once two levels are done, the buttons guide (btnchangeYd) and "What's New" (gengxpanl) for a player from an old version,
+// the update reminder, the weekly gift (giftPanl). English level 1 is TEA (AT, ATE, EAT, TEA), level 2's letters are TWON,
+// level 3's ETON.
 public class GuideTests
 {
-	// A new player (past the starting gift) with `finished` levels done, on the next one in the given look.
+	// A new player (past the starting gift and the swipe guide) with `finished` levels done, on the next one in the given look.
 	static Player NewPlayerAfter(string dir, int finished, int themetype = 1)
 	{
 		var p = Player.Boot(dir);
 		p.Run("call giftPanl.giftbtn");
+		PlayerPrefs.SetInt("huaciyd", 1);
 		PlayerPrefs.SetInt("Themetype", themetype);
 		PlayerPrefs.SetInt(ShareClass.FINISHNUM, finished);
 		PlayerPrefs.SetInt(ShareClass.NOWL, finished);
@@ -23,6 +25,25 @@ public class GuideTests
 	}
 
 	static int Shown() => GameScene.single.Wordv.Sum(w => w.Count(v => v.Vtype != 0));
+
+	[Fact]
+	public void ANewPlayersFirstLevelShowsTheSwipeGuideUntilItsWordIsSwipedAndNeverAgain()
+	{
+		string dir = StartTests.NewDataDir();
+		var p = Player.Boot(dir);
+		p.Run("call giftPanl.giftbtn");
+		string level = p.Run("call Theme_start.play");
+		Assert.Contains("popups huaciYd\n", level);
+		Assert.Contains("Canvas/zhepanl/huaciYd(Clone)/t: Swipe from A to T to spell AT!\n", level);
+
+		// under the mask only the word's two keys take the swipe
+		Assert.Contains("popups none\n", p.Run("swipe ATE"));
+		Assert.Equal(new[] { "AT" }, GameScene.single.WordFinish);
+		EngineHost.Quit();
+
+		p = Player.Boot(dir);
+		Assert.DoesNotContain("huaciYd", p.Run("call Theme_start.play"));
+	}
 
 	[Fact]
 	public void ANewPlayersFirstWrongWordAfterTwoLevelsOpensTheHintGuideOnceAndBackClosesItBeforeThePause()

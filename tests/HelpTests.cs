@@ -5,12 +5,13 @@ using Xunit;
 // The in-level helps (the themes' look): the hint, the letter hint, shuffle, the letter frequency, the skip.
 public class HelpTests
 {
-	// A player with these coins (and ints) who opens level guan + 1.
+	// A player with these coins (and ints) who opens level guan + 1, the swipe's guide seen.
 	static Player AtLevel(int guan, int coins, params (string key, int value)[] ints)
 	{
 		var p = Player.Boot(StartTests.NewDataDir());
 		p.Run("call giftPanl.giftbtn");
 		p.Run("wait 1");
+		PlayerPrefs.SetInt("huaciyd", 1);
 		PlayerPrefs.SetInt(ShareClass.NOWL, guan);
 		PlayerPrefs.SetInt(ShareClass.FINISHNUM, guan);
 		PlayerPrefs.SetInt("Totalcoin", coins);
@@ -39,16 +40,16 @@ public class HelpTests
 		// the letter frequency waits for level 17
 		Assert.False(GameScene.single.buykeyobj.gameObject.activeInHierarchy);
 		Assert.Contains("Canvas/jinbisc/cointext: 100\n", p.Run("call GameScene.hintbtn"));
-		Assert.Equal("A.. ... ...", Grid());
+		Assert.Equal("A. ... ... ...", Grid());
 		var slots = Generalfunction.instance.position.ToList();
 		p.Run("call GameScene.shuffle");
 		Assert.Equal(slots.OrderBy(v => v.x).ThenBy(v => v.y), Generalfunction.instance.position.OrderBy(v => v.x).ThenBy(v => v.y));
 		Assert.Equal(Generalfunction.instance.position, GameScene.single.getkeylist.Select(k => k.Rect.anchoredPosition));
 		p.Run("call GameScene.hintbtn");
-		Assert.Equal("A.. E.. ...", Grid());
+		Assert.Equal("A. A.. ... ...", Grid());
 
 		Assert.Contains("popups shangc\n", p.Run("call GameScene.hintbtn"));
-		Assert.Equal("A.. E.. ...", Grid());
+		Assert.Equal("A. A.. ... ...", Grid());
 		Assert.Equal(0, PlayerPrefs.GetInt("Totalcoin"));
 	}
 
@@ -68,9 +69,9 @@ public class HelpTests
 			seen.Add(Grid());
 		}
 
-		Assert.Equal(new[] { "A.. EAT ...", "A.. EAT T..", "AT. EAT T..", "AT. EAT TE.", "ATE EAT TE." }, seen);
+		Assert.Equal(new[] { "A. ... EAT ...", "A. A.. EAT ...", "A. A.. EAT T..", "AT A.. EAT T..", "AT AT. EAT T.." }, seen);
 		Assert.Equal(600, PlayerPrefs.GetInt("Totalcoin"));
-		Assert.Contains("ATE", GameScene.single.WordFinish);
+		Assert.Contains("AT", GameScene.single.WordFinish);
 	}
 
 	[Fact]

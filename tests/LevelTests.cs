@@ -4,14 +4,15 @@ using UnityEngine;
 using Xunit;
 
 // Playing a level (Game2, Game): the word judgement, the finish and the next level, the progress kept and resumed.
-// English level 1 is TEA: ATE, EAT, TEA in rows 1-3 (cells #1-#9), ETA its bonus word; level 2's special word is OWN
-// (its three letters pay a coin each); level 5 (PLAE) ends chapter 1.
+// English level 1 is TEA: AT, ATE, EAT, TEA in rows 1-4 (cells #1-#11), ETA its bonus word; level 2 (TWON) is NOW, OWN,
+// WON, TOWN with NOT, TON, TOW, TWO its bonus words, its special word OWN (its three letters pay a coin each); level 5
+// (PLAE) ends chapter 1.
 public class LevelTests
 {
 	static string NewDir() => Path.Combine(Path.GetTempPath(), "level-" + Guid.NewGuid());
 
 	// A player's second run in the given look, at the given level (0-based) with that many levels finished; the day's
-	// reward box taken today, the hint's guide seen.
+	// reward box taken today, the swipe's and the hint's guides seen.
 	static Player Returning(string dir, int themetype, int level, int finished)
 	{
 		Player.Boot(dir);
@@ -20,6 +21,7 @@ public class LevelTests
 		PlayerPrefs.SetInt("Nowlevel", level);
 		PlayerPrefs.SetString("date", DateTime.Now.ToShortDateString());
 		PlayerPrefs.SetInt("hintyd", 1);
+		PlayerPrefs.SetInt("huaciyd", 1);
 		EngineHost.Quit();
 		return Player.Boot(dir);
 	}
@@ -32,8 +34,8 @@ public class LevelTests
 		Assert.Equal("Game2", EngineHost.ActiveScene);
 		Assert.Contains("Canvas/GameControl/title: Level 1\n", p.Output);
 
-		Assert.Contains("Canvas/tishi/Text: Wrong Word Length!\n", p.Run("swipe TE"));
-		Assert.Contains("Valuebtn(Clone)#4/valueim: E\nCanvas/GameControl/valuePanl/Valuebtn(Clone)#5/valueim: A\n", p.Run("swipe EAT"));
+		Assert.Contains("popups none\n", p.Run("swipe AT"));
+		Assert.Contains("Valuebtn(Clone)#6/valueim: E\nCanvas/GameControl/valuePanl/Valuebtn(Clone)#7/valueim: A\n", p.Run("swipe EAT"));
 		Assert.Contains("Canvas/bonus/ebtn/dijbtn/Ewordnum: 1\n", p.Run("swipe ETA"));
 		Assert.Contains("Canvas/tishi/Text: Bonus word already found!\n", p.Run("swipe ETA"));
 		Assert.DoesNotContain("Valuebtn", p.Run("swipe EAT"));
@@ -69,8 +71,8 @@ public class LevelTests
 		p = Player.Boot(dir);
 		string game = p.Run("call Startcontrol.play");
 		Assert.Contains("Canvas/bonus/ebtn/dijbtn/Ewordnum: 1\n", game);
-		Assert.Contains("Valuebtn(Clone)#4/text: E\nCanvas/GameControl/valuePanl/Valuebtn(Clone)#5/text: A\n", game);
-		Assert.Equal("EAT;000,,000,", PlayerPrefs.GetString("Finishword"));
+		Assert.Contains("Valuebtn(Clone)#6/text: E\nCanvas/GameControl/valuePanl/Valuebtn(Clone)#7/text: A\n", game);
+		Assert.Equal("EAT;00,000,,000,", PlayerPrefs.GetString("Finishword"));
 	}
 
 	// What counts as a miss toward the hint's shake and the skip offer (HintshakeP.cuowunum): a word of the wrong
@@ -79,24 +81,24 @@ public class LevelTests
 	[Fact]
 	public void MissesAreCountedUntilAWordIsFound()
 	{
-		var p = Player.Boot(NewDir());
+		var p = Returning(NewDir(), 1, 1, 1);
 		p.Run("call Theme_start.play");
 
-		p.Run("swipe TE");
+		p.Run("swipe NO");
 		Assert.Equal(1, HintshakeP.cuowunum);
-		p.Run("swipe TAE");
+		p.Run("swipe NWO");
 		Assert.Equal(2, HintshakeP.cuowunum);
 		p.Run("swipe T");
 		Assert.Equal(2, HintshakeP.cuowunum);
-		p.Run("swipe ETA");
+		p.Run("swipe TON");
 		Assert.Equal(0, HintshakeP.cuowunum);
-		p.Run("swipe ETA");
-		p.Run("swipe EAT");
+		p.Run("swipe TON");
+		p.Run("swipe NOW");
 		Assert.Equal(0, HintshakeP.cuowunum);
-		p.Run("swipe ETA");
-		p.Run("swipe EAT");
+		p.Run("swipe TON");
+		p.Run("swipe NOW");
 		Assert.Equal(2, HintshakeP.cuowunum);
-		Assert.Equal(new[] { "EAT" }, GameScene.single.WordFinish);
+		Assert.Equal(new[] { "NOW" }, GameScene.single.WordFinish);
 	}
 
 	// The progress of the level played (Finishword): the words found, then each row with its hidden cells as 0 and
@@ -106,18 +108,20 @@ public class LevelTests
 	{
 		string dir = NewDir();
 		Player.Boot(dir);
-		PlayerPrefs.SetString("Finishword", "EAT;A00,,0X0,");
+		PlayerPrefs.SetString("Finishword", "EAT;,A00,,0X0,");
+		PlayerPrefs.SetInt("huaciyd", 1);
 		EngineHost.Quit();
 		var p = Player.Boot(dir);
 
 		string game = p.Run("call Theme_start.play");
-		Assert.Contains("Valuebtn(Clone)#1/valueim: A\n", game);
-		Assert.Contains("Valuebtn(Clone)#4/valueim: E\n", game);
-		Assert.DoesNotContain("Valuebtn(Clone)#8/", game);
+		Assert.Contains("Valuebtn(Clone)#3/valueim: A\n", game);
+		Assert.Contains("Valuebtn(Clone)#6/valueim: E\n", game);
+		Assert.DoesNotContain("Valuebtn(Clone)#10/", game);
 		p.Run("swipe TEA");
-		Assert.Equal("EAT,TEA;A00,,,", PlayerPrefs.GetString("Finishword"));
+		Assert.Equal("EAT,TEA;00,A00,,,", PlayerPrefs.GetString("Finishword"));
 
 		p.Run("swipe ATE");
+		p.Run("swipe AT");
 		Assert.False(PlayerPrefs.HasKey("Finishword"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Nowlevel"));
 	}
@@ -131,6 +135,7 @@ public class LevelTests
 
 		p.Run("swipe ETA");
 		Assert.Equal(1, HintshakeP.cuowunum);
+		p.Run("swipe AT");
 		p.Run("swipe EAT");
 		p.Run("swipe TEA");
 		p.Run("swipe ATE");

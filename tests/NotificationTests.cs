@@ -24,6 +24,7 @@ public class NotificationTests
 	{
 		var p = Player.Boot(NewDir());
 		p.Run("call Theme_start.play");
+		p.Run("swipe AT");
 		p.Run("swipe ATE");
 		var asked = Asked(p, "pause");
 		Assert.Equal("Notification: cancel all", asked[0]);

@@ -29,6 +29,7 @@ public class QuestTests
 			PlayerPrefs.SetInt("Nowlevel", 29);
 			PlayerPrefs.SetString("date", DateTime.Now.ToShortDateString());
 			PlayerPrefs.SetInt("4_3frogyd", 1);
+			PlayerPrefs.SetInt("huaciyd", 1);
 		});
 		p.Run("call LevelSpecial.guan");
 		p.Run("call Theme_start.play");

@@ -23,11 +23,12 @@ public class ShopTests
 		return p;
 	}
 
-	// A player who installed the game daysAgo (and has these ints), at the next start of the app.
+	// A player who installed the game daysAgo (and has these ints; the swipe's guide seen), at the next start of the app.
 	static Player Returning(int daysAgo, params (string key, int value)[] ints)
 	{
 		var p = NewPlayer();
 		PlayerPrefs.SetString("anzhuandate", DateTime.Now.AddDays(-daysAgo).ToShortDateString());
+		PlayerPrefs.SetInt("huaciyd", 1);
 		foreach (var (key, value) in ints) PlayerPrefs.SetInt(key, value);
 		p.Run("quit");
 		return Player.Boot(Application.persistentDataPath);

@@ -354,6 +354,11 @@ public class gameCtroP : GameScene
         {
             return;
         }
+        if (!PlayerPrefs.HasKey("huaciyd"))
+        {
+            huaciYd.Open();
+            return;
+        }
         buyKeyYd.startYd();
         if (buyKeyYd.flag)
         {
