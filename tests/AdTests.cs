@@ -12,12 +12,13 @@ public class AdTests
 {
 	static Player NewPlayer(string country = "US") => ShopTests.NewPlayer(country);
 
-	// The player's next start (these ints set), the day's reward taken and no rating asked.
+	// The player's next start (these ints set), the day's reward taken, the guides seen and no rating asked.
 	static Player Returning(string country, params (string key, int value)[] ints)
 	{
 		NewPlayer(country);
 		PlayerPrefs.SetString("date", DateTime.Now.ToShortDateString());
 		PlayerPrefs.SetInt("hintyd", 1);
+		PlayerPrefs.SetInt("huaciyd", 1);
 		PlayerPrefs.SetInt("rted", 1);
 		foreach (var (key, value) in ints) PlayerPrefs.SetInt(key, value);
 		EngineHost.Quit();
