@@ -50,7 +50,7 @@ public class DictionaryTests
 	}
 
 	[Fact]
-	public void TheDictionaryDataGivesAWordsPartsOfSpeechAndMeaningsAndNothingForAWordItLacks()
+	public void TheDictionaryDataGivesAWordsPartsOfSpeechAndMeaningsForEveryEnglishLevelWord()
 	{
 		EngineHost.Reset(NewDir());
 		DictionaryValue.init();
@@ -60,7 +60,11 @@ public class DictionaryTests
 		Assert.Equal(new[] { "to be alive", "Fish live in water" }, live[0].mean[0].meanAndex);
 		Assert.Equal("to have your home somewhere", live[0].mean[1].meanAndex[0]);
 		Assert.Equal(new[] { "verb", "noun" }, Array.ConvertAll(DictionaryValue.getV("BEAT"), m => m.type));
-		Assert.Null(DictionaryValue.getV("PEA"));
+
+		ReadPuzzle.initLanguage(0);
+		foreach (string level in ReadPuzzle.levelword)
+			foreach (string word in level.Split('-')[1].Split(';'))
+				Assert.True(DictionaryValue.getV(word) != null, word);
 	}
 
 	[Fact]
@@ -92,15 +96,9 @@ public class DictionaryTests
 	}
 
 	[Fact]
-	public void NothingIsChargedForAWordTheDictionaryLacksNorWithTooFewCoins()
+	public void NothingIsChargedWithTooFewCoins()
 	{
-		var p = OnLevel(5);
-		p.Run("tap Valuebtn(Clone)#4");
-		Assert.Contains("popups none\n", p.Run("call DictionaryBuy.buy"));
-		Assert.Equal(200, PlayerPrefs.GetInt("Totalcoin"));
-		Assert.DoesNotContain("PEA", PlayerPrefs.GetString("en_wordbuy"));
-
-		p = OnLevel(1, 30);
+		var p = OnLevel(1, 30);
 		p.Run("tap Valuebtn(Clone)#3");
 		Assert.Contains("popups shangc\n", p.Run("call DictionaryBuy.buy"));
 		Assert.Equal(30, PlayerPrefs.GetInt("Totalcoin"));
