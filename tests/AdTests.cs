@@ -7,7 +7,6 @@ using Xunit;
 
 // Ads through the ad stand-in (AD): the interstitial after a level, the rewarded videos (the free coins, the chapter's
 // double bonus) and the free video's limits (chelue.freenumb, freetime, freecoin from the config's Video strategy).
-// Each test ends on a US phone: a test that resets the engine itself keeps the last boot's country.
 public class AdTests
 {
 	static Player NewPlayer(string country = "US") => ShopTests.NewPlayer(country);
@@ -163,12 +162,12 @@ public class AdTests
 	public void TheInterstitialsLevelsDependOnTheCountry()
 	{
 		bool At(int guan) { ShareClass.guan = guan; return NewCelue.single.isplayAd(); }
-		Returning("FR");
-		Assert.Equal(new[] { false, true, false }, new[] { At(5), At(6), At(7) });
-
 		Returning("US");
 		Assert.Equal(new[] { false, true, false, true }, new[] { At(9), At(10), At(11), At(12) });
 		PlayerPrefs.SetInt("hsales", 2);
 		Assert.False(At(10));
+
+		Returning("FR");
+		Assert.Equal(new[] { false, true, false }, new[] { At(5), At(6), At(7) });
 	}
 }

@@ -10,20 +10,26 @@ namespace StandIns
 	public static class Host
 	{
 		// the phone's SIM country and its language's country (--country)
-		public static string Country = "US";
-		public static string DeviceBrand = "Google";
+		public static string Country;
+		public static string DeviceBrand;
 		// the phone's system volume of the music stream
-		public static int AudioVolume = 10;
+		public static int AudioVolume;
 		// the account the phone signs in to Facebook with; none: a login fails
-		public static string Account = "player";
+		public static string Account;
 		// where the save server keeps each account's progress (shared by every --data folder)
-		public static string SaveFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".wordgame", "saveserver");
+		public static string SaveFolder;
 
 		public static readonly List<string> Asked = new List<string>();
 
-		// A new app run (EngineHost.Reset): nothing asked yet, nobody logged in, the store unpaid, videos watched to the end.
+		// A new app run (EngineHost.Reset): the settings back to a plain run's (Player.Boot sets its options after this),
+		// nothing asked yet, nobody logged in, the store unpaid, videos watched to the end.
 		public static void Reset()
 		{
+			Country = "US";
+			DeviceBrand = "Google";
+			AudioVolume = 10;
+			Account = "player";
+			SaveFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".wordgame", "saveserver");
 			Asked.Clear();
 			Facebook.Unity.AccessToken.CurrentAccessToken = null;
 			UnityEngine.Purchasing.UnityPurchasing.AcceptNextPurchase = false;
