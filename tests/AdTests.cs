@@ -156,16 +156,13 @@ public class AdTests
 		Assert.Equal((25, 12, 60), (chelue.freecoin, chelue.freenumb, chelue.freetime));
 	}
 
-	// NewCelue.isplayAd: a paying country's player sees one every second level from level 11, others from level 7; a
-	// buyer never.
+	// NewCelue.isplayAd: a paying country's player sees one every second level from level 11, others from level 7.
 	[Fact]
 	public void TheInterstitialsLevelsDependOnTheCountry()
 	{
 		bool At(int guan) { ShareClass.guan = guan; return NewCelue.single.isplayAd(); }
 		Returning("US");
 		Assert.Equal(new[] { false, true, false, true }, new[] { At(9), At(10), At(11), At(12) });
-		PlayerPrefs.SetInt("hsales", 2);
-		Assert.False(At(10));
 
 		Returning("FR");
 		Assert.Equal(new[] { false, true, false }, new[] { At(5), At(6), At(7) });

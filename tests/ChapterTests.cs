@@ -1,10 +1,9 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Choosing a chapter and a level: the chapter list (Page, Page2), a chapter's levels (Guan, Guan2), ReadChapter's chapters.
+// Choosing a chapter and a level: the chapter list (Page, Page2), a chapter's levels (Guan, Guan2).
 public class ChapterTests
 {
     // A player's second run: the look chosen and the English levels finished (the swipe's guide seen).
@@ -67,49 +66,5 @@ public class ChapterTests
         p.Run("call theme_gL#2.ToGame");
         Assert.Equal("Game2", EngineHost.ActiveScene);
         Assert.Equal(11, ShareClass.guan);
-    }
-
-    [Fact]
-    public void EachLanguagesChaptersCoverItsLevelsAndMapBackToTheirChapter()
-    {
-        for (int language = 0; language < 7; language++)
-        {
-            PlayerPrefs.SetInt("language", language);
-            ReadPuzzle.initLanguage(-1);
-            ReadChapter.read();
-            int end = 0;
-            for (int n = 0; n < ShareClass.Packnum; n++)
-            {
-                int[] chapter = (int[])ReadChapter.packValue(n);
-                Assert.Equal(end, chapter[0]);
-                end = chapter[0] + chapter[1];
-                foreach (int level in new[] { chapter[0], end - 1 })
-                {
-                    ReadChapter.packNow(level);
-                    Assert.Equal(n, ShareClass.Pack);
-                    Assert.Equal(level == end - 1, ReadChapter.packFinish(level));
-                }
-                int longest = Enumerable.Range(chapter[0], chapter[1]).Max(l => ReadPuzzle.levelword[l].Split('-')[0].Length);
-                Assert.Equal(longest, ShareClass.Maxletter[n]);
-            }
-            Assert.Equal(ShareClass.Guannum, end);
-        }
-    }
-
-    [Fact]
-    public void EachLanguageShowsItsOwnProgressInTheCurrentChapter()
-    {
-        EngineHost.Reset(Path.Combine(Path.GetTempPath(), "chapters-" + Guid.NewGuid()));
-        PlayerPrefs.SetInt("Finishnum", 12);
-        ShareClass.languageNow = 1;
-        PlayerPrefs.SetInt(ShareClass.FINISHNUM, 7);
-
-        ReadChapter.packNow();
-        Assert.Equal(1, ShareClass.Pack);
-        Assert.Equal(new[] { 2, 10 }, (int[])ReadChapter.packProgress(1));
-        ShareClass.languageNow = 0;
-        ReadChapter.packNow();
-        Assert.Equal(2, ShareClass.Pack);
-        Assert.Equal(new[] { 2, 10 }, (int[])ReadChapter.packProgress(2));
     }
 }

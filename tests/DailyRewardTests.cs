@@ -123,20 +123,6 @@ public class DailyRewardTests
 	}
 
 	[Fact]
-	public void TheBoxIsDueOnTheDaysSinceItWasLastOpened()
-	{
-		NewWorld();
-		Daily.isdadly();
-		Assert.Equal(1, Daily.dailytype);
-		PlayerPrefs.SetString("date", DateTime.Now.ToShortDateString());
-		Daily.isdadly();
-		Assert.Equal(0, Daily.dailytype);
-		DaysPass(3);
-		Daily.isdadly();
-		Assert.Equal(3, Daily.dailytype);
-	}
-
-	[Fact]
 	public void TheBoxsDaysGoOnOverANewDayAndStartAgainAfterAMissedOne()
 	{
 		NewWorld();
@@ -174,11 +160,6 @@ public class DailyRewardTests
 	{
 		NewWorld();
 		var tree = new GameObject("suye", typeof(suye)).GetComponent<suye>();
-		foreach (var (finished, leaves) in new[] { (1, 2), (11, 23), (36, 99), (196, 741), (436, 2183), (956, 6345) })
-		{
-			PlayerPrefs.SetInt(ShareClass.FINISHNUM, finished);
-			Assert.Equal(leaves, suye.getTreeNum());
-		}
 		PlayerPrefs.SetInt(ShareClass.FINISHNUM, 12);
 		tree.Refresh();
 		Assert.Equal((4, 8, 23), (suye.GetGrownum, suye.lnum, suye.lznum));

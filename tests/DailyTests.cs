@@ -43,6 +43,7 @@ public class DailyTests
 		Assert.Equal("DailySence", EngineHost.ActiveScene);
 		Assert.Contains("Canvas/playbtn/playtext: FINISHED\n", p.Output);
 		Assert.Contains("Canvas/daytishi/playtishi: DAILY CHALLENGE - 3/3\n", p.Output);
+		Assert.Equal(1, taskInformation.instance.TotalDaily);
 		string days = p.Run("show Content");
 		foreach (int day in new[] { today, other })
 			Assert.Contains($"t [Text] \"{day}\"\n    xingpanl\n      xing0\n      xing1\n      xing2\n", days);

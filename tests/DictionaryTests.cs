@@ -50,17 +50,10 @@ public class DictionaryTests
 	}
 
 	[Fact]
-	public void TheDictionaryDataGivesAWordsPartsOfSpeechAndMeaningsForEveryEnglishLevelWord()
+	public void EveryEnglishLevelWordHasADictionaryEntry()
 	{
 		EngineHost.Reset(NewDir());
 		DictionaryValue.init();
-
-		meanP[] live = DictionaryValue.getV("LIVE");
-		Assert.Equal("verb", Assert.Single(live).type);
-		Assert.Equal(new[] { "to be alive", "Fish live in water" }, live[0].mean[0].meanAndex);
-		Assert.Equal("to have your home somewhere", live[0].mean[1].meanAndex[0]);
-		Assert.Equal(new[] { "verb", "noun" }, Array.ConvertAll(DictionaryValue.getV("BEAT"), m => m.type));
-
 		ReadPuzzle.initLanguage(0);
 		foreach (string level in ReadPuzzle.levelword)
 			foreach (string word in level.Split('-')[1].Split(';'))

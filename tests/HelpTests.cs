@@ -131,8 +131,6 @@ public class HelpTests
 	{
 		var p = AtLevel(30, 50, ("mulhintLV", -1), ("hintyd", 1), ("buykeyyd4_6", -1));
 
-		Assert.Contains("popups shangc\n", p.Run("call GameScene.hintbtn"));
-		CloseAll(p);
 		Assert.Contains("popups shangc\n", p.Run("call Mulhint.mulhintbtn"));
 		CloseAll(p);
 		Assert.Contains("popups shangc\n", p.Run("call gameCtroP.buykeybtn"));

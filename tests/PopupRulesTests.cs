@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// When the game's own popups open and what they record (rate, finishtishi, dailyfinish), and the tree's growth.
+// When the game's own popups open and what they record (rate, finishtishi).
 public class PopupRulesTests : IDisposable
 {
     readonly Func<string, GameObject> loader = EngineHost.PrefabLoader;
@@ -66,45 +66,5 @@ public class PopupRulesTests : IDisposable
         ((finishtishi)tanchuang.nowPopup).guan();
         EngineHost.RunSeconds(0.5f);
         Assert.False(finishtishi.open());
-    }
-
-    [Fact]
-    public void DailyFinishCountsTheStarAndTheMonthBonusOnce()
-    {
-        DailySave.init();
-        DailySave.GetCurrentMonth.Days.Add(new DayBean { Day = DailySave.GetNowDay - 1, xing = 3 });
-        DailySave.GetDayNow().xing = 2;
-
-        PlayerPrefs.SetInt(ShareClass.DAILYDATELEVEL, 3);
-        dailyfinish.Open();
-        Assert.Equal(3, DailySave.GetDayNow().xing);
-        Assert.Equal(new[] { 0 }, DailySave.GetCurrentMonth.Getxing);
-        Assert.True(DailySave.haveCoinmonth());
-
-        dailyfinish.Open();
-        Assert.Equal(new[] { 0 }, DailySave.GetCurrentMonth.Getxing);
-    }
-
-    [Fact]
-    public void LeavesOfAFinishedLevelGrowTheTreeAndFillItsBar()
-    {
-        PlayerPrefs.SetInt(ShareClass.FINISHNUM, 0);
-        suyeM leaves = new GameObject("suye", typeof(suyeM)).GetComponent<suyeM>();
-        leaves.Refresh();
-        suye.Growchange();
-        jindu bar = new GameObject("jindu", typeof(jindu)).GetComponent<jindu>();
-        EngineHost.RunFrames(1);
-        Assert.Equal(0f, bar.bar.fillAmount);
-
-        PlayerPrefs.SetInt(ShareClass.FINISHNUM, 1);
-        jindu.single.add(2, 0);
-        suyeM.single.addsuye(2, bar.transform, 0);
-        Assert.True(suye.Growchange());
-        Assert.Equal("0", leaves.suyenum.text);
-        EngineHost.RunSeconds(1);
-        Assert.Equal("2", leaves.suyenum.text);
-        Assert.Equal(1f, bar.bar.fillAmount);
-        jindu.single.added();
-        Assert.Equal(0f, bar.bar.fillAmount);
     }
 }

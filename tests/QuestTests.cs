@@ -149,23 +149,4 @@ public class QuestTests
 		Assert.Contains("contentText: Use 5 Letter-Frequency Hints\n", panel);
 		Assert.DoesNotContain("Reach Level", panel);
 	}
-
-	// A day's daily challenge is cleared with its third puzzle: the daily quest counts it.
-	[Fact]
-	public void TheDaysThirdDailyPuzzleCountsAClearedDailyChallenge()
-	{
-		var p = Returning(NewDir(), () =>
-		{
-			PlayerPrefs.SetInt("Finishnum", 32);
-			PlayerPrefs.SetInt("Nowlevel", 32);
-			DailySave.GetCurrentMonth.Days.Add(new DayBean { Day = DateTime.Now.Day, xing = 2 });
-			DailySave.Save();
-		});
-		p.Run("call DailyOpen.Gobtn");
-		p.Run("call DailyControl.play");
-		p.Run("back");
-		foreach (var w in new[] { "SENIOR", "NOISE", "IRON" }) p.Run("swipe " + w);
-		Assert.Contains("DAILY CHALLENGE - 3/3\n", p.Run("wait 5"));
-		Assert.Equal(1, taskInformation.instance.TotalDaily);
-	}
 }
