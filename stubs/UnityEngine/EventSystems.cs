@@ -12,14 +12,9 @@ namespace UnityEngine.EventSystems
 	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
 	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
 
-	public class BaseEventData
+	public class PointerEventData
 	{
-		public BaseEventData(EventSystem eventSystem) { }
-	}
-
-	public class PointerEventData : BaseEventData
-	{
-		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+		public PointerEventData(EventSystem eventSystem) { }
 		public Vector2 position { get; set; }
 	}
 
@@ -38,6 +33,5 @@ namespace UnityEngine.EventSystems
 		{
 			if (pointed != null && pointed.activeInHierarchy) raycastResults.Add(new RaycastResult { gameObject = pointed });
 		}
-		public bool IsPointerOverGameObject() => pointed != null && pointed.activeInHierarchy;
 	}
 }

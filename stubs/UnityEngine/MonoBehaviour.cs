@@ -19,16 +19,12 @@ namespace UnityEngine
 			return m == null ? null : Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), methodName);
 		}
 		public void StopCoroutine(string methodName) => Engine.coroutines.RemoveAll(c => c.owner == this && c.methodName == methodName);
-		public void StopCoroutine(IEnumerator routine) => Engine.coroutines.RemoveAll(c => c.owner == this && c.routine == routine);
-		public void StopCoroutine(Coroutine routine) => Engine.coroutines.Remove(routine);
 		public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
 
 		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time });
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
@@ -39,22 +35,22 @@ namespace UnityEngine
 		internal int frame;
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class WaitForSecondsRealtime : YieldInstruction
+	public class WaitForSecondsRealtime
 	{
 		internal float seconds;
 		public WaitForSecondsRealtime(float time) { seconds = time; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForEndOfFrame { }
 
 	// A scene load in progress (SceneManager.LoadSceneAsync): done on the frame after activation is allowed.
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 		internal string scene;
 		internal int frame;

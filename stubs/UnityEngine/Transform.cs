@@ -2,12 +2,11 @@
 // Find by path) and positions. Every object's transform is a RectTransform; anchoredPosition is the local x/y,
 // world units are screen pixels, rotation only turns positions about z.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform m_Parent;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -15,11 +14,10 @@ namespace UnityEngine
 		public Vector3 localScale { get; set; } = Vector3.one;
 		public Vector3 localEulerAngles { get; set; }
 
-		public Transform parent { get => m_Parent; set => SetParent(value, true); }
+		public Transform parent => m_Parent;
 		internal Transform root { get { var t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
-		public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
 
 		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
@@ -109,6 +107,6 @@ namespace UnityEngine
 			get => anchoredPosition - sizeDelta / 2;
 			set { var d = value - offsetMin; sizeDelta -= d; anchoredPosition += d / 2; }
 		}
-		public Rect rect => new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y);
+		public Rect rect => new Rect { height = sizeDelta.y };
 	}
 }

@@ -13,16 +13,14 @@ namespace UnityEngine.UI
 		public RectTransform rectTransform => (RectTransform)transform;
 	}
 
-	public class MaskableGraphic : Graphic { }
-
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		[SerializeField] string m_Text = "";
 		public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
 		public int fontSize = 14;
 	}
 
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		[SerializeField] Sprite m_Sprite;
 		public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
@@ -66,10 +64,7 @@ namespace UnityEngine.UI
 		public RectOffset padding = new RectOffset();
 	}
 	public class VerticalLayoutGroup : LayoutGroup { }
-	public class GridLayoutGroup : LayoutGroup
-	{
-		public Vector2 cellSize = new Vector2(100, 100);
-	}
+	public class GridLayoutGroup : LayoutGroup { }
 
 	public static class LayoutRebuilder
 	{

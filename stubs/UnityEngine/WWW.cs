@@ -9,23 +9,19 @@ namespace UnityEngine
 	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(2) };
-		public string url { get; }
 		public string text { get; } = "";
-		public byte[] bytes { get; } = new byte[0];
 		public string error { get; }
 		public bool isDone => true;
 
 		public WWW(string url)
 		{
-			this.url = url;
 			try
 			{
 				var uri = new UriBuilder(url);
 				var server = new Uri(EngineHost.ServerAddress);
 				uri.Scheme = server.Scheme; uri.Host = server.Host; uri.Port = server.Port;
 				using var response = client.GetAsync(uri.Uri).GetAwaiter().GetResult();
-				bytes = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
-				text = System.Text.Encoding.UTF8.GetString(bytes);
+				text = System.Text.Encoding.UTF8.GetString(response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult());
 				if (!response.IsSuccessStatusCode) error = $"{(int)response.StatusCode} {response.ReasonPhrase}";
 			}
 			catch (Exception e) { error = e.Message; }

@@ -11,8 +11,8 @@ using StandIns;
 namespace UnityEngine.Purchasing
 {
 	public enum ProductType { Consumable }
-	public enum PurchaseProcessingResult { Complete, Pending }
-	public enum PurchaseFailureReason { PurchasingUnavailable, UserCancelled }
+	public enum PurchaseProcessingResult { Complete }
+	public enum PurchaseFailureReason { PurchasingUnavailable }
 	public enum InitializationFailureReason { PurchasingUnavailable }
 
 	public static class AppleAppStore { public const string Name = "AppleAppStore"; }
