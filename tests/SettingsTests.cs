@@ -114,6 +114,16 @@ public class SettingsTests
 		Themes(p, 1, "call ThemesQiehuan.guan");
 		Assert.Equal(1, PlayerPrefs.GetInt("Themetype"));
 		Assert.Equal("Game2", EngineHost.ActiveScene);
+
+		// from the start screen (no live level) the look is kept for the next level
+		p = Boot();
+		p.Run("call Theme_start.setbtn");
+		p.Run("call theme_Setting.Themebtn");
+		p.Run("call ThemesQiehuan.slect 2");
+		Assert.Contains("popups none\n", p.Run("call ThemesQiehuan.Theme_guan"));
+		p.Run("call Theme_start.play");
+		Assert.Equal("theme-bj-02", Theme_change.single.bj.sprite.name);
+		Assert.Empty(EngineHost.Errors);
 	}
 
 	[Fact]

@@ -100,7 +100,7 @@ public class ThemesQiehuan : tanchuang
             }
             else
             {
-                Theme_change.single.changeTheme(type);
+                if (Theme_change.single) Theme_change.single.changeTheme(type);
                 ShareClass.zhepanlset(false);
             }
         }
