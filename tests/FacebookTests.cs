@@ -5,7 +5,8 @@ using UnityEngine;
 using Xunit;
 
 // Saving and restoring progress with Facebook: the settings' and start screen's sign-in (FbSavepanl) through Myfb,
-// the progress kept on the save server after a level, DateSavePanl on a login whose saved progress differs.
+// the login kept on the phone across runs until a sign-out, the progress kept on the save server after a level,
+// DateSavePanl on a login whose saved progress differs.
 public class FacebookTests
 {
 	static string NewDir(string what) => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fb-" + what + "-" + Guid.NewGuid())).FullName;
@@ -21,17 +22,23 @@ public class FacebookTests
 	[Fact]
 	public void ProgressSavedAfterALevelIsRestoredOnAnotherPhoneAndLogoutSignsOut()
 	{
-		string saves = NewDir("saves");
-		var p = Player.Boot(NewDir("d1"), saves: saves);
+		string saves = NewDir("saves"), d1 = NewDir("d1"), d2 = NewDir("d2");
+		var p = Player.Boot(d1, saves: saves);
 		Assert.Contains("FbSavepanl(Clone)/SaveContent: Your progress is saved!\n", Login(p));
 		p.Run("call FbSavepanl.Savebtn");
+		EngineHost.Quit();
+
+		// the login is kept on the phone: the next run is signed in at once and saves its levels
+		p = Player.Boot(d1, saves: saves);
+		Assert.Contains("Setting(Clone)/fbtext: Sign out\n", p.Run("call SettingP.Opentn Setting"));
+		p.Run("call SettingP.guan");
 		p.Run("call Theme_start.play");
 		foreach (var w in new[] { "AT", "TEA", "EAT", "ATE" }) p.Run("swipe " + w);
 		Assert.Contains("popups finishpanl\n", p.Run("wait 5"));
 		int coins = PlayerPrefs.GetInt("Totalcoin");
 		EngineHost.Quit();
 
-		p = Player.Boot(NewDir("d2"), saves: saves);
+		p = Player.Boot(d2, saves: saves);
 		string shown = Login(p);
 		Assert.Contains("popups DateSavePanl\n", shown);
 		Assert.Contains("DateSavePanl(Clone)/content1: " + coins + "\\nLevel 2\\n\n", shown);
@@ -45,6 +52,8 @@ public class FacebookTests
 		Assert.Contains("FbSavepanl(Clone)/title: SIGN OUT\n", p.Output);
 		p.Run("call FbSavepanl.quitFb");
 		Assert.False(Myfb.single.Fbislogin);
+		EngineHost.Quit();
+		p = Player.Boot(d2, saves: saves);
 		Assert.Contains("Setting(Clone)/fbtext: Save Data\n", p.Run("call SettingP.Opentn Setting"));
 		Assert.Empty(EngineHost.Errors);
 	}

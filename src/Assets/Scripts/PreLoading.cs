@@ -25,6 +25,7 @@ public class PreLoading : MonoBehaviour
         DailySave.init();
         new NewCelue().config = JsonUtility.FromJson<Server.Data.ConfigClass>(Resources.Load<TextAsset>("config").text);
         NewCelue.single.init();
+        Myfb.single.Init();
         SceneManager.LoadScene(ShareClass.Theme == 0 ? "Start" : "Start2");
     }
 

@@ -14,6 +14,12 @@ public class Myfb
         get { return FB.IsLoggedIn; }
     }
 
+    // at launch, as the SDK requires before any other call: it then knows the login kept on the phone
+    public void Init()
+    {
+        FB.Init(() => Debug.Log("Facebook: initialized, logged in " + FB.IsLoggedIn));
+    }
+
     public void Login()
     {
         StasticsReporter.reportFacebookClickTimes();
