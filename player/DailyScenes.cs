@@ -5,11 +5,13 @@ static partial class Scenes
 	static void DailySence() => DailyCalendar();
 	static void OldDailySence() => DailyCalendar();
 
-	// The month's calendar and its star bonus (DailyControl makes them from its prefabs), the coin counter, the day's
-	// stars (hidden until earned) beside its "DAILY CHALLENGE - n/3" line.
+	// The month's calendar and its star bonus (DailyControl makes them from its prefabs), the coin counter, the special
+	// offer's button, the day's stars (hidden until earned) beside its "DAILY CHALLENGE - n/3" line, the month arrows
+	// (the script lets them be tapped where there is a month to go to).
 	static void DailyCalendar()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), O("jinbisc", "scjinbi"), O("daytishi", Off(O("xing0")), Off(O("xing1")), Off(O("xing2"))), "DailyControl");
+		O("Canvas", Off(O("zhepanl")), CoinBar(), SpecialButton(), O("daytishi", Off(O("xing0")), Off(O("xing1")), Off(O("xing2"))),
+			Locked(O("lastbtn")), Locked(O("nextbtn")), "DailyControl");
 	}
 }

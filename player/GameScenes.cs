@@ -10,7 +10,7 @@ static partial class Scenes
 	{
 		MainCamera();
 		O("Canvas", Off(O("zhepanl")), Bonus(), O("tishi", "tishi"), O("Mulhint", "Mulhint"), O("lucktime", "lucktime"),
-			O("jinbisc", "scjinbi"), O("suye", "suyeM"), O("jindu", "jindu"), Lines(), O("taskbtn", "taskbtnParent"),
+			CoinBar(), SpecialButton(), O("suye", "suyeM"), O("jindu", "jindu"), Lines(), O("taskbtn", "taskbtnParent"),
 			O("GameControl", O("xText", O("rect", O("text", "Text")), "xsText")
 				.With<xsText>(x => { x.rect = (RectTransform)x.transform.GetChild(0); x.text = x.rect.GetChild(0).GetComponent<Text>(); }),
 				"valueKeyarry", "guli", "GameControl", "DailyGame"));
@@ -39,7 +39,7 @@ static partial class Scenes
 	{
 		MainCamera();
 		O("Canvas", Off(O("zhepanl")), Bonus(), O("tishi", "tishi"), O("Mulhint", "Mulhint"), O("lucktime", "lucktime"),
-			O("jinbisc", "scjinbi"), O("suye", "suyeM"), O("jindu", "jindu"), O("taskbtn", "themeTaskbtn"), O("keyxian", "GUIBezierPath").With<GUIBezierPath>(g => g.iskeyxian = true),
+			CoinBar(), SpecialButton(), O("suye", "suyeM"), O("jindu", "jindu"), O("taskbtn", "themeTaskbtn"), O("keyxian", "GUIBezierPath").With<GUIBezierPath>(g => g.iskeyxian = true),
 			O("GameControl", O("xText", O("rect"), "xtthems").With<xtthems>(x => x.istheme = true), "valueKeyarry", "guli", "GameControl", "DailyGame"));		// the theme's pictures of the level's buttons and background
 		O("Theme_change", "Theme_change");
 	}

@@ -10,28 +10,28 @@ static partial class Scenes
 	static void Page()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), O("jinbisc", "scjinbi"), Off(O("speobj")), "PageControl");
+		O("Canvas", Off(O("zhepanl")), CoinBar(), SpecialButton(), Off(O("speobj")), "PageControl");
 	}
 
 	// The classic look's levels of a chapter.
 	static void Guan()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), O("jinbisc", "scjinbi"), Off(O("speobj")), "Guancontrol");
+		O("Canvas", Off(O("zhepanl")), CoinBar(), SpecialButton(), Off(O("speobj")), "Guancontrol");
 	}
 
 	// The themes' chapter list; the current chapter's shine waits hidden in the list.
 	static void Page2()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), O("jinbisc", "scjinbi"), Off(O("speobj")), O("cont", Off(O("saoguang"))), "theme_pageControl");
+		O("Canvas", Off(O("zhepanl")), CoinBar(), SpecialButton(), Off(O("speobj")), O("cont", Off(O("saoguang"))), "theme_pageControl");
 	}
 
 	// The themes' levels of a chapter.
 	static void Guan2()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), O("jinbisc", "scjinbi"), Off(O("speobj")), O("content", Off(O("saoguang"))), "theme_Guan");
+		O("Canvas", Off(O("zhepanl")), CoinBar(), SpecialButton(), Off(O("speobj")), O("content", Off(O("saoguang"))), "theme_Guan");
 	}
 
 	// A row of up to four chapters, each locked (not interactable) until its script lights it.
@@ -57,5 +57,5 @@ static partial class Scenes
 		return go.transform;
 	}
 
-	static void Locked(GameObject go) => go.GetComponent<CanvasGroup>().interactable = false;
+	static GameObject Locked(GameObject go) { go.GetComponent<CanvasGroup>().interactable = false; return go; }
 }

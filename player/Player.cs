@@ -69,7 +69,7 @@ public class Player
 	}
 
 	// `call Script.method args`: the tap on a button wired to that public method of the live script (`Script#N`: the
-	// N-th live one, in the order `show` lists them); a button that isn't interactable (or in a group that isn't) does nothing.
+	// N-th live one, in the order `show` lists them); a button hidden or not interactable (or in a group that isn't) does nothing.
 	static string Call(string[] args)
 	{
 		var parts = args.FirstOrDefault()?.Split('.');
@@ -85,7 +85,7 @@ public class Player
 		if (method == null) return $"no public {parts[1]} with {values.Length} argument(s) in {parts[0]}";
 		var target = method.IsStatic ? null : Live(type).Skip(nth - 1).FirstOrDefault();
 		if (!method.IsStatic && target == null) return "no live " + parts[0] + " on screen";
-		if (target != null && !Interactable(Scenes.ButtonOf(target, method))) return parts[0] + " is not interactable";
+		if (target != null && !Interactable(Scenes.ButtonOf(target, method, values))) return parts[0] + " is not interactable";
 		object[] converted;
 		try { converted = method.GetParameters().Select((p, i) => Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray(); }
 		catch (Exception e) { return e.Message; }
@@ -98,9 +98,10 @@ public class Player
 	static IEnumerable<Component> Live(Type type) =>
 		EngineHost.ActiveObjects.SelectMany(EngineHost.ComponentsOf).Where(c => type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled));
 
-	// The object's own buttons and the canvas groups over it let it be tapped.
+	// The object is shown, and its own buttons and the canvas groups over it let it be tapped.
 	static bool Interactable(GameObject go)
 	{
+		if (!go.activeInHierarchy) return false;
 		if (EngineHost.ComponentsOf(go).OfType<Selectable>().Any(s => !s.interactable)) return false;
 		for (var t = go.transform; t != null; t = t.parent)
 			if (EngineHost.ComponentsOf(t.gameObject).OfType<CanvasGroup>().Any(g => !g.interactable)) return false;
@@ -216,9 +217,16 @@ public class Player
 	}
 
 	// What an object shows: its text, or the letter its picture draws (the themes' look draws letters as pictures,
-	// sprites named by the letter).
-	static string Shown(GameObject g) => EngineHost.TextOf(g) ?? EngineHost.ComponentsOf(g).OfType<UnityEngine.UI.Image>()
+	// sprites named by the letter); nothing under a zero scale.
+	static string Shown(GameObject g) => Flat(g) ? null : EngineHost.TextOf(g) ?? EngineHost.ComponentsOf(g).OfType<UnityEngine.UI.Image>()
 		.FirstOrDefault(i => i.sprite != null && i.sprite.name.Length == 1 && i.color.a > 0)?.sprite.name;
+
+	static bool Flat(GameObject g)
+	{
+		for (var t = g.transform; t != null; t = t.parent)
+			if (t.localScale.x == 0 || t.localScale.y == 0) return true;
+		return false;
+	}
 
 	// Words split at spaces; "a quoted string" is one word.
 	static List<string> Split(string line)

@@ -46,8 +46,10 @@ static partial class Scenes
 	// Prefab name -> the values its file gives its scripts' fields and components, where the default rules don't fit.
 	static readonly Dictionary<string, Action<GameObject>> PrefabValues = new Dictionary<string, Action<GameObject>>
 	{
-		// a quest's button can't be tapped until its script finds the quest done
+		// a quest's button can't be tapped until its script finds the quest done; the letter frequency's guide (its own
+		// button closes it) until its second step
 		["Weekqustitem"] = g => g.GetComponent<UnityEngine.UI.Button>().interactable = false,
+		["buyKeyYd"] = g => g.GetComponent<UnityEngine.UI.Button>().interactable = false,
 		["qustitem"] = g => g.GetComponent<UnityEngine.UI.Button>().interactable = false,
 	};
 
@@ -79,7 +81,6 @@ static partial class Scenes
 		["Theme_start.Taskbtn"] = "themeTaskbtn",
 		["Theme_start.dailybtnobj"] = "Dailybtn",
 		["Theme_start.fbbtn"] = "Fbbtn",
-		["Theme_start.jinbiscbtn"] = "scjinbi",
 		["Theme_start.specialbtn"] = "Special",
 		["Theme_start.suyebtn"] = "suye",
 		["theme_Guan.gPage"] = "theme_gPage",
@@ -151,11 +152,24 @@ static partial class Scenes
 		["themeTaskbtn.im"] = () => Sprites(6),
 	};
 
-	// "Script.method" -> the field of the button the scene wires to that method, where it isn't the script's own object.
+	// "Script.method" (the class that first declares it; "Script.method(args)" where the button differs by the arguments)
+	// -> the field ("field[i]": an array's i-th) or child path of the button the scene wires to that method, where it
+	// isn't the script's own object: the buttons the code disables or hides.
 	static readonly Dictionary<string, string> MethodButtons = new Dictionary<string, string>
 	{
+		["DailyControl.monthbtn(-1)"] = "lastAndnextbtn[0]",
+		["DailyControl.monthbtn(1)"] = "lastAndnextbtn[1]",
+		["DailyControl.play"] = "playbtn",
+		["GameScene.buykeybtn"] = "buykeyobj",
+		["LuckyWheel.Spain"] = "spainbtn",
+		["ThemesQiehuan.Theme_guan"] = "closeBtn",
+		["ThemesQiehuan.guan"] = "closeBtn",
 		["VideoWatch.watchbtn"] = "jilibtn",
+		["box7day.sign"] = "signbtn",
+		["finishparent.luckopen"] = "luckyw",
 		["finishparent.watchDoubleBonusVideo"] = "VedioBtn",
+		["giftPanl.giftbtn"] = "giftiamge",
+		["jilijiangli.getcoin"] = "getbtn",
 	};
 
 	// "Script.field" -> a component of the script's own object (the field's type), not a child's.
@@ -182,6 +196,8 @@ static partial class Scenes
 		["DailyReward.jbText"] = new[] { "jibxians/jbText" },
 		["DailyReward.jinb"] = Paths("jinb{0}", 4),
 		["dayItem.Xingobj"] = Paths("xingpanl/xing{0}", 3),
+		// a key's count of the letters still needed, in its bubble (shown once the letter frequency is paid)
+		["KeyParent.NumInGameT"] = new[] { "bubble/NumInGameT" },
 		// a key's two sparkles (the themes' daily puzzle ends with them)
 		["Kthemes.lizi"] = Paths("lizi{0}", 2),
 		// the guide: its letters (the wheel's keys and line, the grid's words) and its three pages' dots and arrows
@@ -263,7 +279,7 @@ static partial class Scenes
 	static void Start()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), O("suye", "suye"), O("jinbisc", "scjinbi"), O("Special", "Special"), Adbtn(), O("fbbtn", "Fbbtn"),
+		O("Canvas", Off(O("zhepanl")), O("suye", "suye"), CoinBar(), O("Special", "Special"), Adbtn(), O("fbbtn", "Fbbtn"),
 			DailyButton("yingobj"), "Startcontrol");
 	}
 
@@ -271,11 +287,24 @@ static partial class Scenes
 	static void Start2()
 	{
 		MainCamera();
-		O("Canvas", Off(O("zhepanl")), Adbtn(), DailyButton("ying"), "Theme_start");
+		O("Canvas", Off(O("zhepanl")), Adbtn(), DailyButton("ying"), CoinBar("jinbiscbtn"), "Theme_start");
 	}
 
 	// The free coins button (a rewarded video); its diamond is set up (Awake) before it.
 	static GameObject Adbtn() => O("Adbtn", O("dia", "Diamondbtn"), "Adbtn");
+
+	// The coin counter: a tap reports its button (reportBuy) and opens the shop.
+	static GameObject CoinBar(string name = "jinbisc")
+	{
+		var bar = O(name, "scjinbi", "reportBuy", "Button").With<reportBuy>(r => r.str = "StoreIcon");
+		var click = bar.GetComponent<UnityEngine.UI.Button>().onClick;
+		click.AddListener(bar.GetComponent<reportBuy>().button);
+		click.AddListener(() => shangcParent.shangcbtn(true));
+		return bar;
+	}
+
+	// The special offer's button: its script shows it with the offer's countdown while the offer runs.
+	static GameObject SpecialButton() => O("specialbtn", "Special");
 
 	// The daily challenge's button: its "new" mark, its dot and its month-prize badge (named so in each look), shown by the scripts.
 	static GameObject DailyButton(string badge) => O("dailybtnobj", Off(O("newobj")), Off(O("dianobj")), Off(O(badge)));
@@ -330,9 +359,17 @@ static partial class Scenes
 
 	static string Key(FieldInfo f) => f.DeclaringType.Name + "." + f.Name;
 
-	// The object whose button the scene wires to the script's method.
-	public static GameObject ButtonOf(Component script, MethodInfo method) =>
-		MethodButtons.TryGetValue(method.DeclaringType.Name + "." + method.Name, out var field) ? ((Component)script.GetType().GetField(field).GetValue(script)).gameObject : script.gameObject;
+	// The object whose button the scene wires to the script's method with these arguments.
+	public static GameObject ButtonOf(Component script, MethodInfo method, string[] args)
+	{
+		var key = method.GetBaseDefinition().DeclaringType.Name + "." + method.Name;
+		if (!MethodButtons.TryGetValue(key + "(" + string.Join(",", args) + ")", out var button) && !MethodButtons.TryGetValue(key, out button)) return script.gameObject;
+		var parts = button.Split('[', ']');
+		var field = script.GetType().GetField(parts[0]);
+		if (field == null) return script.transform.Find(button).gameObject;
+		var o = parts.Length > 1 ? ((Array)field.GetValue(script)).GetValue(int.Parse(parts[1])) : field.GetValue(script);
+		return o as GameObject ?? ((Component)o).gameObject;
+	}
 
 	// Sets the engine's hooks to these tables.
 	public static void Install()

@@ -74,6 +74,7 @@ public class DailyRewardTests
 		p = Player.Boot(dir);
 		Assert.Contains("popups box7\n", p.Output);
 		Assert.Contains("Canvas/jinbiscbtn/cointext: 230\n", p.Run("call box7day.sign"));
+		Assert.Contains("box7day is not interactable", p.Run("call box7day.sign"));
 		Assert.Contains("signtext: TOMORROW\n", p.Run("wait 3"));
 		Assert.Contains("box7(Clone)/signtext: -\n", p.Run("back"));
 	}
@@ -90,8 +91,11 @@ public class DailyRewardTests
 		wheel.Cost = 150;
 		wheel.Probability[0] = new LuckyWheelItemBean { Coins_30 = 100 };
 
-		Assert.Contains("LuckyWheel(Clone)/costText: 150\n", p.Run("call theme_finishpanl.luckopen"));
+		// the finish's wheel button stays hidden (NewCelue.LuckWheelActive): the wheel is opened as the button would
+		Assert.Contains("is not interactable", p.Run("call theme_finishpanl.luckopen"));
+		Assert.Contains("LuckyWheel(Clone)/costText: 150\n", p.Run("call LuckyWheel.Open"));
 		Assert.Contains("cointext: 50\n", p.Run("call Theme_LuckyWheel.Spain"));
+		Assert.Contains("is not interactable", p.Run("call Theme_LuckyWheel.Spain"));
 		Assert.Contains("jltext: You have got 30 Coins !\n", p.Run("wait 4"));
 		Assert.Contains("cointext: 80\n", p.Run("call Theme_LuckyWheel.guan") + p.Run("wait 2"));
 		var shop = p.Run("call Theme_LuckyWheel.Spain");

@@ -116,6 +116,7 @@ public class HelpTests
 		// (a player who came from before level 17 has the guide waiting there)
 		var p = AtLevel(16, 200, ("buykeyyd4_6", 16));
 		Assert.Contains("popups buyKeyYd\n", p.Output);
+		Assert.Contains("is not interactable", p.Run("call buyKeyYd.guanbi"));
 
 		p.Run("call gameCtroP.buykeybtn");
 		Assert.Equal(200, PlayerPrefs.GetInt("Totalcoin"));
@@ -124,6 +125,12 @@ public class HelpTests
 		p.Run("swipe TABLE");
 		Assert.Equal("B3 L3 A3 T3 E4", Counts());
 		Assert.False(GameScene.single.buykeyobj.interactable);
+
+		// the next level's counts wait for its payment, the keys keep their size
+		foreach (var w in GameScene.single.LevelWord.ToList()) p.Run("swipe " + w);
+		p.Run("wait 8");
+		Assert.DoesNotContain("NumInGameT", p.Run("call theme_finishpanl.next"));
+		Assert.All(GameScene.single.getkeylist, k => Assert.NotEqual(0f, k.transform.localScale.x));
 	}
 
 	[Fact]

@@ -39,7 +39,8 @@ public class ShopTests
 	{
 		var p = NewPlayer();
 
-		Assert.Contains("popups shangc\n", p.Run("call shangcParent.shangcbtn true"));
+		Assert.Contains("popups shangc\n", p.Run("tap jinbiscbtn"));
+		Assert.Contains("GameAnalytics: PurchaseButton:StoreIcon", Host.Asked);
 		var shown = p.Run("call shangcParent.buyAction 3");
 		Assert.Contains("popups PurchaseFailTanChuang\n", shown);
 		Assert.Contains("PurchaseFailTanChuang(Clone)/content: Store is Unavailable. Please Try Again!\n", shown);
@@ -124,6 +125,20 @@ public class ShopTests
 
 		// from the twentieth day the offer is the twenty-dollar look
 		Assert.Contains("popups SpesaleTwenty\n", Returning(25).Run("call Special.open"));
+
+		// on the install day it starts at the fourth level's end, counting down in the level's shop
+		p = NewPlayer();
+		PlayerPrefs.SetInt("huaciyd", 1);
+		PlayerPrefs.SetInt(ShareClass.NOWL, 3);
+		PlayerPrefs.SetInt(ShareClass.FINISHNUM, 3);
+		p.Run("call Theme_start.play");
+		p.Run("call Frogyd.guanbi");
+		foreach (var w in GameScene.single.LevelWord.ToList()) p.Run("swipe " + w);
+		p.Run("wait 8");
+		Assert.Contains("Canvas/specialbtn/timeText: 01:00:00\n", p.Run("call theme_finishpanl.next"));
+		Assert.Empty(EngineHost.Errors);
+		p.Run("tap jinbisc");
+		Assert.Matches(@"shangc\(Clone\)/timeText: 59:5\d\n", p.Run("wait 3"));
 	}
 
 	[Fact]

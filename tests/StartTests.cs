@@ -24,6 +24,7 @@ public class StartTests
 		Assert.Equal(0, PlayerPrefs.GetInt("language"));
 		Assert.Equal(1, PlayerPrefs.GetInt("launch"));
 		Assert.Contains("Canvas/jinbiscbtn/cointext: 200\n", p.Run("call giftPanl.giftbtn"));
+		Assert.Contains("giftPanl is not interactable", p.Run("call giftPanl.giftbtn"));
 		Assert.Contains("popups none\n", p.Run("wait 1"));
 		Assert.Contains("popups quit\n", p.Run("back"));
 	}
