@@ -51,6 +51,7 @@ public class Player
 			case "call": error = Call(args); break;
 			case "tap": error = Tap(args.FirstOrDefault()); break;
 			case "swipe": error = Swipe(args.FirstOrDefault() ?? ""); break;
+			case "type": error = Type(args); break;
 			case "back": EngineHost.Key(KeyCode.Escape); EngineHost.RunSeconds(Settle); break;
 			case "pause": EngineHost.Pause(true); break;
 			case "resume": EngineHost.Pause(false); EngineHost.RunSeconds(Settle); break;
@@ -140,6 +141,18 @@ public class Player
 		EngineHost.RunFrames(1);
 		foreach (var go in path.Skip(1)) { EngineHost.Enter(go); EngineHost.RunFrames(1); }
 		EngineHost.Release(path[0], path[path.Count - 1], false);
+		EngineHost.RunSeconds(Settle);
+		return null;
+	}
+
+	// `type NAME TEXT`: the field NAME (its text) now holds TEXT, as the user typed it.
+	static string Type(string[] args)
+	{
+		if (args.Length < 2) return "type NAME TEXT";
+		var go = Find(args[0]);
+		var field = go == null ? null : EngineHost.ComponentsOf(go).OfType<Text>().FirstOrDefault();
+		if (field == null) return "no field " + args[0] + " on screen";
+		field.text = string.Join(" ", args.Skip(1));
 		EngineHost.RunSeconds(Settle);
 		return null;
 	}

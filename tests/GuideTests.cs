@@ -87,7 +87,7 @@ public class GuideTests
 		PlayerPrefs.SetInt("hsales", 1);
 		PlayerPrefs.SetInt("4_3frogyd", 1);
 		PlayerPrefs.SetInt(ShareClass.NOWL, 3);
-		EngineHost.Quit();
+		PlayerPrefs.Save();
 
 		var p = Player.Boot(dir);
 		Assert.Contains("popups gengxPanl\n", p.Output);

@@ -22,7 +22,8 @@ public class NotificationTests
 	[Fact]
 	public void LeavingALevelSchedulesItsNotificationsComingBackRemovesTheFloatingOneAndTheLevelReportsItsCompletion()
 	{
-		var p = Player.Boot(NewDir());
+		string dir = NewDir();
+		var p = Player.Boot(dir);
 		p.Run("call Theme_start.play");
 		p.Run("swipe AT");
 		p.Run("swipe ATE");
@@ -36,7 +37,12 @@ public class NotificationTests
 		p.Run("swipe EAT");
 		p.Run("swipe TEA");
 		Assert.Contains("GameAnalytics: Levels_English:English1_1000:1", Asked(p, "wait 5"));
+		// the app's end schedules them too and saves the time played
+		Assert.Contains("Notification: cancel all", Asked(p, "quit"));
 		Assert.Empty(EngineHost.Errors);
+		int played = jiluActivetime.totaltime;
+		Player.Boot(dir);
+		Assert.Equal(played, PlayerPrefs.GetInt("activetime"));
 	}
 
 	[Fact]
@@ -62,11 +68,10 @@ public class NotificationTests
 	public void ATestBuildLogsTheEventsInItsPanelAndItsSwitchesSetCoinsLevelsAndCountry()
 	{
 		var p = Player.Boot(NewDir(), testMode: true);
-		var box = EngineHost.ActiveObjects.Select(g => g.GetComponent<cheluetest>()).First(c => c != null);
 		int coins = PlayerPrefs.GetInt("Totalcoin");
 		foreach (var typed in new[] { "500", "123", "in" })
 		{
-			box.t.text = typed;
+			p.Run("type t " + typed);
 			p.Run("call cheluetest.button");
 		}
 		Assert.Equal(coins + 500, PlayerPrefs.GetInt("Totalcoin"));

@@ -31,8 +31,9 @@ namespace UnityEngine
 		// Set when the game calls Application.Quit.
 		public static bool QuitRequested;
 
-		// Starts afresh: no objects, time 0, PlayerPrefs read again from dataPath, the given phone language.
-		public static void Reset(string dataPath, SystemLanguage language = SystemLanguage.English, int seed = 0)
+		// Starts afresh: no objects, time 0, PlayerPrefs read again from dataPath, the given phone language; Random seeded
+		// anew as at each launch of the app, or with a test's seed.
+		public static void Reset(string dataPath, SystemLanguage language = SystemLanguage.English, int? seed = null)
 		{
 			Engine.Reset();
 			DG.Tweening.DOTween.Reset();
@@ -76,8 +77,14 @@ namespace UnityEngine
 		}
 
 		public static void LoadScene(string name) => Engine.LoadNow(name);
-		// The app ends: Unity writes PlayerPrefs to disk on quit.
-		public static void Quit() => PlayerPrefs.Save();
+		// The app ends as Unity ends it: OnApplicationQuit, then OnDisable and OnDestroy of every live object; then
+		// PlayerPrefs are written to disk.
+		public static void Quit()
+		{
+			foreach (var m in Engine.behaviours.ToList()) if (!m.destroyed && m.awoken) Engine.Call(m, "OnApplicationQuit");
+			foreach (var r in Engine.roots.ToList()) Engine.DestroyNow(r.gameObject);
+			PlayerPrefs.Save();
+		}
 		public static string ActiveScene => Engine.activeScene;
 		public static void RunFrames(int frames) { for (int i = 0; i < frames; i++) Engine.Frame(); }
 		public static void RunSeconds(float seconds) => RunFrames((int)Math.Ceiling(seconds / Engine.FrameTime));

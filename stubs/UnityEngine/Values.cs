@@ -110,7 +110,7 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		internal static void Reset(int seed) { rng = new System.Random(seed); }
+		internal static void Reset(int? seed) { rng = seed == null ? new System.Random() : new System.Random(seed.Value); }
 		public static void InitState(int seed) { rng = new System.Random(seed); }
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
 		public static float Range(float min, float max) => min + rng.Next(0, (1 << 24) + 1) / (float)(1 << 24) * (max - min);
