@@ -18,7 +18,6 @@ namespace Facebook.Unity
 	public class LoginResult
 	{
 		public string Error;
-		public AccessToken AccessToken;
 	}
 
 	public delegate void InitDelegate();
@@ -47,7 +46,7 @@ namespace Facebook.Unity
 					Directory.CreateDirectory(UnityEngine.Application.persistentDataPath);
 					File.WriteAllText(TokenPath, Host.Account);
 				}
-				callback(new LoginResult { AccessToken = AccessToken.CurrentAccessToken, Error = IsLoggedIn ? null : "no account on this phone" });
+				callback(new LoginResult { Error = IsLoggedIn ? null : "no account on this phone" });
 			});
 		}
 

@@ -90,7 +90,6 @@ namespace UnityEngine
 		public static void RunSeconds(float seconds) => RunFrames((int)Math.Ceiling(seconds / Engine.FrameTime));
 
 		// The objects of the scene (and those kept across scenes), depth first in sibling order.
-		public static IEnumerable<GameObject> Objects => Engine.AllObjects();
 		public static IEnumerable<GameObject> ActiveObjects => Engine.AllObjects().Where(g => g.activeInHierarchy);
 		public static string TextOf(GameObject go) => go.components.OfType<Text>().FirstOrDefault()?.text;
 		// The components an object carries (GetComponent would add a missing one).
@@ -135,7 +134,7 @@ namespace UnityEngine
 		{
 			if (go != null) Input.mousePosition = go.transform.position;
 			EventSystem.pointed = go;
-			var touch = new Touch { position = Input.mousePosition, phase = phase };
+			var touch = new Touch { phase = phase };
 			if (Input.touchList.Count == 0) Input.touchList.Add(touch); else Input.touchList[0] = touch;
 		}
 		static void Send<T>(GameObject go, Action<T, PointerEventData> call) where T : class
