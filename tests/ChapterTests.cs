@@ -23,7 +23,7 @@ public class ChapterTests
     [Fact]
     public void APlayerWhoFinishedEveryLevelChoosesAChapterAndReplaysALevel()
     {
-        var p = Returning(0, 35);
+        var p = Returning(0, 95);
 
         string page = p.Run("call Startcontrol.play");
         Assert.Equal("Page", EngineHost.ActiveScene);
