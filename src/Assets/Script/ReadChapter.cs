@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 
 public class ReadChapter : MonoBehaviour {
-	private static string[] Langue = new string[7]{"English\\English_chapter","German\\de_chapters","French\\fr_chapters","Italy\\it_chapters",
-		"Spain\\es_chapters", "Holland\\nl_chapters", "Denmark\\dk_chapters"};
+	private static string[] Langue = new string[7]{"English/English_chapter","German/de_chapters","French/fr_chapters","Italy/it_chapters",
+		"Spain/es_chapters", "Holland/nl_chapters", "Denmark/dk_chapters"};
 
 
 	// 페이지네임 저장

@@ -10,8 +10,8 @@ public class ReadPuzzle {
 	public static string moreW;
 	public static string sW;
 
-	private static string[] Country = new string[7]{"English\\en_wordlevels","German\\de_wordlevels","French\\fr_wordlevels","Italy\\it_wordlevels",
-		"Spain\\es_wordlevels","Holland\\nl_wordlevels", "Denmark\\dk_wordlevels"};
+	private static string[] Country = new string[7]{"English/en_wordlevels","German/de_wordlevels","French/fr_wordlevels","Italy/it_wordlevels",
+		"Spain/es_wordlevels","Holland/nl_wordlevels", "Denmark/dk_wordlevels"};
 
 	//===========================
 	//daily challenge
@@ -123,7 +123,7 @@ public class ReadPuzzle {
 
 		if (PlayerPrefs.GetInt ("wordtest5_1") == 0) {
 
-			string path = (PlayerPrefs.GetInt ("hardlevelslect4.6") == 1 ? "English\\levelhard" : "English\\level words");
+			string path = (PlayerPrefs.GetInt ("hardlevelslect4.6") == 1 ? "English/levelhard" : "English/level words");
 			
 			str = Generalfunction.instance.readtxt (path);
 			
@@ -133,7 +133,7 @@ public class ReadPuzzle {
 			return;
 		}
 
-		str = Generalfunction.instance.readtxt ("English\\extra words");
+		str = Generalfunction.instance.readtxt ("English/extra words");
 		
 		string[] pp =str.Split(new char[] {'\r','\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 		
@@ -143,7 +143,7 @@ public class ReadPuzzle {
 			
 			Dic.Add(s[0],s[1]);
 		}
-		str = Generalfunction.instance.readtxt ("English\\Special words");
+		str = Generalfunction.instance.readtxt ("English/Special words");
 	
 		string[] sss =str.Split(new char[] {'\r','\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 		
@@ -160,7 +160,7 @@ public class ReadPuzzle {
 
 	public static void InitTestHard()
 	{
-		string path = (PlayerPrefs.GetInt ("hardlevelslect4.6") == 1 ? "English\\levelhard" : "English\\level words");
+		string path = (PlayerPrefs.GetInt ("hardlevelslect4.6") == 1 ? "English/levelhard" : "English/level words");
 		string str = Generalfunction.instance.readtxt (path);
 		levelword = str.Split (new char[]{'\r','\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 	}
@@ -170,13 +170,13 @@ public class ReadPuzzle {
 		private static void EnglishOtherSlect()
 		{
 		int selectType = PlayerPrefs.GetInt ("wordtest5_1");
-		string pathA = string.Format ("English\\{0}",StasticsReporter.Wordtestarr[selectType]);
+		string pathA = string.Format ("English/{0}",StasticsReporter.Wordtestarr[selectType]);
 		string str = Generalfunction.instance.readtxt (pathA);
 
 		levelword = str.Split (new char[]{'\r','\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 
 	
-			str = Generalfunction.instance.readtxt (string.Format("English\\{0}_B",StasticsReporter.Wordtestarr[selectType]));
+			str = Generalfunction.instance.readtxt (string.Format("English/{0}_B",StasticsReporter.Wordtestarr[selectType]));
 			
 			string[] pp =str.Split(new char[] {'\r','\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 			
@@ -189,7 +189,7 @@ public class ReadPuzzle {
 			}
 			
 			//特殊单词
-			str = Generalfunction.instance.readtxt (string.Format("English\\{0}_S",StasticsReporter.Wordtestarr[selectType]));
+			str = Generalfunction.instance.readtxt (string.Format("English/{0}_S",StasticsReporter.Wordtestarr[selectType]));
 			
 			string[] sss =str.Split(new char[] {'\r','\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 			

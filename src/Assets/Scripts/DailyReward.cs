@@ -219,7 +219,7 @@ public class DailyReward : MonoBehaviour
 		if (PlayerPrefs.GetFloat("lbanben") > 4.8f && !PlayerPrefs.HasKey("dailyrewardyd4_9"))
         {
 			PlayerPrefs.SetInt("dailyrewardyd4_9", 1);
-			Transform _tran = Resources.Load<Transform>("Prefabs\\RewardYd");
+			Transform _tran = Resources.Load<Transform>("Prefabs/RewardYd");
 			Transform _Grd = Instantiate(_tran, transform.parent);
 			_Grd.localScale = Vector3.one;
 			_Grd.localPosition = Vector3.zero;

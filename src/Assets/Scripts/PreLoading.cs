@@ -82,6 +82,6 @@ public class PreLoading : MonoBehaviour
 
     Transform load(string name)
     {
-        return Resources.Load<Transform>("Prefabs\\" + name);
+        return Resources.Load<Transform>("Prefabs/" + name);
     }
 }

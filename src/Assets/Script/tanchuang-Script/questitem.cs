@@ -239,7 +239,7 @@ public class questitem : MonoBehaviour
             index = transform.GetSiblingIndex();
             groud = transform.parent.GetComponent<VerticalLayoutGroup>();
             groud.enabled = false;
-            Transform trans = Resources.Load<Transform>("Prefabs\\RewardYd");
+            Transform trans = Resources.Load<Transform>("Prefabs/RewardYd");
             Transform parTran = GameObject.Find("Canvas").transform;
             Transform trm = Instantiate(trans, parTran);
             trm.localScale = Vector3.one;

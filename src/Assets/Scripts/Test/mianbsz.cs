@@ -17,9 +17,9 @@ public class mianbsz : MonoBehaviour {
 
         if (ban == null)
         {
-            bigtran = Resources.Load<Transform>("Prefabs\\big");
-            smalltran = Resources.Load<Transform>("Prefabs\\small");
-            mianb = Resources.Load<Transform>("Prefabs\\mianb");
+            bigtran = Resources.Load<Transform>("Prefabs/big");
+            smalltran = Resources.Load<Transform>("Prefabs/small");
+            mianb = Resources.Load<Transform>("Prefabs/mianb");
 
             ban = yuzhi(mianb, transform, 0) as RectTransform;
         }
