@@ -99,6 +99,12 @@ public class AdTests
 		p = Returning("US", ("Nowlevel", 10), ("Finishnum", 10), ("hsales", 2));
 		Assert.Contains("popups finishpanl\n", Play(p, "DIET", "EDIT", "TIDE", "TIE", "DIE"));
 		Assert.DoesNotContain(Host.Asked, a => a.StartsWith("Ads: show interstitial") || a.StartsWith("Ads: show banner"));
+
+		// a paying player's bottom buttons move down into the banner's room, each by its own (narrow screen: 50, type 1: 80 more)
+		var buttons = new[] { new GameObject("b1", typeof(BtnInBottomAdjust)), new GameObject("b2", typeof(BtnInBottomAdjust)) };
+		foreach (var b in buttons) b.GetComponent<BtnInBottomAdjust>().type = 1;
+		p.Run("wait 1");
+		Assert.All(buttons, b => Assert.Equal(-130f, b.GetComponent<RectTransform>().anchoredPosition.y));
 	}
 
 	// Past chelue.freenumb videos a day the free coins are gone (the lottery's video may still play); the next day counts

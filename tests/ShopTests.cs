@@ -126,6 +126,13 @@ public class ShopTests
 		// from the twentieth day the offer is the twenty-dollar look
 		Assert.Contains("popups SpesaleTwenty\n", Returning(25).Run("call Special.open"));
 
+		// the offer ran out on an earlier day and the next is days away: a player short of coins gets the special timer's 25 minutes
+		p = Returning(5, ("Totalcoin", 100));
+		PlayerPrefs.SetString("sctime", DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd HH:mm:ss"));
+		PlayerPrefs.SetString("speDate", DateTime.Now.AddDays(2).ToShortDateString());
+		Assert.Matches(@"shangc\(Clone\)/timeText: 24:5\d\n", p.Run("tap jinbiscbtn") + p.Run("wait 3"));
+		Assert.Empty(EngineHost.Errors);
+
 		// on the install day it starts at the fourth level's end, counting down in the level's shop
 		p = NewPlayer();
 		PlayerPrefs.SetInt("huaciyd", 1);

@@ -103,7 +103,7 @@ public class shangcParent : tanchuang
             int h = time / 3600;
             int m = (time - h * 3600) / 60;
             int s = time % 60;
-            if (time > 3600)
+            if (time >= 3600)
             {
                 timeText.text = string.Format("{0:00}:{1:00}:{2:00}", h, m, s);
             }
@@ -249,7 +249,7 @@ public class shangcParent : tanchuang
             {
                 return time = 0;
             }
-            var laspetimeStr = PlayerPrefs.GetString("spetime");
+            var laspetimeStr = PlayerPrefs.GetString("spetime", DateTime.MinValue.ToString("yyyy-MM-dd HH:mm:ss"));
             var laspetime = Convert.ToDateTime(laspetimeStr);
             var d = laspetime - DateTime.Now;
             if (d.TotalSeconds > 0)

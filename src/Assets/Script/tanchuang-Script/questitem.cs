@@ -198,7 +198,7 @@ public class questitem : MonoBehaviour
                 {
                     Text
                     txt = transform.Find("Rewards").GetComponent<Text>();
-                    txt.color = new Color(179.0f/255, 118.0f/225, 35.0f/255, 1);
+                    txt.color = new Color(179.0f/255, 118.0f/255, 35.0f/255, 1);
                 }
             }
             else

@@ -24,7 +24,7 @@ namespace Server.Data
 
         public int GetNum()
         {
-            int rand = UnityEngine.Random.Range(0, 99);
+            int rand = UnityEngine.Random.Range(0, 100);
             if (rand < Definition)
             {
                 return 0;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class BtnInBottomAdjust : MonoBehaviour
 {
-    public static float HeightOfADBanner = 50;
+    public float HeightOfADBanner = 50;
 
     //0 普通的  1 底部 正好有广告栏的高度
     public int type;
