@@ -198,7 +198,7 @@ public class questitem : MonoBehaviour
                 {
                     Text
                     txt = transform.Find("Rewards").GetComponent<Text>();
-                    txt.color = new Color(179.0f/255, 118.0f/225, 35.0f/255, 1);
+                    txt.color = new Color(179.0f/255, 118.0f/255, 35.0f/255, 1);
                 }
             }
             else
@@ -239,7 +239,7 @@ public class questitem : MonoBehaviour
             index = transform.GetSiblingIndex();
             groud = transform.parent.GetComponent<VerticalLayoutGroup>();
             groud.enabled = false;
-            Transform trans = Resources.Load<Transform>("Prefabs\\RewardYd");
+            Transform trans = Resources.Load<Transform>("Prefabs/RewardYd");
             Transform parTran = GameObject.Find("Canvas").transform;
             Transform trm = Instantiate(trans, parTran);
             trm.localScale = Vector3.one;
