@@ -79,8 +79,12 @@ public class DictionaryTests
 		p.Run("tap Valuebtn(Clone)#3");
 		p.Run("call DictionaryBuy.buy");
 		p.Run("quit");
+		// four days after the install: the day's first start reports that the meanings were used
+		PlayerPrefs.SetString("anzhuandate", DateTime.Now.AddDays(-4).ToShortDateString());
+		PlayerPrefs.Save();
 
 		p = Player.Boot(dir);
+		Assert.Contains("GameAnalytics: DefinitionUseOrNot:Use", StandIns.Host.Asked);
 		p.Run("call Theme_start.play");
 		string panel = p.Run("tap Valuebtn(Clone)#4");
 		Assert.Contains("popups DictionaryPanl\n", panel);

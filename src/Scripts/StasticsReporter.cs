@@ -1012,7 +1012,7 @@ public class StasticsReporter : UnityEngine.Object{
     /// </summary>
     public static void reportDicisUse(){
         int dayanz = chelue.dayanz();
-        if(PlayerPrefs.GetInt("lbanben")<4.2f){ return; }
+        if(PlayerPrefs.GetFloat("lbanben")<4.2f){ return; }
         int dicistime = PlayerPrefs.GetInt("huacipand4_3");
         if(dayanz>3 && dicistime < 100){
             string DesginEventstr = "Not";
@@ -1173,6 +1173,7 @@ public class StasticsReporter : UnityEngine.Object{
                     str = string.Format("zTest-V4.7-AU-GB-PH-7daysSignin-ActiveDays:{0}:{1}in15", gamestr, num % 100);
                 }
                 str = string.Format("7Days-ActiveDays:{0}in15", num % 100);
+                DesignEvent(str);
                 PlayerPrefs.SetInt("dayactive4_7", num + 200);
                 return;
             }
@@ -1186,6 +1187,7 @@ public class StasticsReporter : UnityEngine.Object{
                     str = string.Format("zTest-V4.7-AU-GB-PH-7daysSignin-ActiveDays:{0}:{1}in7", gamestr, num);
                 }
                 str = string.Format("7Days-ActiveDays:{0}in7", num);
+                DesignEvent(str);
                 PlayerPrefs.SetInt("dayactive4_7", num + 100);
             }
         }
@@ -1421,7 +1423,7 @@ public class StasticsReporter : UnityEngine.Object{
         if (PlayerPrefs.HasKey("videonumber5_0") && videocount!=0)
         {
             int n = PlayerPrefs.GetInt("videonumber5_0");
-            string str = string.Format("zTest_V5.0_Video_{0}_VideosDays:{1};{2}", n / 10, n % 10, videocount);
+            string str = string.Format("zTest_V5.0_Video_{0}_VideosDays:{1}:{2}", n / 10, n % 10, videocount);
             DesignEvent(str);
             PlayerPrefs.SetInt("videoadswatchdaily5_0", 0);
         }

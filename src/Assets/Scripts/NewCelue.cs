@@ -254,14 +254,14 @@ public class NewCelue
                     StasticsReporter.reportWordPlayerTest(type);
                 }
 
-                if (Contry.Equals("in"))
+                if (Contry == "in")
                 {
                     type = testNumber % 2;
                     PlayerPrefs.SetInt("discounttype4_6", type);
                     StasticsReporter.reportHintDiscountUser();
                 }
 
-                if (Contry.Equals("ca") || Contry.Equals("gb"))
+                if (Contry == "ca" || Contry == "gb")
                 {
                     testNumber = UnityEngine.Random.Range(0, 1000);
                     type = testNumber % 2;
@@ -453,7 +453,7 @@ public class NewCelue
 
         RemoveAdsitemBean removeAdsitem = removeADS.Nomal;
         string[] timeStr = removeADS.TestDate.Split('-');
-        if (removeADS.TestCountry.ToLower() != "x")
+        if (removeADS.TestCountry.ToLower() != "x" && contry != string.Empty && removeADS.TestCountry.ToLower().IndexOf(contry) != -1)
         {
             if (DateTime.Now.Date >= Convert.ToDateTime(timeStr[0]))
             {
@@ -484,7 +484,7 @@ public class NewCelue
 
         int Ldpp = PlayerPrefs.GetInt("RemAdsDay");
         int day = chelue.dayanz();
-        if (day == removePopTimes)
+        if (day == Ldpp)
         {
             return false;
         }
@@ -547,7 +547,7 @@ public class NewCelue
             string AduserCon = fsads.TestCountry.ToLower();
             contry = PlayerPrefs.GetString("Contry");
             string[] timeStr = fsads.TestTime.Split('-');
-            if (AduserCon.IndexOf(contry) != -1)
+            if (contry != string.Empty && AduserCon.IndexOf(contry) != -1)
             {
                 if (DateTime.Now.Date >= Convert.ToDateTime(timeStr[0]))
                 {
@@ -783,7 +783,7 @@ public class NewCelue
         {
             string AduserCon = BWObj.TestBWCountry.ToLower();
             string[] timeStr = BWObj.TestBWTime.Split('-');
-            if (AduserCon.IndexOf(contry) != -1)
+            if (contry != string.Empty && AduserCon.IndexOf(contry) != -1)
             {
                 if (DateTime.Now.Date >= Convert.ToDateTime(timeStr[0]))
                 {
@@ -965,7 +965,7 @@ public class NewCelue
         if (spwCon != "x")
         {
             string[] timeStr = spwobject.TestTime.Split('-');
-            if (spwCon.IndexOf(contry) != -1)
+            if (contry != string.Empty && spwCon.IndexOf(contry) != -1)
             {
                 if (DateTime.Now.Date >= Convert.ToDateTime(timeStr[0]))
                 {
@@ -999,7 +999,7 @@ public class NewCelue
         ReviewBean rebean = config.Strategies.Review;
 
         string userCon = rebean.TypeArr[0].Country.ToLower();
-        if (userCon.IndexOf(contry) != -1)
+        if (contry != string.Empty && userCon.IndexOf(contry) != -1)
         {
             Rtype = 0;
         }

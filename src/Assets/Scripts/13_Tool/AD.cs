@@ -351,7 +351,7 @@ public class AD : MonoBehaviour
     }
     void OnDestroy()
     {
-        if (!Application.isEditor)
+        if (!Application.isEditor && configclient != null)
         {
             configclient.CleanUp();
         }
