@@ -119,14 +119,16 @@ public class DateSavePanl : tanchuang
         ShareClass.loginGx();
         scjinbi.single.addcoin(0);
 
-        guan();
+        PlaySound.Psound.playsound(0);
+        backAction(transform, 0);
         StasticsReporter.reportFacebookDataChoose(0);
     }
 
     public void Submit()
     {
         Myfb.single.SynchronizeData("force");
-        guan();
+        PlaySound.Psound.playsound(0);
+        backAction(transform, 0);
         StasticsReporter.reportFacebookDataChoose(1);
     }
 

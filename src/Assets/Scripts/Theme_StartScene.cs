@@ -95,7 +95,7 @@ public class Theme_start : MonoBehaviour
     {
         async = SceneManager.LoadSceneAsync("Game2");
         async.allowSceneActivation = false;
-        yield return async;
+        yield return null;
 
         PreLoading.instance.ScenePreAdd("Setting");
         PreLoading.instance.ScenePreAdd("quit");

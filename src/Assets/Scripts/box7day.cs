@@ -444,6 +444,12 @@ public class box7day : tanchuang
         nowPopup = this;
     }
 
+    private void OnDestroy()
+    {
+        if (liwu != null)
+            liwu.Kill();
+    }
+
     public override void tyback()
     {
         base.tyback();

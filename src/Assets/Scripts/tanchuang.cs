@@ -25,7 +25,10 @@ public class tanchuang : MonoBehaviour
             if (value == null)
             {
                 int count = tcNamelist.Count;
-                tcNamelist.RemoveAt(count - 1);
+                if (count > 0)
+                {
+                    tcNamelist.RemoveAt(count - 1);
+                }
             }
             else
             {

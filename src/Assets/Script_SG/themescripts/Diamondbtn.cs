@@ -160,5 +160,6 @@ public class Diamondbtn : buttonevent
     {
 
         ShareClass.zhepanlEvent -= zhenpset;
+        myse.Kill();
     }
 }

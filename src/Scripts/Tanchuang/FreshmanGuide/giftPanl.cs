@@ -9,7 +9,7 @@ public class giftPanl : tanchuang
     public Text content;
     Sequence ying;
     Vector3 vec = new Vector3(1.1f, 1.1f, 1);
-    Vector2 vec1 = new Vector3(1, 1, 1);
+    Vector3 vec1 = new Vector3(1, 1, 1);
 
     private static bool startcoin;
 

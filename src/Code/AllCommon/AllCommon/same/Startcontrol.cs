@@ -26,7 +26,7 @@ public class Startcontrol : MonoBehaviour
         async = SceneManager.LoadSceneAsync("Game");
         async.allowSceneActivation = false;
 
-        yield return async;
+        yield return null;
         PreLoading.instance.ScenePreAdd("Setting");
         PreLoading.instance.ScenePreAdd("quit");
     }
