@@ -232,6 +232,10 @@ public class Mulhint : MonoBehaviour
 	{
 		List<char> w = new List<char>();
 		bool flag = keyletter(out w);
+		if (w.Count == 0)
+		{
+			keyletter(out w, haspair: true);
+		}
 		Dictionary<char, int> keyNumdic = getKeyNumdic(w);
 		int[] array = new int[2];
 		foreach (int value in keyNumdic.Values)

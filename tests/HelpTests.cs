@@ -92,6 +92,22 @@ public class HelpTests
 	}
 
 	[Fact]
+	public void ALevelWhoseLettersAllComeTwiceHintsItsCommonestLetter()
+	{
+		var p = Player.Boot(StartTests.NewDataDir());
+		p.Run("call giftPanl.giftbtn");
+		PlayerPrefs.SetInt("huaciyd", 1);
+		PlayerPrefs.SetInt(ShareClass.NOWL, 30);
+		PlayerPrefs.SetInt(ShareClass.FINISHNUM, 30);
+		ReadPuzzle.levelword[30] = "TOOT-TOO;TOOT";
+
+		Assert.Contains("hintyd(Clone)/Multext: Reveal every letter O on the board!\n", p.Run("call Theme_start.play"));
+		p.Run("call Mulhint.mulhintbtn");
+		p.Run("wait 1");
+		Assert.Equal(".OO .OO.", Grid());
+	}
+
+	[Fact]
 	public void PricesComeFromTheConfigUnlessThePriceTestsSetThem()
 	{
 		var p = AtLevel(30, 1000, ("mulhintLV", -1), ("hintyd", 1), ("buykeyyd4_6", -1),

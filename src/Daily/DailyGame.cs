@@ -72,8 +72,8 @@ public class DailyGame : GameScene
                 Image img = buykeyobj.GetComponent<Image>();
                 img.sprite = LFdeng;
                 var spriteState = buykeyobj.GetComponent<Button>().spriteState;
-                Sprite dsp = spriteState.disabledSprite;
-                dsp = LFdeng;
+                spriteState.disabledSprite = LFdeng;
+                buykeyobj.GetComponent<Button>().spriteState = spriteState;
             }
         }
     }

@@ -31,6 +31,7 @@ public class CalendarPanl : MonoBehaviour
         Vector2 contsize = Content.sizeDelta;
         contsize.y = haveday * size.y;
         Content.sizeDelta = contsize;
+        Content.anchoredPosition = Vector2.zero;
 
         if (haveday == 6&&DailySave.Getnow==DailySave.GetCurrent)
         {

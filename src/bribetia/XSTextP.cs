@@ -125,6 +125,7 @@ public class xsTextP : MonoBehaviour
         xing.transform.localScale = Vector2.one;
         xing.color = Color.white;
         xing.gameObject.SetActive(false);
+        xingby.Add(xing);
     }
     public void cuowu()
     {

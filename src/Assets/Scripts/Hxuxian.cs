@@ -22,6 +22,7 @@ public class Hxuxian : MonoBehaviour {
     {
         transform.GetComponent<RectTransform>().anchoredPosition = vec;
         gameObject.SetActive(true);
+        StopAllCoroutines();
         StartCoroutine(move());
     }
     IEnumerator move()
@@ -39,9 +40,9 @@ public class Hxuxian : MonoBehaviour {
                 rtran[i].transform.DOLocalMoveX(700 * i, 10).SetEase(DG.Tweening.Ease.Linear);
             }
             yield return new WaitForSeconds(10f);
-            RectTransform rec = rtran[3];
+            RectTransform rec = rtran[1];
             rec.anchoredPosition = new Vector2(-700, 0);
-            rtran.RemoveAt(3);
+            rtran.RemoveAt(1);
             rtran.Insert(0, rec);
         }
 

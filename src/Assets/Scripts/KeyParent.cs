@@ -309,6 +309,7 @@ public class KeyParent : MonoBehaviour {
        
     }
 
+    Sequence yinsequence;
     //特买时候 激活图片状态
     public void yingactive(bool flag)
     {
@@ -320,11 +321,12 @@ public class KeyParent : MonoBehaviour {
             sequence.Append(yinimage.DOFade(1, 1));
             sequence.Append(yinimage.DOFade(0.5f, 1));
             sequence.SetLoops(-1);
+            yinsequence = sequence;
         }
         else
         {
             yinimage.gameObject.SetActive(false);
-            yinimage.transform.DOKill();
+            yinsequence.Kill();
         }
     }
 }

@@ -17,6 +17,7 @@ public class sline : MonoBehaviour {
         yin.DOKill();
         yin.color = new Color(1, 1, 1, 0);
         gameObject.SetActive(true);
+        StopAllCoroutines();
         StartCoroutine(yinactor());
     }
     IEnumerator yinactor()

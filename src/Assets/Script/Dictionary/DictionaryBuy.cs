@@ -41,7 +41,7 @@ public class DictionaryBuy : tanchuang
 		if (alist == null)
 		{
 			Save(str);
-			DictionaryPanl.Open(str, finishnum);
+			DictionaryPanl.Open(str, new List<int>());
 		}
 		else
 		{

@@ -75,6 +75,7 @@ public class GHelp : helpParent
                 {
                     if (flag)
                     {
+                        flag = false;
                         Hbtn[2].set();
                         Hsx[1].set();
                         hx.setPoint(new Vector2(0, 150));

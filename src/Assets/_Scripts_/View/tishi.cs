@@ -10,6 +10,7 @@ public class tishi : MonoBehaviour
     public static tishi single;
     Text tex;
     CanvasGroup Cangroup;
+    Tween fade;
     string[] str = new string[3] { "Wrong Word Length!", "Bonus Word!", "Duplicate Bonus  Word!" };
     private void Awake()
     {
@@ -22,7 +23,7 @@ public class tishi : MonoBehaviour
     {
         gameObject.SetActive(true);
         tex.text = LanguageService.Instance.GetStringByKey(str[type]);
-        DOTween.To(() => Cangroup.alpha, x => Cangroup.alpha = x, 0, 0.5f).SetDelay(1).OnComplete(() =>
+        fade = DOTween.To(() => Cangroup.alpha, x => Cangroup.alpha = x, 0, 0.5f).SetDelay(1).OnComplete(() =>
          {
              gameObject.SetActive(false);
              Cangroup.alpha = 1;
@@ -30,7 +31,7 @@ public class tishi : MonoBehaviour
     }
     public void oncomplete() {
         if (gameObject.activeSelf) {
-            DOTween.CompleteAll();
+            fade.Complete();
         }
     }
 }
