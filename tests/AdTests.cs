@@ -19,6 +19,7 @@ public class AdTests
 		PlayerPrefs.SetInt("hintyd", 1);
 		PlayerPrefs.SetInt("huaciyd", 1);
 		PlayerPrefs.SetInt("rted", 1);
+		PlayerPrefs.SetInt("weekquestyd4_9", 1); // the weekend quest's guide seen: the same screens on any day
 		foreach (var (key, value) in ints) PlayerPrefs.SetInt(key, value);
 		EngineHost.Quit();
 		return Player.Boot(Application.persistentDataPath, country: country);

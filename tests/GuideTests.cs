@@ -86,6 +86,7 @@ public class GuideTests
 		// (one who bought once: no special offer first; the frog's guide seen)
 		PlayerPrefs.SetInt("hsales", 1);
 		PlayerPrefs.SetInt("4_3frogyd", 1);
+		PlayerPrefs.SetInt("weekquestyd4_9", 1); // (and the weekend quest's guide, shown on weekends only)
 		PlayerPrefs.SetInt(ShareClass.NOWL, 3);
 		PlayerPrefs.Save();
 

@@ -29,6 +29,7 @@ public class ShopTests
 		var p = NewPlayer();
 		PlayerPrefs.SetString("anzhuandate", DateTime.Now.AddDays(-daysAgo).ToShortDateString());
 		PlayerPrefs.SetInt("huaciyd", 1);
+		PlayerPrefs.SetInt("weekquestyd4_9", 1); // the weekend quest's guide seen: the same screens on any day
 		foreach (var (key, value) in ints) PlayerPrefs.SetInt(key, value);
 		p.Run("quit");
 		return Player.Boot(Application.persistentDataPath);
