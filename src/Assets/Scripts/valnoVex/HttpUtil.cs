@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace valnoVex
 {
-    public static class MonoBeahaviorUtil
+    public static class MonoBehaviourUtil
     {
         public static IEnumerator DoHttpRequest(this MonoBehaviour mono, WWW www, System.Action<bool> action)
         {
