@@ -78,26 +78,26 @@ public class StasticsReporter : UnityEngine.Object{
             {
                 int ispirce0 = PlayerPrefs.GetInt("hintpirce5_0");
                 int hintpircenumber = PlayerPrefs.GetInt("hintpircenumber5_0");
-                string pirce0HintLevelDesginEvent = string.Format("zTest_V5.0_{0}_Hint_Levels:{1}:{2}", hintpircenumber ,ispirce0, levelup );
+                string eventStr = string.Format("zTest_V5.0_{0}_Hint_Levels:{1}:{2}", hintpircenumber ,ispirce0, levelup );
 
-                DesignEvent(pirce0HintLevelDesginEvent);
+                DesignEvent(eventStr);
             }
             if (PlayerPrefs.HasKey("fulladsstarttype5_0")&& levelup < 301) {
                 int isfullStart = PlayerPrefs.GetInt("fulladsstarttype5_0");
-                string pirce0HintLevelDesginEvent = string.Format("zTest_V5.0_FADStartLevel_Levels:{0}:{1}", Adsstr[isfullStart], levelup);
-                DesignEvent(pirce0HintLevelDesginEvent);
+                string eventStr = string.Format("zTest_V5.0_FADStartLevel_Levels:{0}:{1}", Adsstr[isfullStart], levelup);
+                DesignEvent(eventStr);
             }
             if (PlayerPrefs.HasKey("fulladsnumber5_0") && levelup < 301)
             {
                 int isfull = PlayerPrefs.GetInt("fulladsnumber5_0");                
-                string pirce0HintLevelDesginEvent = string.Format("zTest_V5.0_FAD_{0}_Levels:{1}:{2}", (isfull / 10) , isfull%10, levelup);
-                DesignEvent(pirce0HintLevelDesginEvent);
+                string eventStr = string.Format("zTest_V5.0_FAD_{0}_Levels:{1}:{2}", (isfull / 10) , isfull%10, levelup);
+                DesignEvent(eventStr);
             }
             if (PlayerPrefs.HasKey("videonumber5_0"))
             {
                 int isvideotest = PlayerPrefs.GetInt("videonumber5_0");
-                string pirce0HintLevelDesginEvent = string.Format("zTest_V5.0_Video_{0}_Levels:{1}:{2}", (isvideotest / 10), isvideotest%10, levelup);
-                DesignEvent(pirce0HintLevelDesginEvent);
+                string eventStr = string.Format("zTest_V5.0_Video_{0}_Levels:{1}:{2}", (isvideotest / 10), isvideotest%10, levelup);
+                DesignEvent(eventStr);
             }
         }
         else
@@ -193,12 +193,12 @@ public class StasticsReporter : UnityEngine.Object{
             int wordid = PlayerPrefs.GetInt("wordtest5_1");
             mstr = string.Format("zTest_V5.1_Words_Purchase:{0}:{1}:{2}", Wordtestarr[wordid], devname, priceArr[id]);
             DesignEvent(mstr);
-            int num = PlayerPrefs.GetInt("buynums4_4");
-            if (num > 50)
+            int purchases = PlayerPrefs.GetInt("buynums4_4");
+            if (purchases > 50)
             {
-                num = 50;
+                purchases = 50;
             }
-            mstr = string.Format("zTest_V5.1_Words_PurchaseFrequency:{0}:{1}", Wordtestarr[wordid],  num);
+            mstr = string.Format("zTest_V5.1_Words_PurchaseFrequency:{0}:{1}", Wordtestarr[wordid],  purchases);
             DesignEvent(mstr);
         }
         if (PlayerPrefs.HasKey("testluckwheel4_7"))
@@ -216,17 +216,17 @@ public class StasticsReporter : UnityEngine.Object{
             int hintpircenumber = PlayerPrefs.GetInt("hintpircenumber5_0");
             mstr = string.Format("zTest_V5.0_{0}_Hint_PurchasePrice:{1}:{2}:{3}",hintpircenumber, ispirce0,devname, priceArr[id]);
             DesignEvent(mstr);
-            int num = PlayerPrefs.GetInt("buynums4_4");
-            mstr = string.Format("zTest_V5.0_{0}_Hint_PurchaseFrequency:{1}:{2}", hintpircenumber, ispirce0, num);
+            int purchases = PlayerPrefs.GetInt("buynums4_4");
+            mstr = string.Format("zTest_V5.0_{0}_Hint_PurchaseFrequency:{1}:{2}", hintpircenumber, ispirce0, purchases);
             DesignEvent(mstr);
         }
         if (PlayerPrefs.HasKey("fulladsstarttype5_0"))
         {
             int isfullStart = PlayerPrefs.GetInt("fulladsstarttype5_0");
-            int num = PlayerPrefs.GetInt("buynums4_4");
+            int purchases = PlayerPrefs.GetInt("buynums4_4");
             mstr = string.Format("zTest_V5.0_FADStartLevel_PurchasePrice:{0}:{1}:{2}", Adsstr[isfullStart], devname, priceArr[id]);
             DesignEvent(mstr);
-            mstr = string.Format("zTest_V5.0_FADStartLevel_PurchaseFrequency:{0}:{1}", Adsstr[isfullStart], num);
+            mstr = string.Format("zTest_V5.0_FADStartLevel_PurchaseFrequency:{0}:{1}", Adsstr[isfullStart], purchases);
             DesignEvent(mstr);
         }
         if (PlayerPrefs.HasKey("fulladsnumber5_0"))
@@ -234,8 +234,8 @@ public class StasticsReporter : UnityEngine.Object{
             int isfull = PlayerPrefs.GetInt("fulladsnumber5_0");
             mstr = string.Format("zTest_V5.0_FAD_{0}_PurchasePrice:{1}:{2}:{3}", isfull / 10, isfull % 10, devname, priceArr[id]);
             DesignEvent(mstr);
-            int num  = PlayerPrefs.GetInt("buynums4_4");
-            mstr = string.Format("zTest_V5.0_FAD_{0}_PurchaseFrequency:{1}:{2}", isfull / 10, isfull % 10, num);
+            int purchases  = PlayerPrefs.GetInt("buynums4_4");
+            mstr = string.Format("zTest_V5.0_FAD_{0}_PurchaseFrequency:{1}:{2}", isfull / 10, isfull % 10, purchases);
             DesignEvent(mstr);
         }
         if (PlayerPrefs.HasKey("videonumber5_0"))
@@ -243,8 +243,8 @@ public class StasticsReporter : UnityEngine.Object{
             int isvideotest = PlayerPrefs.GetInt("videonumber5_0");
             mstr = string.Format("zTest_V5.0_Video_{0}_PurchasePrice:{1}:{2}:{3}", isvideotest / 10, isvideotest % 10, devname, priceArr[id]);
             DesignEvent(mstr);
-            int num = PlayerPrefs.GetInt("buynums4_4");
-            mstr = string.Format("zTest_V5.0_Video_{0}_PurchaseFrequency:{1}:{2}", isvideotest / 10, isvideotest % 10, num);
+            int purchases = PlayerPrefs.GetInt("buynums4_4");
+            mstr = string.Format("zTest_V5.0_Video_{0}_PurchaseFrequency:{1}:{2}", isvideotest / 10, isvideotest % 10, purchases);
             DesignEvent(mstr);
         }
     }
@@ -456,51 +456,51 @@ public class StasticsReporter : UnityEngine.Object{
         ReportSpecialOfferJiliAd(type);
         Report52VS43JiliAd(type);
         ReportV52USJiliAd(type);
-        int num = 0;
+        int count = 0;
         if (type== 2)
         {
-            num = PlayerPrefs.GetInt("videoadsskip5_0");
-            num++;
-            PlayerPrefs.SetInt("videoadsskip5_0", num);
+            count = PlayerPrefs.GetInt("videoadsskip5_0");
+            count++;
+            PlayerPrefs.SetInt("videoadsskip5_0", count);
         }
         else if(type== 1){
-            num = PlayerPrefs.GetInt("videoadsWATCH5_0");
-            num++;
-            PlayerPrefs.SetInt("videoadsWATCH5_0", num);
+            count = PlayerPrefs.GetInt("videoadsWATCH5_0");
+            count++;
+            PlayerPrefs.SetInt("videoadsWATCH5_0", count);
         }
         else
         {
-            num = PlayerPrefs.GetInt("videoadsclick5_0");
-            num++;
-            PlayerPrefs.SetInt("videoadsclick5_0", num);
+            count = PlayerPrefs.GetInt("videoadsclick5_0");
+            count++;
+            PlayerPrefs.SetInt("videoadsclick5_0", count);
         }
-        if (num > 100)
+        if (count > 100)
         {
-            num = 100;
+            count = 100;
         }
         if (type == 1 && PlayerPrefs.HasKey("hintpircenumber5_0"))
         {
             int ispirce = PlayerPrefs.GetInt("hintpirce5_0");
             int hintpircenumber = PlayerPrefs.GetInt("hintpircenumber5_0");
-            str = string.Format("zTest_V5.0_{0}_Hint_Videos:{1}:{2}", hintpircenumber,  ispirce,  num);
+            str = string.Format("zTest_V5.0_{0}_Hint_Videos:{1}:{2}", hintpircenumber,  ispirce,  count);
             DesignEvent(str);
         }
         if (PlayerPrefs.HasKey("fulladsstarttype5_0"))
         {
             int isfullStart = PlayerPrefs.GetInt("fulladsstarttype5_0");
-            str = string.Format("zTest_V5.0_FADStartLevel_Videos:{0}:{1}:{2}", Adsstr[isfullStart],videoStr, num);
+            str = string.Format("zTest_V5.0_FADStartLevel_Videos:{0}:{1}:{2}", Adsstr[isfullStart],videoStr, count);
             DesignEvent(str);
         }
         if (PlayerPrefs.HasKey("fulladsnumber5_0"))
         {
             int isfull = PlayerPrefs.GetInt("fulladsnumber5_0");
-            str = string.Format("zTest_V5.0_FAD_{0}_Videos:{1}:{2}:{3}", isfull/10 , isfull%10, videoStr, num);
+            str = string.Format("zTest_V5.0_FAD_{0}_Videos:{1}:{2}:{3}", isfull/10 , isfull%10, videoStr, count);
             DesignEvent(str);
         }
         if (PlayerPrefs.HasKey("videonumber5_0"))
         {
             int isvideotest = PlayerPrefs.GetInt("videonumber5_0");
-            str = string.Format("zTest_V5.0_Video_{0}_Videos:{1}:{2}:{3}", isvideotest/10 , isvideotest%10, videoStr, num);
+            str = string.Format("zTest_V5.0_Video_{0}_Videos:{1}:{2}:{3}", isvideotest/10 , isvideotest%10, videoStr, count);
             DesignEvent(str);
             if (type == 1)
             {
@@ -528,21 +528,21 @@ public class StasticsReporter : UnityEngine.Object{
         Report52VS43FullScreenAd(0);
         ReportV52USFullScreen(0);
         DesignEvent("Full_screen_ADS");
-        int num = PlayerPrefs.GetInt("fullscreenads5_0");
-        num++;
-        PlayerPrefs.SetInt("fullscreenads5_0", num);
+        int count = PlayerPrefs.GetInt("fullscreenads5_0");
+        count++;
+        PlayerPrefs.SetInt("fullscreenads5_0", count);
         if (PlayerPrefs.HasKey("hintpircenumber5_0"))
         {
             //拿取提示价格 和 提示次数 
             int hintpircenumber = PlayerPrefs.GetInt("hintpircenumber5_0");
             int ispirce = PlayerPrefs.GetInt("hintpirce5_0");
-            string str = string.Format("zTest_V5.0_{0}_Hint_FullScreenADS:{1}:{2}", hintpircenumber,  ispirce,  num);
+            string str = string.Format("zTest_V5.0_{0}_Hint_FullScreenADS:{1}:{2}", hintpircenumber,  ispirce,  count);
             DesignEvent(str);
         }
         if (PlayerPrefs.HasKey("fulladsstarttype5_0"))
         {
             int isfullStart = PlayerPrefs.GetInt("fulladsstarttype5_0");
-            string str = string.Format("zTest_V5.0_FADStartLevel_FullScreenADS:{0}:{1}", Adsstr[isfullStart],  num);
+            string str = string.Format("zTest_V5.0_FADStartLevel_FullScreenADS:{0}:{1}", Adsstr[isfullStart],  count);
             DesignEvent(str);
         }
         if (PlayerPrefs.HasKey("fulladsnumber5_0"))
@@ -554,7 +554,7 @@ public class StasticsReporter : UnityEngine.Object{
         if (PlayerPrefs.HasKey("videonumber5_0"))
         {
             int isvideotest = PlayerPrefs.GetInt("videonumber5_0");
-            string str = string.Format("zTest_V5.0_Video_{0}_FullScreenADS:{1}:{2}", isvideotest/10 , isvideotest%10, num);
+            string str = string.Format("zTest_V5.0_Video_{0}_FullScreenADS:{1}:{2}", isvideotest/10 , isvideotest%10, count);
             DesignEvent(str);
         }
         if (PlayerPrefs.HasKey("wordtest5_1"))
@@ -878,10 +878,10 @@ public class StasticsReporter : UnityEngine.Object{
     /// 询问朋友使用 的次数
     /// </summary>
     public static void reportAskFriendsTimes(){
-        int ttTime = PlayerPrefs.GetInt("askfrendstimes4_6")+1;
-        PlayerPrefs.SetInt("askfrendstimes4_6",ttTime);
-        if(ttTime > 10){ ttTime = 10; }
-        string str = string.Format("AskFriends_Frequency:{0}",ttTime);
+        int times = PlayerPrefs.GetInt("askfrendstimes4_6")+1;
+        PlayerPrefs.SetInt("askfrendstimes4_6",times);
+        if(times > 10){ times = 10; }
+        string str = string.Format("AskFriends_Frequency:{0}",times);
         DesignEvent(str);
         str = "AskFriends";
         DesignEvent(str);
@@ -966,21 +966,21 @@ public class StasticsReporter : UnityEngine.Object{
     private static void reportTwoBuyDistance()
     {
         string[] priceArr = new string[] { "0.99", "2.99", "4.99", "9.99", "19.99", "49.99", "79.99", "99.99", "0.99", "1.99", "2.99", "4.99", "9.99", "19.99", "49.99", "1.99", "1.99", "0.99", "1.99" };
-        int num = PlayerPrefs.GetInt("hsales") - 1;
-        num = num < 0 ? 0 : num;
-        string str2 = priceArr[num];
-        if (num > 6) str2 = "S" + priceArr[num];
-        reportbuyLevelDistance(str2);
+        int packIndex = PlayerPrefs.GetInt("hsales") - 1;
+        packIndex = packIndex < 0 ? 0 : packIndex;
+        string priceLabel = priceArr[packIndex];
+        if (packIndex > 6) priceLabel = "S" + priceArr[packIndex];
+        reportbuyLevelDistance(priceLabel);
         if (PlayerPrefs.HasKey("lastbuyDays4_3"))
         {
             string strTime = PlayerPrefs.GetString("lastbuyDays4_3");
             DateTime time = Convert.ToDateTime(strTime);
             TimeSpan span = DateTime.Now - time;
-            int num2 = span.Days;
-            if(num2 > 30){ num2 = 30; }
-            if (num2 >= 0)
+            int days = span.Days;
+            if(days > 30){ days = 30; }
+            if (days >= 0)
             {
-                string CAFData = string.Format("PurchaseInterval_Days:{0}:{1}", str2, num2);
+                string CAFData = string.Format("PurchaseInterval_Days:{0}:{1}", priceLabel, days);
                 DesignEvent(CAFData);
             }
             else{ return; }
@@ -992,17 +992,17 @@ public class StasticsReporter : UnityEngine.Object{
         if (ShareClass.languageNow != 0) return;
         
         if (PlayerPrefs.HasKey("lastbuyleves4_3")) {
-            int num = PlayerPrefs.GetInt("lastbuyleves4_3") ;
-            int tt = ShareClass.guan - num;
+            int lastLevel = PlayerPrefs.GetInt("lastbuyleves4_3") ;
+            int levels = ShareClass.guan - lastLevel;
             ///分布统计，小于200 按5统计。   小于1000 50统计  其他 1000
-            if (tt >= 0)
+            if (levels >= 0)
             {
-                if (tt < 200) { tt = tt / 5 * 5; }
-                else if (tt < 1000) { tt = tt / 50 * 50; }
-                else { tt = 1000; }
+                if (levels < 200) { levels = levels / 5 * 5; }
+                else if (levels < 1000) { levels = levels / 50 * 50; }
+                else { levels = 1000; }
             }
             else{ return; }
-            string CAFData = string.Format("Purchase Interval_Levels:{0}:{1}", str, tt);
+            string CAFData = string.Format("Purchase Interval_Levels:{0}:{1}", str, levels);
             DesignEvent(CAFData);
         }
         PlayerPrefs.SetInt("lastbuyleves4_3", ShareClass.guan);
@@ -1105,8 +1105,8 @@ public class StasticsReporter : UnityEngine.Object{
     /// </summary>
     /// <param name="str">String.</param>
     public static void reportUserAppInstalled(string str){
-        string weaf = string.Format("AskFriends_UserApp:{0}",str);
-        DesignEvent(weaf);
+        string eventStr = string.Format("AskFriends_UserApp:{0}",str);
+        DesignEvent(eventStr);
     }
     public static void reportSkiplevel(string str){
         string chuli = string.Format("SkipLevel:{0}",str);
@@ -1123,14 +1123,14 @@ public class StasticsReporter : UnityEngine.Object{
         {
             dailyindex = PlayerPrefs.GetInt("dailytype4_7");
         }
-        string str1 = flag ? "Signin" : "Not";
+        string signin = flag ? "Signin" : "Not";
         string str;
         if (dailyindex != -1)
         {
             string gamestr = dailytype[dailyindex];
-            str = string.Format("zTest-V4.7-AU-GB-PH-7daysSignin-SignVSnot:{0}:{1}", gamestr, str1);
+            str = string.Format("zTest-V4.7-AU-GB-PH-7daysSignin-SignVSnot:{0}:{1}", gamestr, signin);
         }
-        str = string.Format("7Days-SignVSnot:{0}", str1);
+        str = string.Format("7Days-SignVSnot:{0}", signin);
     }
     //dailybonus 当前活跃天数
     public static void reportDailyActiveDays()
@@ -1195,8 +1195,8 @@ public class StasticsReporter : UnityEngine.Object{
     //dailybonus stay remain 天数
     public static void reportDailyContinuousLogin()
     {
-        int num = PlayerPrefs.GetInt("serialday4_7") + 1;
-        PlayerPrefs.SetInt("serialday4_7", num);
+        int serialDays = PlayerPrefs.GetInt("serialday4_7") + 1;
+        PlayerPrefs.SetInt("serialday4_7", serialDays);
         if(PlayerPrefs.GetFloat("lbanben")<4.7f){
             return;
         }
@@ -1205,16 +1205,16 @@ public class StasticsReporter : UnityEngine.Object{
         {
             dailyindex = PlayerPrefs.GetInt("dailytype4_7");
         }
-        if (chelue.dayanz() < 15 && num > 1)
+        if (chelue.dayanz() < 15 && serialDays > 1)
         {
             string str;
             if (dailyindex != -1)
             {
                 string gamestr = dailytype[dailyindex];
-                str = string.Format("zTest-V4.7-AU-GB-PH-7daysSignin-ContinousLogin:{0}:{1}days", gamestr, num);
+                str = string.Format("zTest-V4.7-AU-GB-PH-7daysSignin-ContinousLogin:{0}:{1}days", gamestr, serialDays);
                 DesignEvent(str);
             }
-            str = string.Format("7Days-ActiveDays:{0}days", num);
+            str = string.Format("7Days-ActiveDays:{0}days", serialDays);
             DesignEvent(str);
         }   
     }
@@ -1436,9 +1436,9 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("testitemsga_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("testitemsga_number5_2");
         var itemGroup = PlayerPrefs.GetInt("lfandlhgroup5_2");
-        var str = string.Format("zTest_V5.2_ItemPrice_Players_{0}:{1}", fieldInfo, itemGroup);
+        var str = string.Format("zTest_V5.2_ItemPrice_Players_{0}:{1}", gaNumber, itemGroup);
         DesignEvent(str);
     }
     public static void ReportItemPriceUserTimes(string UseType) {
@@ -1446,9 +1446,9 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("testitemsga_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("testitemsga_number5_2");
         var itemGroup = PlayerPrefs.GetInt("lfandlhgroup5_2");
-        var str = string.Format("zTest_V5.2_ItemPrice_UseTimes_{0}:{1}:{2}", fieldInfo, UseType, itemGroup);
+        var str = string.Format("zTest_V5.2_ItemPrice_UseTimes_{0}:{1}:{2}", gaNumber, UseType, itemGroup);
         DesignEvent(str);
     }
     public static void ReportItemPriceUserLevels() {
@@ -1460,11 +1460,11 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("testitemsga_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("testitemsga_number5_2");
         var itemGroup = PlayerPrefs.GetInt("lfandlhgroup5_2");
         var levelup = ShareClass.guan + 1;
         levelup = (levelup > 500 ? 500 : levelup);
-        var str = string.Format("zTest_V5.2_ItemPrice_Levels_{0}:{1}:{2}", fieldInfo, itemGroup, levelup);
+        var str = string.Format("zTest_V5.2_ItemPrice_Levels_{0}:{1}:{2}", gaNumber, itemGroup, levelup);
         DesignEvent(str);
     }
     public static void ReportItemPricePurchase(string type, string price) {
@@ -1472,9 +1472,9 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("testitemsga_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("testitemsga_number5_2");
         var itemGroup = PlayerPrefs.GetInt("lfandlhgroup5_2");
-        var str = string.Format("zTest_V5.2_ItemPrice_Purchase_{0}:{1}:{2}:{3}", fieldInfo, itemGroup, type, price);
+        var str = string.Format("zTest_V5.2_ItemPrice_Purchase_{0}:{1}:{2}:{3}", gaNumber, itemGroup, type, price);
         DesignEvent(str);
     }
     public static void ReportItemPriceJiliAd(int type) {
@@ -1482,7 +1482,7 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("testitemsga_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("testitemsga_number5_2");
         var itemGroup = PlayerPrefs.GetInt("lfandlhgroup5_2");
         string types;
         if (type == 0)
@@ -1499,7 +1499,7 @@ public class StasticsReporter : UnityEngine.Object{
         }
         if (type != 0)
         {
-            var str = string.Format("zTest_V5.2_ItemPrice_ADS_{0}:{1}:{2}", fieldInfo, types, itemGroup);
+            var str = string.Format("zTest_V5.2_ItemPrice_ADS_{0}:{1}:{2}", gaNumber, types, itemGroup);
             DesignEvent(str);
         }
     }
@@ -1508,19 +1508,19 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("testitemsga_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("testitemsga_number5_2");
         var itemGroup = PlayerPrefs.GetInt("lfandlhgroup5_2");
         string types;
         if (type == 0)
         {
             types = "Full_Click";
-            var str = string.Format("zTest_V5.2_ItemPrice_ADS_{0}:{1}:{2}", fieldInfo, types, itemGroup);
+            var str = string.Format("zTest_V5.2_ItemPrice_ADS_{0}:{1}:{2}", gaNumber, types, itemGroup);
             DesignEvent(str);
         }
         else if (type == 1)
         {
             types = "Full_Skip";
-            var str = string.Format("zTest_V5.2_ItemPrice_ADS_{0}:{1}:{2}", fieldInfo, types, itemGroup);
+            var str = string.Format("zTest_V5.2_ItemPrice_ADS_{0}:{1}:{2}", gaNumber, types, itemGroup);
             DesignEvent(str);
         }
     }
@@ -1532,9 +1532,9 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("specialoffertimega_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("specialoffertimega_number5_2");
         var levelGroup = PlayerPrefs.GetInt("specialoffertimecontrolgroup5_2");
-        var str = string.Format("zTest_V5.2_SpecialOfferTime_Players_{0}:{1}", fieldInfo, levelGroup);
+        var str = string.Format("zTest_V5.2_SpecialOfferTime_Players_{0}:{1}", gaNumber, levelGroup);
         DesignEvent(str);
 
     }
@@ -1543,9 +1543,9 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("specialoffertimega_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("specialoffertimega_number5_2");
         var levelGroup = PlayerPrefs.GetInt("specialoffertimecontrolgroup5_2");
-        var str = string.Format("zTest_V5.2_SpecialOfferTime_Purchase_{0}:{1}:{2}:{3}", fieldInfo ,levelGroup, type, price);
+        var str = string.Format("zTest_V5.2_SpecialOfferTime_Purchase_{0}:{1}:{2}:{3}", gaNumber ,levelGroup, type, price);
         DesignEvent(str);
     }
     public static void ReportSpecialOfferJiliAd(int type){
@@ -1553,7 +1553,7 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("specialoffertimega_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("specialoffertimega_number5_2");
         var levelGroup = PlayerPrefs.GetInt("specialoffertimecontrolgroup5_2");
 
         string types;
@@ -1569,7 +1569,7 @@ public class StasticsReporter : UnityEngine.Object{
         {
             types = "Video_Skip";
         }
-        var str = string.Format("zTest_V5.2_SpecialOfferTime_ADS_{0}:{1}:{2}", fieldInfo ,types, levelGroup);
+        var str = string.Format("zTest_V5.2_SpecialOfferTime_ADS_{0}:{1}:{2}", gaNumber ,types, levelGroup);
         DesignEvent(str);
     }
     public static void ReportSpecialOfferFullScreenAd(int type)
@@ -1578,19 +1578,19 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        var fieldInfo = PlayerPrefs.GetInt("specialoffertimega_number5_2");
+        var gaNumber = PlayerPrefs.GetInt("specialoffertimega_number5_2");
         var levelGroup = PlayerPrefs.GetInt("specialoffertimecontrolgroup5_2");
         string types;
         if (type == 0)
         {
             types = "Full_Click";
-            var str = string.Format("zTest_V5.2_SpecialOfferTime_ADS_{0}:{1}:{2}", fieldInfo ,types, levelGroup);
+            var str = string.Format("zTest_V5.2_SpecialOfferTime_ADS_{0}:{1}:{2}", gaNumber ,types, levelGroup);
             DesignEvent(str);
         }
         else if (type == 1)
         {
             types = "Full_Skip";
-            var str = string.Format("zTest_V5.2_SpecialOfferTime_ADS_{0}:{1}:{2}", fieldInfo ,types, levelGroup);
+            var str = string.Format("zTest_V5.2_SpecialOfferTime_ADS_{0}:{1}:{2}", gaNumber ,types, levelGroup);
             DesignEvent(str);
         }
         
@@ -1642,10 +1642,10 @@ public class StasticsReporter : UnityEngine.Object{
         {
             return;
         }
-        int[] kimi = new int[] {250,750,1375,3000,6500,18750,40000,75000,500,1000,1500,2750,5750,12500,35000,1100,1250,750,10000};
-        var demo = PlayerPrefs.GetInt(ShareClass.COUNTRY5_2VS4_3GA);
-        var curstr = price + "_" + kimi[id];
-        var str = string.Format("zTest_V5.2_5.2VS4.3_Purchase:{0}:{1}", demo,curstr);
+        int[] coins = new int[] {250,750,1375,3000,6500,18750,40000,75000,500,1000,1500,2750,5750,12500,35000,1100,1250,750,10000};
+        var group = PlayerPrefs.GetInt(ShareClass.COUNTRY5_2VS4_3GA);
+        var curstr = price + "_" + coins[id];
+        var str = string.Format("zTest_V5.2_5.2VS4.3_Purchase:{0}:{1}", group,curstr);
         DesignEvent(str);
     }
     /// <summary>
@@ -1723,19 +1723,19 @@ public class StasticsReporter : UnityEngine.Object{
         }
         var type = PlayerPrefs.GetString(ShareClass.USSIMANDLANGUAGE5_2);
 
-        var str1 = string.Format("zTest_V5.2_US_Players:{0}", "Language");
-        var str2 = string.Format("zTest_V5.2_US_Players:{0}", "SIM");
-        var str3 = string.Format("zTest_V5.2_US_Players:{0}", "Both");
+        var languageEvent = string.Format("zTest_V5.2_US_Players:{0}", "Language");
+        var simEvent = string.Format("zTest_V5.2_US_Players:{0}", "SIM");
+        var bothEvent = string.Format("zTest_V5.2_US_Players:{0}", "Both");
         if (type == "Both"){
-            DesignEvent(str2);
-            DesignEvent(str1);
-            DesignEvent(str3);
+            DesignEvent(simEvent);
+            DesignEvent(languageEvent);
+            DesignEvent(bothEvent);
         }
         else if (type == "SIM"){
-            DesignEvent(str2);
+            DesignEvent(simEvent);
         }
         else if(type == "Language"){
-            DesignEvent(str1);
+            DesignEvent(languageEvent);
         }
 
     }
@@ -1760,19 +1760,19 @@ public class StasticsReporter : UnityEngine.Object{
 
         int levelup = ShareClass.guan + 1;
         levelup = (levelup > 500 ? 500 : levelup);
-        var str3 =  string.Format("zTest_ V5.2_US_Levels:{0}:{1}", "Both" ,  levelup);
-        var str2 =  string.Format("zTest_ V5.2_US_Levels:{0}:{1}", "SIM" ,   levelup);
-        var str1 =  string.Format("zTest_ V5.2_US_Levels:{0}:{1}", "Language" , levelup );
+        var bothEvent =  string.Format("zTest_ V5.2_US_Levels:{0}:{1}", "Both" ,  levelup);
+        var simEvent =  string.Format("zTest_ V5.2_US_Levels:{0}:{1}", "SIM" ,   levelup);
+        var languageEvent =  string.Format("zTest_ V5.2_US_Levels:{0}:{1}", "Language" , levelup );
         if (type == "Both"){
-            DesignEvent(str2);
-            DesignEvent(str1);
-            DesignEvent(str3);
+            DesignEvent(simEvent);
+            DesignEvent(languageEvent);
+            DesignEvent(bothEvent);
         }
         else if (type == "SIM"){
-            DesignEvent(str2);
+            DesignEvent(simEvent);
         }
         else if(type == "Language"){
-            DesignEvent(str1);
+            DesignEvent(languageEvent);
         }
     }
     /// <summary>
@@ -1790,43 +1790,43 @@ public class StasticsReporter : UnityEngine.Object{
         if(PlayerPrefs.GetString("Contry")!="us" && PlayerPrefs.GetString("LanguageContry")!="us"){
             return;
         }
-        var type1 = PlayerPrefs.GetString(ShareClass.USSIMANDLANGUAGE5_2);
+        var group = PlayerPrefs.GetString(ShareClass.USSIMANDLANGUAGE5_2);
 
         string showType;
         if (type == 0)
         {
             showType = "Click";
-            var str3 = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "Both");
-            var str2 = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "SIM");
-            var str1 = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "Language");
-            if (type1 == "Both"){
-                DesignEvent(str3);
-                DesignEvent(str2);
-                DesignEvent(str1);
+            var bothEvent = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "Both");
+            var simEvent = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "SIM");
+            var languageEvent = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "Language");
+            if (group == "Both"){
+                DesignEvent(bothEvent);
+                DesignEvent(simEvent);
+                DesignEvent(languageEvent);
             }
-            else if (type1 == "SIM"){
-                DesignEvent(str2);
+            else if (group == "SIM"){
+                DesignEvent(simEvent);
             }
-            else if (type1 == "Language"){
-                DesignEvent(str1);
+            else if (group == "Language"){
+                DesignEvent(languageEvent);
             }
         }
         else if (type == 1)
         {
             showType = "Skip";
-            var str3 = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "Both");
-            var str2 = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "SIM");
-            var str1 = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "Language");
-            if (type1 == "Both"){
-                DesignEvent(str3);
-                DesignEvent(str2);
-                DesignEvent(str1);
+            var bothEvent = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "Both");
+            var simEvent = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "SIM");
+            var languageEvent = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "FullScreen", showType, "Language");
+            if (group == "Both"){
+                DesignEvent(bothEvent);
+                DesignEvent(simEvent);
+                DesignEvent(languageEvent);
             }
-            else if (type1 == "SIM"){
-                DesignEvent(str2);
+            else if (group == "SIM"){
+                DesignEvent(simEvent);
             }
-            else if (type1 == "Language"){
-                DesignEvent(str1);
+            else if (group == "Language"){
+                DesignEvent(languageEvent);
             }
         }
     }
@@ -1845,7 +1845,7 @@ public class StasticsReporter : UnityEngine.Object{
         if(PlayerPrefs.GetString("Contry")!="us" && PlayerPrefs.GetString("LanguageContry")!="us"){
             return;
         }
-        var type1 = PlayerPrefs.GetString(ShareClass.USSIMANDLANGUAGE5_2);
+        var group = PlayerPrefs.GetString(ShareClass.USSIMANDLANGUAGE5_2);
 
         string showType;
         if (type == 0)
@@ -1861,19 +1861,19 @@ public class StasticsReporter : UnityEngine.Object{
             showType = "Skip";
         }
                
-        var str3 = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "Video", showType, "Both");
-        var str2 = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "Video", showType, "SIM");
-        var str1 = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "Video", showType, "Language");
-        if (type1 == "Both"){
-            DesignEvent(str3);
-            DesignEvent(str2);
-            DesignEvent(str1);
+        var bothEvent = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "Video", showType, "Both");
+        var simEvent = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "Video", showType, "SIM");
+        var languageEvent = string.Format("zTest_V5.2_US_ADS:{0}:{1}:{2}", "Video", showType, "Language");
+        if (group == "Both"){
+            DesignEvent(bothEvent);
+            DesignEvent(simEvent);
+            DesignEvent(languageEvent);
         }
-        else if (type1 == "SIM"){
-            DesignEvent(str2);
+        else if (group == "SIM"){
+            DesignEvent(simEvent);
         }
-        else if (type1 == "Language"){
-            DesignEvent(str1);
+        else if (group == "Language"){
+            DesignEvent(languageEvent);
         }
     }
     /// <summary>
@@ -1893,23 +1893,23 @@ public class StasticsReporter : UnityEngine.Object{
         if(PlayerPrefs.GetString("Contry")!="us" && PlayerPrefs.GetString("LanguageContry")!="us"){
             return;
         }
-        var type1 = PlayerPrefs.GetString(ShareClass.USSIMANDLANGUAGE5_2);
+        var group = PlayerPrefs.GetString(ShareClass.USSIMANDLANGUAGE5_2);
 
-        int[] kimi = new int[] {250,750,1375,3000,6500,18750,40000,75000,500,1000,1500,2750,5750,12500,35000,1100,1250,750,10000};
-        var curstr = price + "_" + kimi[id];
-        var str3 = string.Format("zTest_V5.2_US_Purchase:{0}:{1}", "Both",curstr);
-        var str2 = string.Format("zTest_V5.2_US_Purchase:{0}:{1}", "SIM"  ,curstr);
-        var str1 = string.Format("zTest_V5.2_US_Purchase:{0}:{1}", "Language"  ,curstr);
-        if (type1 == "Both"){
-            DesignEvent(str3);
-            DesignEvent(str2);
-            DesignEvent(str1);
+        int[] coins = new int[] {250,750,1375,3000,6500,18750,40000,75000,500,1000,1500,2750,5750,12500,35000,1100,1250,750,10000};
+        var curstr = price + "_" + coins[id];
+        var bothEvent = string.Format("zTest_V5.2_US_Purchase:{0}:{1}", "Both",curstr);
+        var simEvent = string.Format("zTest_V5.2_US_Purchase:{0}:{1}", "SIM"  ,curstr);
+        var languageEvent = string.Format("zTest_V5.2_US_Purchase:{0}:{1}", "Language"  ,curstr);
+        if (group == "Both"){
+            DesignEvent(bothEvent);
+            DesignEvent(simEvent);
+            DesignEvent(languageEvent);
         }
-        else if (type1 == "SIM"){
-            DesignEvent(str2);
+        else if (group == "SIM"){
+            DesignEvent(simEvent);
         }
-        else if (type1 == "Language"){
-            DesignEvent(str1);
+        else if (group == "Language"){
+            DesignEvent(languageEvent);
         }
     }
     #endregion
@@ -1924,12 +1924,12 @@ public class StasticsReporter : UnityEngine.Object{
         if (PlayerPrefs.HasKey("lbanben") && PlayerPrefs.GetFloat("lbanben") < 5.2f) {
             return;
         }
-        var type2 = type+1;
+        var musicNumber = type+1;
         string offon = "Off";
         if (musicIsOn) {
             offon = "On";
         }
-        string str = "Music" + type2 + "_" + offon;
+        string str = "Music" + musicNumber + "_" + offon;
         var eventStr = string.Format("zTest_V5.2_Music_Players:{0}",str);
         DesignEvent(eventStr);
     }
@@ -1954,9 +1954,9 @@ public class StasticsReporter : UnityEngine.Object{
         
         int type = PlayerPrefs.GetInt("bgmtype5_2");
         type = type + 1;
-        var cccff = "Music" + type;
+        var musicName = "Music" + type;
 
-        var eventStr = string.Format("zTest_V5.2_Music_OnOff:{0}:{1}", cccff, twostr);
+        var eventStr = string.Format("zTest_V5.2_Music_OnOff:{0}:{1}", musicName, twostr);
         DesignEvent(eventStr);
 
     }
@@ -1973,8 +1973,8 @@ public class StasticsReporter : UnityEngine.Object{
         if (PlayerPrefs.GetInt("Music")==1&& ShareClass.GetSystemAudioVolume() >0) {
             str = "On";
         }
-        var ccc = string.Format("zTest_V5.2_Music_1:{0}",str);
-        DesignEvent(ccc);
+        var eventStr = string.Format("zTest_V5.2_Music_1:{0}",str);
+        DesignEvent(eventStr);
     }
 
     /*****测试模式下 权限打开****/
