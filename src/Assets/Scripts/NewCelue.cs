@@ -193,11 +193,11 @@ public class NewCelue
 
         if (PlayerPrefs.HasKey("lbanben") && PlayerPrefs.GetFloat("lbanben") == 5.2f)
         {
-            string Contry2 = ShareClass.GetLanguageCountryCode();
+            string localeCountry = ShareClass.GetLanguageCountryCode();
 
             if (Contry != "us")
             {
-                if (Contry2 == "us")
+                if (localeCountry == "us")
                 {
                     Contry = "us";
                     LanguageContry = "us";
@@ -209,7 +209,7 @@ public class NewCelue
             }
             else
             {
-                if (Contry2 == "us")
+                if (localeCountry == "us")
                 {
                     if (!PlayerPrefs.HasKey(ShareClass.USSIMANDLANGUAGE5_2))
                     {
@@ -225,7 +225,7 @@ public class NewCelue
                 }
             }
 
-            PlayerPrefs.SetString("LanguageContry", Contry2);
+            PlayerPrefs.SetString("LanguageContry", localeCountry);
             PlayerPrefs.SetString("Contry", Contry);
             StasticsReporter.ReportV52USPlayers();
         }
@@ -240,8 +240,8 @@ public class NewCelue
             {
                 if (IsTestDailyContry())
                 {
-                    int testNumber2 = UnityEngine.Random.Range(0, 1000);
-                    PlayerPrefs.SetInt("dailytype4_7", testNumber2 % 2);
+                    int dailyTestNumber = UnityEngine.Random.Range(0, 1000);
+                    PlayerPrefs.SetInt("dailytype4_7", dailyTestNumber % 2);
                     StasticsReporter.reportDailyPlayers();
                 }
 
@@ -329,12 +329,12 @@ public class NewCelue
         }
 
 
-        int ftotall = PlayerPrefs.GetInt(ShareClass.FINISHNUM);
+        int finished = PlayerPrefs.GetInt(ShareClass.FINISHNUM);
         UFOItemBean UFOitem;
         UFOitem = config.Strategies.UFO_Levels.EN;
         string[] str = UFOitem.SingleLevels.Split(',');
         int level = int.Parse(str[0]);
-        if (level > ftotall)
+        if (level > finished)
         {
             return false;
         }
@@ -482,9 +482,9 @@ public class NewCelue
             }
         }
 
-        int Ldpp = PlayerPrefs.GetInt("RemAdsDay");
+        int shownDay = PlayerPrefs.GetInt("RemAdsDay");
         int day = chelue.dayanz();
-        if (day == Ldpp)
+        if (day == shownDay)
         {
             return false;
         }
@@ -496,9 +496,9 @@ public class NewCelue
         }
 
         string[] day_arr = removeAdsitem.Day.Split(',');
-        int arrLen2 = day_arr.Length;
+        int dayCount = day_arr.Length;
 
-        for (int i = 0; i < arrLen2; i++)
+        for (int i = 0; i < dayCount; i++)
         {
             int adshow = int.Parse(day_arr[i]);
             if (adshow == day)
@@ -688,14 +688,14 @@ public class NewCelue
                     }
                     else
                     {
-                        int fii = levelFq[i - 1];
-                        if (fii == 0)
+                        int frequency = levelFq[i - 1];
+                        if (frequency == 0)
                         {
                             isadplay = 0;
                         }
                         else
                         {
-                            if ((ShareClass.guan - levelads[i - 1]) % fii == 0 && adsinter > 0)
+                            if ((ShareClass.guan - levelads[i - 1]) % frequency == 0 && adsinter > 0)
                             {
                                 isadplay = 1;
                             }
@@ -749,20 +749,20 @@ public class NewCelue
         }
     }
 
-    private bool isAd(List<FullScreenItem> item)
+    private bool isAd(List<FullScreenItem> items)
     {
-        int itemLen = item.Count;
+        int itemLen = items.Count;
         for (int i = 0; i < itemLen; i++)
         {
-            int ps = item[i].LevelRange;
-            if (ShareClass.guan < ps)
+            int levelRange = items[i].LevelRange;
+            if (ShareClass.guan < levelRange)
             {
-                if (item[i].Show_PerLevel == 0)
+                if (items[i].Show_PerLevel == 0)
                 {
                     return false;
                 }
 
-                if (ShareClass.guan % item[i].Show_PerLevel == 0)
+                if (ShareClass.guan % items[i].Show_PerLevel == 0)
                 {
                     return true;
                 }
@@ -838,28 +838,28 @@ public class NewCelue
 
         VideoBean vedioit = config.Strategies.Video;
 
-        List<VideoitemBean> VideoitemBean;
+        List<VideoitemBean> items;
 
         int dayanz = chelue.dayanz();
 
         if (chelue.usertype)
         {
             chelue.freecoin = vedioit.Paycoin;
-            VideoitemBean = vedioit.Pay;
+            items = vedioit.Pay;
         }
         else
         {
             chelue.freecoin = vedioit.NoPaycoin;
-            VideoitemBean = vedioit.NoPay;
+            items = vedioit.NoPay;
         }
 
-        int arrLen = VideoitemBean.Count;
+        int arrLen = items.Count;
         for (int i = 0; i < arrLen; i++)
         {
-            if (VideoitemBean[i].Days > dayanz)
+            if (items[i].Days > dayanz)
             {
-                chelue.freetime = VideoitemBean[i].Time_Interval;
-                chelue.freenumb = VideoitemBean[i].Times;
+                chelue.freetime = items[i].Time_Interval;
+                chelue.freenumb = items[i].Times;
                 break;
             }
         }
@@ -909,8 +909,8 @@ public class NewCelue
 
     public static void IsbigR()
     {
-        int hst = PlayerPrefs.GetInt("hsales");
-        if (hst > 0)
+        int hsales = PlayerPrefs.GetInt("hsales");
+        if (hsales > 0)
         {
             int buynums4_4 = PlayerPrefs.GetInt("buynums4_4") + 1;
             PlayerPrefs.SetInt("buynums4_4", buynums4_4);
@@ -919,7 +919,7 @@ public class NewCelue
                 return;
             }
 
-            if (buynums4_4 > 2 || (hst >= 4 && hst < 9) || (hst > 12 && hst < 16))
+            if (buynums4_4 > 2 || (hsales >= 4 && hsales < 9) || (hsales > 12 && hsales < 16))
             {
                 PlayerPrefs.SetInt("buytypebig", 1);
                 StasticsReporter.reportUsebigbuyType(0);
@@ -1081,9 +1081,9 @@ public class NewCelue
         string[] str = notification.BarDays.Split(',');
         for (int i = 0; i < str.Length; i++)
         {
-            int itt = int.Parse(str[i]);
-            TimeSpan dtt = new TimeSpan(jian + itt * 24, fen, miao);
-            tuisong.notice(itt, dtt, getNoticeContent(itt));
+            int day = int.Parse(str[i]);
+            TimeSpan delay = new TimeSpan(jian + day * 24, fen, miao);
+            tuisong.notice(day, delay, getNoticeContent(day));
         }
 
         if (ShareClass.IfNotAndroid())
@@ -1094,10 +1094,10 @@ public class NewCelue
         str = notification.BannerDays.Split(',');
         for (int i = 0; i < str.Length; i++)
         {
-            int itt = int.Parse(str[i]);
-            TimeSpan dtt = new TimeSpan(jian + itt * 24, fen, miao);
-            string content = getNoticeContent(itt);
-            tuisong.send(itt, sendtype, content, dtt);
+            int day = int.Parse(str[i]);
+            TimeSpan delay = new TimeSpan(jian + day * 24, fen, miao);
+            string content = getNoticeContent(day);
+            tuisong.send(day, sendtype, content, delay);
         }
     }
 
@@ -1111,7 +1111,6 @@ public class NewCelue
             string arrStr = arr[i].Days;
             if (intInarr(arrStr, day))
             {
-                int dayNum = day;
                 string sentence = arr[i].Sentence.getValue();
                 sendtype = 1;
                 if (i == 0)
@@ -1119,9 +1118,9 @@ public class NewCelue
                     sendtype = 3;
                 }
 
-                if (i > 1 && dayNum < giftday)
+                if (i > 1 && day < giftday)
                 {
-                    giftday = dayNum;
+                    giftday = day;
                 }
 
 
@@ -1269,17 +1268,17 @@ public class NewCelue
     {
         int rand = UnityEngine.Random.Range(0, 1000) % 10;
 
-        List<RewardItem> SpinReward2 = Usertype.Spin_Reward;
+        List<RewardItem> spinRewards = Usertype.Spin_Reward;
 
-        int rewardArrLen = SpinReward2.Count;
+        int rewardArrLen = spinRewards.Count;
         int idx = 0;
 
         for (int i = 0; i < rewardArrLen; i++)
         {
-            idx += SpinReward2[i].Prob;
+            idx += spinRewards[i].Prob;
             if (idx > rand)
             {
-                string sp = SpinReward2[i].Coins;
+                string sp = spinRewards[i].Coins;
                 string[] sps = sp.Split('-');
 
                 rand = UnityEngine.Random.Range(int.Parse(sps[0]), int.Parse(sps[1]));
@@ -1361,12 +1360,12 @@ public class NewCelue
 
     public List<int> skipnum(int L, int w)
     {
-        List<int> num = skip.SkipLevelsTimes_Letter_Words_X;
+        List<int> times = skip.SkipLevelsTimes_Letter_Words_X;
 
         List<int> returnN = new List<int>();
-        for (int i = 0; i < num.Count; i++)
+        for (int i = 0; i < times.Count; i++)
         {
-            returnN.Add(num[i] * L * w);
+            returnN.Add(times[i] * L * w);
         }
 
         return returnN;
@@ -1432,8 +1431,8 @@ public class NewCelue
         }
 
         
-        string n = PlayerPrefs.GetString(ShareClass.DAILYDATE);
-        DateTime _date = Convert.ToDateTime(n);
+        string dailyDate = PlayerPrefs.GetString(ShareClass.DAILYDATE);
+        DateTime _date = Convert.ToDateTime(dailyDate);
         if (_date.Date < DateTime.Now.Date)
         {
             PlayerPrefs.SetString(ShareClass.DAILYDATE, DateTime.Now.ToShortDateString());
@@ -1566,11 +1565,11 @@ public class NewCelue
         }
 
         string[] countrys = isWordContry.Split(',');
-        string contry4 = PlayerPrefs.GetString("Contry");
-        int idx = countrys.Length;
-        for (int i = 0; i < idx; i++)
+        string playerContry = PlayerPrefs.GetString("Contry");
+        int count = countrys.Length;
+        for (int i = 0; i < count; i++)
         {
-            if (contry4.Equals(countrys[i]))
+            if (playerContry.Equals(countrys[i]))
             {
                 return true;
             }
@@ -1658,14 +1657,14 @@ public class NewCelue
                 }
                 
                 int type = UnityEngine.Random.Range(0, 10000) % config.Strategies.SpecialOfferTime_Test.TestType;
-                int n2 = config.Strategies.SpecialOfferTime_Test.GA_Number;
-                List<int> speciaTime2 = config.Strategies.SpecialOfferTime_Test.Type;
+                int gaNumber = config.Strategies.SpecialOfferTime_Test.GA_Number;
+                List<int> typeMinutes = config.Strategies.SpecialOfferTime_Test.Type;
                 
                 PlayerPrefs.SetInt("specialoffertimecontrolgroup5_2", type + 1);
 
-                PlayerPrefs.SetInt("specialoffertimega_number5_2", n2);
+                PlayerPrefs.SetInt("specialoffertimega_number5_2", gaNumber);
                 
-                int time = speciaTime2[type] * 60;
+                int time = typeMinutes[type] * 60;
                 PlayerPrefs.SetInt("specialoffertimecontroltype5_2", time);
                 StasticsReporter.ReportSpecialOfferTimePlayers();
                 shangcParent.SpecialOfferTotalTime = time;
