@@ -27,7 +27,7 @@ public class taskInformation
     private const string WeekendQuesttotal = "weekendquesttotal_4_9";//每周总目标
     private const string WeekendQuestGrade = "weekendquesttotal_5_1";
     private const string NewQuest = "newquest_4_9";//刷新小红点
-    static taskInformation _instrance;
+    static taskInformation _instance;
 
     public int NewQuestflag
     {
@@ -335,8 +335,8 @@ public class taskInformation
                 start = start.AddDays(2);
                 weekflag = false;
                 PlayerPrefs.SetString(WeekendQuestdaily, start.ToShortDateString());
-                int gride = PlayerPrefs.GetInt(WeekendQuestGrade);
-                PlayerPrefs.SetInt(WeekendQuestGrade, gride + 1);
+                int grade = PlayerPrefs.GetInt(WeekendQuestGrade);
+                PlayerPrefs.SetInt(WeekendQuestGrade, grade + 1);
                 return -1;
             case Quest.Level:
                 return setReachLevel();
@@ -362,8 +362,8 @@ public class taskInformation
         switch (q)
         {
             case Quest.Weeklevel:
-                int a = PlayerPrefs.GetInt(WeekendQuestGrade);
-                return a;
+                int grade = PlayerPrefs.GetInt(WeekendQuestGrade);
+                return grade;
             case Quest.Level:
                 return GradeLevel;
             case Quest.Tree:
@@ -390,19 +390,19 @@ public class taskInformation
     {
         get
         {
-            if (_instrance == null)
+            if (_instance == null)
             {
-                _instrance = new taskInformation();
+                _instance = new taskInformation();
                 if (NewCelue.single.questActive())
                 {
-                    _instrance.init();
+                    _instance.init();
                 }
                 else
                 {
-                    _instrance.clear();
+                    _instance.clear();
                 }
             }
-            return _instrance;
+            return _instance;
 
         }
     }
@@ -481,13 +481,13 @@ public class taskInformation
         int week = 0;
         if (!PlayerPrefs.HasKey(WeekendQuesttotal))
         {
-            int levelwee = levelTotal;
-            PlayerPrefs.SetInt(WeekendQuestLevel, levelwee);
-            if (levelwee < 150)
+            int level = levelTotal;
+            PlayerPrefs.SetInt(WeekendQuestLevel, level);
+            if (level < 150)
             {
                 week = 50;
             }
-            else if (levelwee < 500)
+            else if (level < 500)
             {
                 week = 40;
             }
@@ -627,19 +627,19 @@ public class taskInformation
     }
     void Reportlevelfunc()
     {
-        int a = levelTasknum(levelTotal);
-        if (a > reportLevel)
+        int target = levelTasknum(levelTotal);
+        if (target > reportLevel)
         {
             StasticsReporter.ReportQuestReach(1, reportLevel);
-            reportLevel = a;
+            reportLevel = target;
         }
     }
     int GetlevelCoin()
     {
-        int a = PlayerPrefs.GetInt(ReachLevel);
+        int target = PlayerPrefs.GetInt(ReachLevel);
         for (int i = 0; i < levelarr.Length; i++)
         {
-            if (a == levelarr[i])
+            if (target == levelarr[i])
             {
                 GradeLevel = i;
                 return levelCoinarr[i];
@@ -683,20 +683,20 @@ public class taskInformation
     }
     private void reportTreefunc()
     {
-        int a = treeTasknum(TotalCollectTree);
-        if (a > reportTree)
+        int target = treeTasknum(TotalCollectTree);
+        if (target > reportTree)
         {
             StasticsReporter.ReportQuestReach(2, reportTree);
-            reportTree = a;
+            reportTree = target;
         }
     }
     public int GetTreeCoin()
     {
-        int a = PlayerPrefs.GetInt(CollectTree);
+        int target = PlayerPrefs.GetInt(CollectTree);
 
         for (int i = 0; i < treeArr.Length; i++)
         {
-            if (a == treeArr[i])
+            if (target == treeArr[i])
             {
                 GradeTree = i;
                 return (i) * 10 + 10;
@@ -735,11 +735,11 @@ public class taskInformation
     }
     private void reportCoinfunc()
     {
-        int a = coinTasknum(TotalCoinsCost);
-        if (a > reportCoin)
+        int target = coinTasknum(TotalCoinsCost);
+        if (target > reportCoin)
         {
             StasticsReporter.ReportQuestReach(3, reportCoin);
-            reportCoin = a;
+            reportCoin = target;
         }
     }
     int getTaskSpentcoin()
@@ -791,11 +791,11 @@ public class taskInformation
     }
     private void reportfrogfuc()
     {
-        int a = Frogtasknum(FrogTotal);
-        if (a > reportfrog)
+        int target = Frogtasknum(FrogTotal);
+        if (target > reportfrog)
         {
             StasticsReporter.ReportQuestReach(4, reportfrog);
-            reportfrog = a;
+            reportfrog = target;
         }
     }
     int getFrogCoin()
@@ -856,11 +856,11 @@ public class taskInformation
     }
     private void reportletterfuc()
     {
-        int a = letterTasknum(TotalLetter);
-        if (a > reportLetter)
+        int target = letterTasknum(TotalLetter);
+        if (target > reportLetter)
         {
             StasticsReporter.ReportQuestReach(5, reportLetter);
-            reportLetter = a;
+            reportLetter = target;
         }
 
     }
@@ -904,20 +904,20 @@ public class taskInformation
     }
     private void reportdailyfuc()
     {
-        int a = dailyTasknum(TotalDaily);
-        if (a > reportdaily)
+        int target = dailyTasknum(TotalDaily);
+        if (target > reportdaily)
         {
             StasticsReporter.ReportQuestReach(6, reportdaily);
-            reportdaily = a;
+            reportdaily = target;
         }
     }
     int GetDailyCoin()
     {
         int num = PlayerPrefs.GetInt(ClearDailyChallenge);
-        int a = num / 5 * 5 + 15;
-        a = a <= 50 ? a : 50;
+        int coins = num / 5 * 5 + 15;
+        coins = coins <= 50 ? coins : 50;
         GradeDaily = num / 5 - 1;
-        return a;
+        return coins;
     }
     int reportLevel = 0;
     int GradeLevel = 0;
@@ -1044,24 +1044,24 @@ public class themeTaskbtn : taskbtnParent
     {
         base.init();
         Button btn = transform.GetComponent<Button>();
-        SpriteState sates = new SpriteState();
+        SpriteState states = new SpriteState();
         if (!taskInformation.instance.weekflag)
         {
 
             btn.GetComponent<Image>().sprite = im[0];
-            sates.highlightedSprite = im[0];
-            sates.pressedSprite = im[1];
-            sates.disabledSprite = im[0];
-            btn.spriteState = sates;
+            states.highlightedSprite = im[0];
+            states.pressedSprite = im[1];
+            states.disabledSprite = im[0];
+            btn.spriteState = states;
             ying.GetComponent<Image>().sprite = im[2];
         }
         else
         {
             btn.GetComponent<Image>().sprite = im[3];
-            sates.highlightedSprite = im[3];
-            sates.pressedSprite = im[4];
-            sates.disabledSprite = im[3];
-            btn.spriteState = sates;
+            states.highlightedSprite = im[3];
+            states.pressedSprite = im[4];
+            states.disabledSprite = im[3];
+            btn.spriteState = states;
             ying.GetComponent<Image>().sprite = im[5];
         }
     }
