@@ -111,8 +111,8 @@ public class Adbtn : MonoBehaviour
             return true;
         }
 
-        System.DateTime T1 = Convert.ToDateTime(savetime);
-        TimeSpan timespan = T1 - System.DateTime.Now;
+        System.DateTime freeTime = Convert.ToDateTime(savetime);
+        TimeSpan timespan = freeTime - System.DateTime.Now;
         jilitime = (int)timespan.TotalSeconds;
         if (jilitime < 0)
         {

@@ -51,8 +51,8 @@ public class tuisong : MonoBehaviour
         else
         {//防止用户玩耍久，导致礼包消失
             string tm = PlayerPrefs.GetString("giftday");
-            DateTime temp = Convert.ToDateTime(tm);
-            if (temp.Date < date30.Date)
+            DateTime giftday = Convert.ToDateTime(tm);
+            if (giftday.Date < date30.Date)
             {
                 string date30str = date30.ToShortDateString();
                 PlayerPrefs.SetString("giftday", date30str);
@@ -100,9 +100,8 @@ public class tuisong : MonoBehaviour
     }
     public static void notice(int id, TimeSpan dt, String value)
     {
-        string tit2 = "WordConnect";
-        string body = value;
-        NotificationManager.SendWithAppIcon(dt, tit2, body, new Color(0, 0.6f, 1), NotificationIcon.Bell);
+        string title = "WordConnect";
+        NotificationManager.SendWithAppIcon(dt, title, value, new Color(0, 0.6f, 1), NotificationIcon.Bell);
     }
         
     //应用杀掉，检测推送

@@ -91,8 +91,8 @@ public class GameData {
 			if(contry.Equals("in"))
 			{
 				PlayerPrefs.DeleteKey ("discounthinttime4_4");
-				int ab = Random.Range(0, 100) % 2;
-				PlayerPrefs.SetInt("discounttype4_6", ab);
+				int discountType = Random.Range(0, 100) % 2;
+				PlayerPrefs.SetInt("discounttype4_6", discountType);
 				StasticsReporter.reportHintDiscountUser();
 			}
 		
@@ -187,7 +187,7 @@ public class GameData {
 				"com.google.android.gm",
 				"com.tencent.mm"
 			};
-			string[] FlagArray = new string[10]
+			string[] appNames = new string[10]
 			{
 				"Facebook",
 				"Facebook.lite",
@@ -207,7 +207,7 @@ public class GameData {
 				if(DeadMosquito.AndroidGoodies.AndroidShare.IsAppInstalled(targetPackages[i]))
 				{
 					hasapp = true;
-					StasticsReporter.reportUserAppInstalled(FlagArray[i]);
+					StasticsReporter.reportUserAppInstalled(appNames[i]);
 				}
 			}
 			if(hasapp)

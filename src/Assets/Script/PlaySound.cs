@@ -23,27 +23,27 @@ public  AudioClip[] soundtype = new AudioClip[4];
 			
 						string value = UnityEngine.PlayerPrefs.GetString ("bgmfirstday5_2");
 
-						System.DateTime cr = System.Convert.ToDateTime (value);
+						System.DateTime firstDay = System.Convert.ToDateTime (value);
 
-						System.DateTime no = System.DateTime.Now;
+						System.DateTime now = System.DateTime.Now;
 
-						System.TimeSpan sp = (no - cr);
+						System.TimeSpan elapsed = (now - firstDay);
 
 		
-						if (sp.TotalDays >= 1 && UnityEngine.PlayerPrefs.GetInt ("isreportedbgmstates") != 1) {
+						if (elapsed.TotalDays >= 1 && UnityEngine.PlayerPrefs.GetInt ("isreportedbgmstates") != 1) {
 
-								string ss = "Mute";
+								string state = "Mute";
 								if (ShareClass.GetSystemAudioVolume () > 0) {
 
 										if (UnityEngine.PlayerPrefs.GetInt ("Music") == 0) {
-												ss = "Off";
+												state = "Off";
 										} else {
-												ss = "On";
+												state = "On";
 										}
 								}
 
 
-								UnityEngine.PlayerPrefs.SetString ("bgmseconddaystates5_2", ss);
+								UnityEngine.PlayerPrefs.SetString ("bgmseconddaystates5_2", state);
 
 								StasticsReporter.ReportV52Music_OnOff ();
 
@@ -53,25 +53,25 @@ public  AudioClip[] soundtype = new AudioClip[4];
 
 
 
-						if (sp.TotalDays >= 1 && UnityEngine.PlayerPrefs.GetInt ("ismusictestuser5_2") == 0) {
+						if (elapsed.TotalDays >= 1 && UnityEngine.PlayerPrefs.GetInt ("ismusictestuser5_2") == 0) {
 				
 								StasticsReporter.ReportV52Music_1 ();
-								UnityEngine.PlayerPrefs.SetString ("bgmfirstday5_2", no.ToString ());
+								UnityEngine.PlayerPrefs.SetString ("bgmfirstday5_2", now.ToString ());
 				
 						}
 				}
 
 		
-		int tt = 0;
+		int bgmType = 0;
 		if (UnityEngine.PlayerPrefs.HasKey ("bgmtype5_2")) {
-			tt = UnityEngine.PlayerPrefs.GetInt ("bgmtype5_2");
+			bgmType = UnityEngine.PlayerPrefs.GetInt ("bgmtype5_2");
 		}
 
-		string path = "Sound/Music" + (tt + 1);
+		string path = "Sound/Music" + (bgmType + 1);
 		
-		AudioClip ss2 =UnityEngine.Resources.Load(path,typeof(AudioClip))as AudioClip;
+		AudioClip clip =UnityEngine.Resources.Load(path,typeof(AudioClip))as AudioClip;
 		
-		bgm = ss2;
+		bgm = clip;
 	}
 
 

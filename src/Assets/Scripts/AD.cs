@@ -216,9 +216,9 @@ public class AD : MonoBehaviour
         }
         Invoke("jiazaijili", 60);
     }
-    public bool Hascash(bool span = false)
+    public bool Hascash(bool ignoreDailyLimit = false)
     {
-        if (!span && PlayerPrefs.GetInt("jilibofangnum") >= chelue.freenumb)
+        if (!ignoreDailyLimit && PlayerPrefs.GetInt("jilibofangnum") >= chelue.freenumb)
         {
             return false;
         }
@@ -318,9 +318,9 @@ public class AD : MonoBehaviour
             if (!ShareClass.isDoubleBonus)
             {
                 string endtime;
-                DateTime da;
-                da = DateTime.Now;
-                endtime = da.AddMinutes(chelue.freetime).ToString("yyyy-MM-dd HH:mm:ss");
+                DateTime now;
+                now = DateTime.Now;
+                endtime = now.AddMinutes(chelue.freetime).ToString("yyyy-MM-dd HH:mm:ss");
                 PlayerPrefs.SetString("Freetime", endtime);
                 int jilinum = PlayerPrefs.GetInt("jilibofangnum");
                 jilinum += 1;

@@ -96,11 +96,11 @@ public class chelue {
 	public static int speCoinNum =  0;//大礼包赠送金币数
 	static void TadayTeid(){
 		bool isold = false;
-		var carryreceive = PlayerPrefs.GetString ("Contry");
+		var country = PlayerPrefs.GetString ("Contry");
 
         int pursales = PlayerPrefs.GetInt("hsales");
-        int thisinRand = DateTime.Now.Second*1111;
-        UnityEngine.Random.InitState(thisinRand);
+        int seed = DateTime.Now.Second*1111;
+        UnityEngine.Random.InitState(seed);
         int rutimerand = UnityEngine.Random.Range(0, 10);
         if (pursales == 0)
         {
@@ -110,7 +110,7 @@ public class chelue {
                 buyid = 10;
                 if ((currentDay > 1 && currentDay < 5))
                 {
-                    if (carryreceive == "nz" || carryreceive == "za" ||carryreceive == "in")
+                    if (country == "nz" || country == "za" ||country == "in")
                     {
                         if (currentDay == 4)
                         {

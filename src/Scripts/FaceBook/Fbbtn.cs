@@ -4,11 +4,11 @@ using UnityEngine.UI;
 public class Fbbtn : MonoBehaviour
 {
     public RectTransform spe;
-    Vector2 p;
+    Vector2 spePosition;
     public int newPy;
     void Start()
     {
-        p = spe.anchoredPosition;
+        spePosition = spe.anchoredPosition;
         ShareClass.FbbtnEvent += ShareClass_FbbtnEvent;
         btnPosition();
     }
@@ -23,13 +23,13 @@ public class Fbbtn : MonoBehaviour
         if (!Myfb.single.Fbislogin && NewCelue.single.fbactive())
         {
             gameObject.SetActive(true);
-            spe.anchoredPosition = new Vector2(p.x, newPy);
+            spe.anchoredPosition = new Vector2(spePosition.x, newPy);
             PreLoading.instance.ScenePreAdd("FbSavepanl");
         }
         else
         {
             gameObject.SetActive(false);
-            spe.anchoredPosition = p;
+            spe.anchoredPosition = spePosition;
         }
     }
 

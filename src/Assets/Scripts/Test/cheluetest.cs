@@ -48,16 +48,16 @@ public class cheluetest : MonoBehaviour {
             if (str.ToLower() == "in")
             {
                 PlayerPrefs.DeleteKey("discounthinttime4_4");
-                int num = n % 2;
-                PlayerPrefs.SetInt("discounttype4_6", num);
+                int type = n % 2;
+                PlayerPrefs.SetInt("discounttype4_6", type);
                 StasticsReporter.reportHintDiscountUser();
             }
             if (str.ToLower() == "ca" || str.ToLower() == "gb")
             {
                 n = Random.Range(0, 1000);
-                int num = n % 2;
-                PlayerPrefs.SetInt("testluckwheel4_7", num);
-                StasticsReporter.ReportTestLuckPlayers(num);
+                int type = n % 2;
+                PlayerPrefs.SetInt("testluckwheel4_7", type);
+                StasticsReporter.ReportTestLuckPlayers(type);
             }
             if (NewCelue.IsTestDailyContry())
             {
