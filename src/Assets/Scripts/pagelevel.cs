@@ -19,8 +19,7 @@ public class pagelevel : MonoBehaviour
     {
         _page = page;
         title.text = ReadChapter.packname[page];
-        string str = "gqtp";
-        imtitle.sprite = MySprite.GetScenSprite(str + (page + 1));
+        imtitle.sprite = MySprite.GetScenSprite("gqtp" + (page + 1));
         string s = LanguageService.Instance.GetStringByKey("Letter Max", string.Empty);
         guige.text = string.Format("{0} {1}", ShareClass.Maxletter[page], s);
         bool state = false;
@@ -31,10 +30,10 @@ public class pagelevel : MonoBehaviour
             StartCoroutine(guanAtor());
             finishim.gameObject.SetActive(false);
             Tf.gameObject.SetActive(true);
-            int numt = PlayerPrefs.GetInt(ShareClass.FINISHNUM);
-            int[] intT = (int[])ReadChapter.packValue(page);
+            int finishpack = PlayerPrefs.GetInt(ShareClass.FINISHNUM);
+            int[] pack = (int[])ReadChapter.packValue(page);
             state = true;
-            Tf.text = string.Format("<color=#ffd500>{0}</color>/{1}", (numt - intT[0]).ToString(), intT[1]);
+            Tf.text = string.Format("<color=#ffd500>{0}</color>/{1}", (finishpack - pack[0]).ToString(), pack[1]);
             transform.GetComponent<CanvasGroup>().alpha = 1; //当前章节
         }
         if (page < ShareClass.Pack)

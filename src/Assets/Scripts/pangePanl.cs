@@ -13,12 +13,12 @@ public class pangePanl : MonoBehaviour {
         int start = 0;
         int end = 0;
         int y = 20;
-        int num2 = 4;
+        int len = 4;
         if (num == 0)
         {
             pagel[2].gameObject.SetActive(false);
             pagel[3].gameObject.SetActive(false);
-            num2 = 2;
+            len = 2;
         }
 
         if (num > 0)
@@ -27,13 +27,13 @@ public class pangePanl : MonoBehaviour {
             y = (num - 1) * 1050 + 690;
         }
         end = start;
-        int numO = num2;
-        for (int i = 0; i < num2; i++)
+        int shown = len;
+        for (int i = 0; i < len; i++)
         {
             if (start >= ShareClass.Packnum) //判断当前得数
             {
                 pagel[i].gameObject.SetActive(false);
-                numO-=1;
+                shown-=1;
             }
             else
             {
@@ -55,7 +55,7 @@ public class pangePanl : MonoBehaviour {
         }
         RectTransform rect = transform.GetComponent<RectTransform>();
 
-        rect.sizeDelta = new Vector2(940, 250 + numO * 190);
+        rect.sizeDelta = new Vector2(940, 250 + shown * 190);
         transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -y);
     }
 }

@@ -88,27 +88,27 @@ public class theme_Guan : MonoBehaviour
         if (py < Rect.rect.height) return;
 
 
-        int n2 = ShareClass.guan - packval[0];
+        int finishguan = ShareClass.guan - packval[0];
 
-        if (n2 >= packval[1]) return;
+        if (finishguan >= packval[1]) return;
 
 
-        float npy = n2 * 150 + 210;
-        if (n2 < packval[1])
+        float npy = finishguan * 150 + 210;
+        if (finishguan < packval[1])
         {
             if (packval[1] != 5)
             {
                 if (packval[1] < 20)
                 {
                     int ttn = packval[1] / 2;
-                    if (n2 > ttn)
+                    if (finishguan > ttn)
                     {
                         npy += 300;
                     }
                 }
                 else
                 {
-                    int ttn = (n2 / 10);
+                    int ttn = (finishguan / 10);
                     npy += ttn * 300;
                 }
             }

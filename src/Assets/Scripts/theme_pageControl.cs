@@ -49,19 +49,19 @@ public class theme_pageControl : MonoBehaviour {
 		scjinbi.single.gameObject.SetActive(false);
 
 
-        int n1 = (ShareClass.Packnum-2) / 4+1;//纵向
-		int n2 = (ShareClass.Packnum-2) % 4;
+        int pagenum = (ShareClass.Packnum-2) / 4+1;//纵向
+		int left = (ShareClass.Packnum-2) % 4;
 
 
-        int npy = 650+1010 * (n1 - 1)+220;
-		if (n2 > 0) {
-			n1 += 1;
-			npy += 290+180 * n2;
+        int npy = 650+1010 * (pagenum - 1)+220;
+		if (left > 0) {
+			pagenum += 1;
+			npy += 290+180 * left;
 
 		}
 
 		cont.sizeDelta = new Vector2 (1080, npy);
-		for (n=0;n<n1;n++) {
+		for (n=0;n<pagenum;n++) {
 			Transform trans = Instantiate (page);
 			trans.SetParent (cont);
 			trans.localScale = Vector2.one;
