@@ -67,7 +67,7 @@ public class LuckyWheel : tanchuang
 		appearAction(zpan, 0f);
 		StartCoroutine("dengzhuan");
 		spainbtn.interactable = true;
-		zpGuan.SetActive(value: true);
+		zpGuan.SetActive(true);
 		wheeltran.localEulerAngles = new Vector3(0f, 0f, -120f);
 	}
 
@@ -84,7 +84,7 @@ public class LuckyWheel : tanchuang
 		{
 			n = (n + 60) % 360;
 			deng.localEulerAngles = new Vector3(0f, 0f, n);
-			yield return new WaitForSeconds(0.5f / (float)sudu);
+			yield return new WaitForSeconds(0.5f / sudu);
 		}
 	}
 
@@ -100,35 +100,35 @@ public class LuckyWheel : tanchuang
 		Spainaction();
 		scjinbi.single.addcoin(-luckwheelCost);
 		spainbtn.interactable = false;
-		zpGuan.SetActive(value: false);
+		zpGuan.SetActive(false);
 		prize = NewCelue.single.LuckSelect();
-		int num = 0;
+		int angle = 0;
 		switch (prize)
 		{
 		case 0:
-			num = 0;
+			angle = 0;
 			break;
 		case 1:
-			num = 180;
+			angle = 180;
 			break;
 		case 2:
 		{
-			int num2 = UnityEngine.Random.Range(0, 100);
-			num = 60 + ((num2 % 2 != 0) ? 240 : 0);
+			int roll = UnityEngine.Random.Range(0, 100);
+			angle = 60 + ((roll % 2 != 0) ? 240 : 0);
 			break;
 		}
 		case 3:
-			num = 120;
+			angle = 120;
 			break;
 		case 4:
-			num = 240;
+			angle = 240;
 			break;
 		default:
-			num = 0;
+			angle = 0;
 			break;
 		}
-		num += UnityEngine.Random.Range(-25, 25);
-		wheeltran.DORotate(new Vector3(0f, 0f, 1800 + num), 3f, RotateMode.FastBeyond360).SetEase(Ease.InOutQuad).OnComplete(delegate
+		angle += UnityEngine.Random.Range(-25, 25);
+		wheeltran.DORotate(new Vector3(0f, 0f, 1800 + angle), 3f, RotateMode.FastBeyond360).SetEase(Ease.InOutQuad).OnComplete(delegate
 		{
 			backtype = 1;
 			backAction(zpan, 1f);
@@ -166,46 +166,46 @@ public class LuckyWheel : tanchuang
 		{
 			zhuanpactive();
 			backtype = 0;
-			jiangliOk.SetActive(value: true);
+			jiangliOk.SetActive(true);
 		}
 		else
 		{
 			scjinbi.single.fuwei();
 			finishparent finishpanl = (finishparent)tanchuang.getfotName("finishpanl");
-			finishpanl.successlizi1.SetActive(value: true);
-			base.gameObject.SetActive(value: false);
+			finishpanl.successlizi1.SetActive(true);
+			base.gameObject.SetActive(false);
 		}
 	}
 
 	protected virtual void initjlpan()
 	{
-		int num = 0;
+		int icon = 0;
 		switch (prize)
 		{
 		case 2:
 		case 1:
-			num = 1;
+			icon = 1;
 			break;
 		case 3:
-			num = 2;
+			icon = 2;
 			break;
 		case 4:
-			num = 3;
+			icon = 3;
 			break;
 		}
-		jlim.sprite = jlspr[num];
+		jlim.sprite = jlspr[icon];
 		jltext.text = string.Format("You have got {0}", jilistr[prize]);
 	}
 
 	private bool Getjiangli()
 	{
 		bool result = false;
-		int num = 0;
+		int count = 0;
 		switch (prize)
 		{
 		case 0:
-			num = PlayerPrefs.GetInt("luckdefine4_4");
-			PlayerPrefs.SetInt("luckdefine4_4", num + 1);
+			count = PlayerPrefs.GetInt("luckdefine4_4");
+			PlayerPrefs.SetInt("luckdefine4_4", count + 1);
 			break;
 		case 1:
 			result = true;
@@ -216,19 +216,19 @@ public class LuckyWheel : tanchuang
 			scjinbi.single.addcoin(100, jlim.transform, 0f, true);
 			break;
 		case 3:
-			num = PlayerPrefs.GetInt("luckhint4_4");
-			PlayerPrefs.SetInt("luckhint4_4", num + 1);
+			count = PlayerPrefs.GetInt("luckhint4_4");
+			PlayerPrefs.SetInt("luckhint4_4", count + 1);
 			Mulhint.single.replaceText(0);
 			break;
 		case 4:
-			num = PlayerPrefs.GetInt("luckletterhint4_4");
-			PlayerPrefs.SetInt("luckletterhint4_4", num + 1);
+			count = PlayerPrefs.GetInt("luckletterhint4_4");
+			PlayerPrefs.SetInt("luckletterhint4_4", count + 1);
 			Mulhint.single.replaceText(1);
 			break;
 		}
 		if (result)
 		{
-			jiangliOk.SetActive(value: false);
+			jiangliOk.SetActive(false);
 		}
 		return result;
 	}

@@ -25,7 +25,7 @@ public class LuckDay : tanchuang
     public void chuangj(Spesale sp)
     {
         ShareClass.zhepanlset(true);
-        Transform zong = (Transform)Instantiate(this.transform, ShareClass.zhepanl.transform, true);
+        Transform zong = Instantiate(this.transform, ShareClass.zhepanl.transform, true);
         zong.localPosition = Vector2.zero;
         zong.localScale = Vector2.one;
         LuckDay xf = zong.GetComponent<LuckDay>();
@@ -37,25 +37,25 @@ public class LuckDay : tanchuang
     {
         zhepanl = ShareClass.zhepanl.GetComponent<Image>();
         zhepanl.color = new Color(0, 0, 0, 0.8f);
-        int num = Random.Range(0, 1000);
-        num %= 10;
-        if (num == 0)
+        int draw = Random.Range(0, 1000);
+        draw %= 10;
+        if (draw == 0)
         {
             n = 0;
         }
-        else if (num < 3)
+        else if (draw < 3)
         {
             n = 1;
         }
-        else if (num == 3)
+        else if (draw == 3)
         {
             n = 2;
         }
-        else if (num == 4)
+        else if (draw == 4)
         {
             n = 3;
         }
-        else if (num < 8)
+        else if (draw < 8)
         {
             n = 4;
         }
@@ -108,11 +108,11 @@ public class LuckDay : tanchuang
     IEnumerator dengzhuan()
     {
         yield return new WaitForSeconds(0.3f);
-        int n = 0;
+        int angle = 0;
         while (true)
         {
-            n = (n + 60) % 360;
-            deng.localEulerAngles = new Vector3(0, 0, n);
+            angle = (angle + 60) % 360;
+            deng.localEulerAngles = new Vector3(0, 0, angle);
             yield return new WaitForSeconds(0.5f / sudu);
         }
     }
