@@ -55,7 +55,7 @@ public class DailyReward : MonoBehaviour
         jinduV.x = allstart * mackS;
         if (allstart >= 50)
         {
-			jinduV.x = (float)finishS;
+			jinduV.x = finishS;
 			now = 4;
         }
         else if (allstart >= 25)
@@ -305,8 +305,8 @@ public class DailyReward : MonoBehaviour
 
 	private IEnumerator guangyun()
     {
-		int num2 = jibiyunnow.Count;
-		for (int i = 0; i < num2; i++)
+		int glowing = jibiyunnow.Count;
+		for (int i = 0; i < glowing; i++)
 		{
 			jibiyunnow[0].transform.DOComplete();
 		}
@@ -314,8 +314,8 @@ public class DailyReward : MonoBehaviour
 		WaitForSeconds tieme = new WaitForSeconds(0.7f);
 		while (m.Getxing.Count != 0)
 		{
-			int num = m.Getxing.Count;
-			for (int i = 0; i < num; i++)
+			int count = m.Getxing.Count;
+			for (int i = 0; i < count; i++)
 			{
 				Image yun = getjibiyun(m.Getxing[i]);
 				yun.DOFade(1f, 0.3f);

@@ -16,7 +16,7 @@ public class box7day : tanchuang
     private int[] arr = new int[7] { 30, 40, 50, 60, 70, 90, 120 };
     private Sequence mysqu;
     private Sequence liwu;
-    private int num, now;
+    private int today, now;
     private int signtype = 0;
     public Image giftIm;
     public Image giftboxIm;
@@ -42,26 +42,26 @@ public class box7day : tanchuang
 
     protected void init()
     {
-        giftpanldong(num, 0.3f);
+        giftpanldong(today, 0.3f);
         string language = LanguageService.Instance.GetStringByKey("DayBoxcontent1");
         contentarr = language.Split(',');
         days = PlayerPrefs.GetInt("serialday4_7");
-        num = days % 7;
-        now = num;
+        today = days % 7;
+        now = today;
 
-        coins = arr[num];
+        coins = arr[today];
         if (ShareClass.Theme != 0)
         {
-            transform.Find("line/line1").GetComponent<RectTransform>().sizeDelta = new Vector2(100 * num + 65, 10);
+            transform.Find("line/line1").GetComponent<RectTransform>().sizeDelta = new Vector2(100 * today + 65, 10);
         }
 
         signtext.text = LanguageService.Instance.GetStringByKey("Open").ToUpper();
-        zhishiPosition(num);
+        zhishiPosition(today);
 
         for (int i = 0; i < 7; i++)
         {
             string path = string.Format("day panl/day{0}", i + 1);
-            if (i < num)
+            if (i < today)
             {
                 Text day = transform.Find(path + "/day").GetComponent<Text>();
                 day.text = string.Format("{0}{1}", daystr(), i + 1);
@@ -74,29 +74,29 @@ public class box7day : tanchuang
                 transform.Find(path + "/guang").gameObject.SetActive(false);
                 transform.Find(path).GetComponent<Image>().sprite = imspr[7];
             }
-            else if (i == num)
+            else if (i == today)
             {
-                Text day1 = transform.Find(path + "/day").GetComponent<Text>();
-                day1.text = string.Format("{0} {1}", daystr(), i + 1);
-                day1.GetComponent<RectTransform>().sizeDelta = new Vector2(120, 36);
+                Text daytext = transform.Find(path + "/day").GetComponent<Text>();
+                daytext.text = string.Format("{0} {1}", daystr(), i + 1);
+                daytext.GetComponent<RectTransform>().sizeDelta = new Vector2(120, 36);
                 Text cointe = transform.Find(path + "/coin").GetComponent<Text>();
                 cointe.text = arr[i].ToString();
                 cointe.fontSize = 30;
                 Transform guang = transform.Find(path + "/guang");
                 guang.GetComponent<RectTransform>().sizeDelta = new Vector2(120, 120);
-                Transform day3 = transform.Find(path);
+                Transform day = transform.Find(path);
                 if (i != 6)
-                    day3.GetComponent<Image>().sprite = imspr[10];
-                day3.GetComponent<RectTransform>().sizeDelta = new Vector2(130, 130);
+                    day.GetComponent<Image>().sprite = imspr[10];
+                day.GetComponent<RectTransform>().sizeDelta = new Vector2(130, 130);
             }
             else
             {
-                Text day11 = transform.Find(path + "/day").GetComponent<Text>();
-                day11.text = string.Format("{0}{1}", daystr(), i + 1);
-                Text cointe1 = transform.Find(path + "/coin").GetComponent<Text>();
+                Text daytext = transform.Find(path + "/day").GetComponent<Text>();
+                daytext.text = string.Format("{0}{1}", daystr(), i + 1);
+                Text cointe = transform.Find(path + "/coin").GetComponent<Text>();
                 if (i != 6)
                     transform.Find(path + "/guang").GetComponent<Image>().color = Color.clear;
-                cointe1.text = arr[i].ToString();
+                cointe.text = arr[i].ToString();
             }
         }
         liwuaction();
@@ -110,7 +110,7 @@ public class box7day : tanchuang
     void zhishiPosition(int n)
     {
         zhiShiIm.rectTransform.anchoredPosition = new Vector2(n * 100 + 65, zhishiy);
-        if (n == num && signtype == 0)
+        if (n == today && signtype == 0)
         {
             zhiShiIm.sprite = imspr[12];
             giftIm.sprite = imspr[4];
@@ -154,13 +154,13 @@ public class box7day : tanchuang
         PlaySound.Psound.playsound(0);
         Signenable = false;
         giftboxIm.sprite = imspr[1];
-        setCointext(num);
+        setCointext(today);
         CanvasGroup cang = coinstext.GetComponent<CanvasGroup>();
         DOTween.To(() => cang.alpha, (x) => cang.alpha = x, 1f, 1f).OnUpdate(delegate ()
         {
             coinstext.anchoredPosition = new Vector2(0, 80 + 160 * cang.alpha);
         });
-        Transform day = transform.Find(string.Format("day panl/day{0}", num + 1));
+        Transform day = transform.Find(string.Format("day panl/day{0}", today + 1));
         if (ShareClass.Theme == 0)
         {
             Text dayt = day.Find("day").GetComponent<Text>();
@@ -177,17 +177,17 @@ public class box7day : tanchuang
             signtype = 1;
         });
 
-        scjinbi.single.addcoin(arr[num], giftboxIm.transform, 0.3f);
+        scjinbi.single.addcoin(arr[today], giftboxIm.transform, 0.3f);
         Invoke("AfterSign", 2.8f);
         StasticsReporter.reportDailyContinuousLogin();
     }
     void AfterSign()
     {
         guanbtn.SetActive(true);
-        if (num != 6)
+        if (today != 6)
         {
             sflag = false;
-            daybtn(num + 1);
+            daybtn(today + 1);
         }
     }
     void setCointext(int n)
@@ -207,15 +207,15 @@ public class box7day : tanchuang
         }
         coinstext.sizeDelta = size;
         coinstext.GetComponent<Text>().text = string.Format("+ {0}", arr[n]);
-        int a = 1;
-        bool flag = false;
-        if (n == num)
+        int alpha = 1;
+        bool glow = false;
+        if (n == today)
         {
             if (signtype == 0)
             {
-                a = 0;
+                alpha = 0;
                 Daytext.gameObject.SetActive(false);
-                flag = true;
+                glow = true;
             }
             else
             {
@@ -224,9 +224,9 @@ public class box7day : tanchuang
                 coinstext.anchoredPosition = new Vector2(0f, -180f);
             }
         }
-        else if (n == num + 1)
+        else if (n == today + 1)
         {
-            a = 0;
+            alpha = 0;
             Daytext.gameObject.SetActive(true);
             Daytext.text = LanguageService.Instance.GetStringByKey("tomorrowContent");
         }
@@ -236,9 +236,9 @@ public class box7day : tanchuang
             Daytext.text = string.Format("{0} {1}", daystr(), n + 1);
             coinstext.anchoredPosition = new Vector2(0f, -180f);
         }
-        coinstext.GetComponent<CanvasGroup>().alpha = a;
-        if (beijiguang.activeSelf != flag)
-            beijiguang.SetActive(flag);
+        coinstext.GetComponent<CanvasGroup>().alpha = alpha;
+        if (beijiguang.activeSelf != glow)
+            beijiguang.SetActive(glow);
     }
 
     private bool Signenable
@@ -281,7 +281,7 @@ public class box7day : tanchuang
         now = n;
         Signenable = false;
         bool signbtnAct = false;
-        if (n == num + 1)
+        if (n == today + 1)
         {
             signtext.text = LanguageService.Instance.GetStringByKey("Tomorrow").ToUpper();
             if (ShareClass.Theme == 0)
@@ -290,7 +290,7 @@ public class box7day : tanchuang
             }
             signbtnAct = true;
         }
-        else if (n == num)
+        else if (n == today)
         {
             if(signtype == 0)
             {
@@ -313,22 +313,22 @@ public class box7day : tanchuang
 
         if (!signbtnAct)
         {
-            if (n <= num)
+            if (n <= today)
             {
                 giftTishi.text = LanguageService.Instance.GetStringByKey("DayBoxcontent2");
-            }else if (n > num)
+            }else if (n > today)
             {
                 giftTishi.text = string.Format(contentarr[0], contentarr[n+1]);
             }
         }
-        if(n==num)
+        if(n==today)
         {
             if (signtype == 1)
                 giftboxIm.sprite = imspr[2];
             else
                 giftboxIm.sprite = imspr[0];
         }
-        else if(n>num)
+        else if(n>today)
             giftboxIm.sprite = imspr[0];
         else
             giftboxIm.sprite = imspr[2];
@@ -367,14 +367,14 @@ public class box7day : tanchuang
                 gsize = 120;
                 if (n == 6)
                 {
-                    if (n == num && signtype == 1)
+                    if (n == today && signtype == 1)
                         dayim.sprite = imspr[8];
                     else
                         dayim.sprite = imspr[14];
                 }
-                else if (n > num)
+                else if (n > today)
                     dayim.sprite = imspr[6];
-                else if (n == num && signtype == 0)
+                else if (n == today && signtype == 0)
                     dayim.sprite = imspr[10];
                 else
                     dayim.sprite = imspr[8];
@@ -383,14 +383,14 @@ public class box7day : tanchuang
             {
                 if (n == 6)
                 {
-                    if (n == num && signtype == 1)
+                    if (n == today && signtype == 1)
                         dayim.sprite = imspr[7];
                     else
                         dayim.sprite = imspr[13];
                 }
-                else if (n > num)
+                else if (n > today)
                     dayim.sprite = imspr[5];
-                else if (n == num && signtype == 0)
+                else if (n == today && signtype == 0)
                     dayim.sprite = imspr[9];
                 else
                     dayim.sprite = imspr[7];

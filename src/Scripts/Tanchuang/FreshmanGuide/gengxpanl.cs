@@ -8,10 +8,10 @@ public class gengxpanl : tanchuang
     public Text button;
     public GameObject guanbtn;
 
-    private static int flag;
+    private static int type;
     void Start()
     {
-        if (flag == 1)
+        if (type == 1)
         {
             title.text = Language.LanguageService.Instance.GetStringByKey("What's NEW", string.Empty);
             content.text = Language.LanguageService.Instance.GetStringByKey("WoatContent", string.Empty);
@@ -37,26 +37,26 @@ public class gengxpanl : tanchuang
         {
             if (NewCelue.single.fbactive() || NewCelue.single.Askactive())
             {
-                flag = 1;
+                type = 1;
             }
             else
             {
-                flag = -1;
+                type = -1;
             }
         }
 
         PlayerPrefs.SetFloat("banben", 5.2f);
-        if (flag == 0)
+        if (type == 0)
         {
             int versionnum = NewCelue.single.getRemindTimes();
             int userversionnum = PlayerPrefs.GetInt("remindversion4_0");
             if (versionnum > 0 && userversionnum < versionnum)
             {
-                flag = 2;
+                type = 2;
             }
         }
 
-        if (flag > 0)
+        if (type > 0)
         {
             CreatPrefabsForName("gengxPanl", 0f, true);
             return true;
@@ -76,7 +76,7 @@ public class gengxpanl : tanchuang
     public void getorUpdate()
     {
         PlaySound.Psound.playsound(0);
-        if (flag == 2)
+        if (type == 2)
         {
             ShareClass.rate();
         }
@@ -104,7 +104,7 @@ public class gengxpanl : tanchuang
         {
             Daily.Open();
         }
-        flag = -1;
+        type = -1;
     }
 
     void OnEnable()

@@ -37,7 +37,7 @@ public class giftPanl : tanchuang
     public static bool giftday()
     {
         startcoin = false;
-        int flag = 0;
+        int giftType = 0;
         //0不显示触发Daily
         //1基础版
         //2强化版
@@ -47,30 +47,30 @@ public class giftPanl : tanchuang
             System.DateTime T1 = System.Convert.ToDateTime(giftday);
             if (T1.Date <= System.DateTime.Now.Date)
             {
-                flag = 1;
+                giftType = 1;
             }
         }
         else if(PlayerPrefs.GetFloat("lbanben")-3.8f>0.09f)
         {
             PlayerPrefs.SetString("giftday", System.DateTime.Now.ToShortDateString());
-            flag = 2;
+            giftType = 2;
             startcoin = true;
         }
-        if (flag > 0)
+        if (giftType > 0)
         {
             tuisong.genxingGiftday();
-            if (flag == 1)
+            if (giftType == 1)
             {
                 Daily.dailytype = 0;
             }
             CreatPrefabsForName("GiftPanl", 0f, true);
         }
-        return flag > 0;
+        return giftType > 0;
     }
 
     public void giftbtn()
     {
-        DG.Tweening.TweenExtensions.Kill(ying, false);
+        ying.Kill(false);
         giftiamge.interactable = false;
         int giftgold = 200;
         if (startcoin)
@@ -87,7 +87,7 @@ public class giftPanl : tanchuang
     private void guan()
     {
         PlaySound.Psound.playsound(0);
-        DG.Tweening.TweenExtensions.Kill(ying, false);
+        ying.Kill(false);
         backAction(transform);
     }
 
