@@ -76,9 +76,9 @@ public class Taskcontrol : tanchuang
         if (i == 4 && !NewCelue.single.frogQuest()) { return null; }
         Quest q = (Quest)i;
 
-        int num = taskInformation.instance.GetTaskNum(q);
+        int target = taskInformation.instance.GetTaskNum(q);
 
-        if (num == -1)
+        if (target == -1)
         {
             return null;
         }

@@ -136,7 +136,7 @@ public class questitem : MonoBehaviour
             return;
         }
 
-        int num = taskInformation.instance.GetTaskNum(q);
+        int target = taskInformation.instance.GetTaskNum(q);
         int total = taskInformation.instance.getTotal(q);
 
         if (taskInformation.instance.weekflag)
@@ -144,7 +144,7 @@ public class questitem : MonoBehaviour
             index = 1;
         }
 
-        if (total >= num)
+        if (total >= target)
         {
             transform.SetSiblingIndex(index);
         }
@@ -152,14 +152,14 @@ public class questitem : MonoBehaviour
 
     private void initValue()
     {
-        int num = taskInformation.instance.GetTaskNum(q);
+        int target = taskInformation.instance.GetTaskNum(q);
         int total = taskInformation.instance.getTotal(q);
         coin = taskInformation.instance.Getcoin(q);
 
-        if (total >= num)
+        if (total >= target)
         {
             enable = true;
-            jinduText.text = string.Format("{0}/{1}",num, num);
+            jinduText.text = string.Format("{0}/{1}",target, target);
             this.jindu.fillAmount = 1;
             Invoke("yd",2);
             SetThemeValue(true);
@@ -167,9 +167,8 @@ public class questitem : MonoBehaviour
         else
         {
             enable = false;
-            jinduText.text = string.Format("{0}/{1}", total, num);
-            float fl = (float)total / (float)num;
-            this.jindu.fillAmount = fl;
+            jinduText.text = string.Format("{0}/{1}", total, target);
+            this.jindu.fillAmount = (float)total / target;
             SetThemeValue(false);
         }
 
@@ -181,7 +180,7 @@ public class questitem : MonoBehaviour
         {
             coinText.text = coin.ToString();
         }
-        contentText.text = string.Format(questarr[ (int)q],num) ;
+        contentText.text = string.Format(questarr[ (int)q],target) ;
         GridText.text = string.Format("LV.{0}",taskInformation.instance.Gride(q));
     }
 
