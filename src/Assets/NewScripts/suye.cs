@@ -5,7 +5,7 @@ public class suye : MonoBehaviour
 {
     public static suye single;
     public Text suyenum;
-    protected static int num = -1;
+    protected static int leaves = -1;
     private static int Grownum = 0;
     private static int[] levelnum = new int[]
     {
@@ -46,7 +46,7 @@ public class suye : MonoBehaviour
         {
             if (suye.Grownum != 19)
             {
-                return suye.num - suye.levelnum[suye.Grownum - 1];
+                return suye.leaves - suye.levelnum[suye.Grownum - 1];
             }
             return 4150;
         }
@@ -97,11 +97,11 @@ public class suye : MonoBehaviour
 
     public void Refresh()
     {
-        num = getTreeNum();
+        leaves = getTreeNum();
         Grownum = Grow();
         if(single!=null)
         {
-            suyenum.text = num.ToString();
+            suyenum.text = leaves.ToString();
         }
     }
 
@@ -137,7 +137,7 @@ public class suye : MonoBehaviour
     }
     private void OnEnable()
     {
-        suyenum.text = num.ToString();
+        suyenum.text = leaves.ToString();
     }
 
     public static Sprite Growsprite()
@@ -160,75 +160,75 @@ public class suye : MonoBehaviour
     private static int Grow()
     {
         int result = 1;
-        if (suye.num > 15934)
+        if (suye.leaves > 15934)
         {
             result = 19;
         }
-        else if (suye.num > 11784)
+        else if (suye.leaves > 11784)
         {
             result = 18;
         }
-        else if (suye.num > 8784)
+        else if (suye.leaves > 8784)
         {
             result = 17;
         }
-        else if (suye.num > 6514)
+        else if (suye.leaves > 6514)
         {
             result = 16;
         }
-        else if (suye.num > 4774)
+        else if (suye.leaves > 4774)
         {
             result = 15;
         }
-        else if (suye.num > 3494)
+        else if (suye.leaves > 3494)
         {
             result = 14;
         }
-        else if (suye.num > 2374)
+        else if (suye.leaves > 2374)
         {
             result = 13;
         }
-        else if (suye.num > 1604)
+        else if (suye.leaves > 1604)
         {
             result = 12;
         }
-        else if (suye.num > 1004)
+        else if (suye.leaves > 1004)
         {
             result = 11;
         }
-        else if (suye.num > 594)
+        else if (suye.leaves > 594)
         {
             result = 10;
         }
-        else if (suye.num > 354)
+        else if (suye.leaves > 354)
         {
             result = 9;
         }
-        else if (suye.num > 234)
+        else if (suye.leaves > 234)
         {
             result = 8;
         }
-        else if (suye.num > 138)
+        else if (suye.leaves > 138)
         {
             result = 7;
         }
-        else if (suye.num > 79)
+        else if (suye.leaves > 79)
         {
             result = 6;
         }
-        else if (suye.num > 40)
+        else if (suye.leaves > 40)
         {
             result = 5;
         }
-        else if (suye.num > 17)
+        else if (suye.leaves > 17)
         {
             result = 4;
         }
-        else if (suye.num > 7)
+        else if (suye.leaves > 7)
         {
             result = 3;
         }
-        else if (suye.num > 1)
+        else if (suye.leaves > 1)
         {
             result = 2;
         }

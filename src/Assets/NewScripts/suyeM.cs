@@ -16,8 +16,8 @@ public class suyeM : suye
 
     public void addsuye(int n, Transform from, float delay)
     {
-        num = getTreeNum();//树的成长(Growchange)马上按新的数算
-        int shown = num - n;
+        leaves = getTreeNum();//树的成长(Growchange)马上按新的数算
+        int shown = leaves - n;
         suyenum.text = shown.ToString();
         for (int i = 0; i < n; i++)
         {
