@@ -98,12 +98,12 @@ public class DateSavePanl : tanchuang
         PlayerPrefs.SetInt("buykeyyd4_6", -1);
         for (int i = 0; i < 7; i++)
         {
-            int val = data[i] - 1;
-            int val1 = PlayerPrefs.GetInt(ShareClass.FinishnumArr[i]);
-            if (val != val1)
+            int finished = data[i] - 1;
+            int localFinished = PlayerPrefs.GetInt(ShareClass.FinishnumArr[i]);
+            if (finished != localFinished)
             {
-                PlayerPrefs.SetInt(ShareClass.FinishnumArr[i], val);
-                PlayerPrefs.SetInt(ShareClass.NowlArr[i], val);
+                PlayerPrefs.SetInt(ShareClass.FinishnumArr[i], finished);
+                PlayerPrefs.SetInt(ShareClass.NowlArr[i], finished);
                 PlayerPrefs.DeleteKey(ShareClass.EwkeyArr[i]);
             }
         }

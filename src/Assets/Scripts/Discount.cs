@@ -48,9 +48,9 @@ public class Discount : tanchuang
 	}
         
 	void Start() {
-		int num = PlayerPrefs.GetInt("discounttype4_6");
-		int v = num % 2 != 0 ? 50 : 20;
-		content.text = string.Format(Language.LanguageService.Instance.GetStringByKey("hintDisCountContent", string.Empty), v);
+		int type = PlayerPrefs.GetInt("discounttype4_6");
+		int percent = type % 2 != 0 ? 50 : 20;
+		content.text = string.Format(Language.LanguageService.Instance.GetStringByKey("hintDisCountContent", string.Empty), percent);
 	}
 
 	public void guan() {

@@ -7,7 +7,7 @@ public class Freepanl : tanchuang {
             VideoWatch.Open ();
             return;
         }
-		bool flag = false;//
+		bool offer = false;//
 
 		if (!PlayerPrefs.HasKey ("rted") && !NewCelue.single.RateA) {			
 			if (PlayerPrefs.HasKey ("scted")) {
@@ -15,15 +15,15 @@ public class Freepanl : tanchuang {
 				if (time < 5) {
 					time++;
 					PlayerPrefs.SetInt ("scted", time);
-					flag = true;
+					offer = true;
 				}
 			} else {//第一次登陆
 				PlayerPrefs.SetInt ("scted", 1);
-				flag = true;
+				offer = true;
 
 			}
 		} 
-		if(flag){ 
+		if(offer){ 
 			chuangj ();
 		}else{
 			VideoWatch.Open ();

@@ -33,9 +33,9 @@ public class btnchangeYd:tanchuang
         yield return null;
         GameObject[] btnobjs= GameObject.FindGameObjectsWithTag("Gamebutton");
         Transform btntan;
-        foreach (var item in btnobjs)
+        foreach (var btnobj in btnobjs)
         {
-            btntan = item.transform;
+            btntan = btnobj.transform;
             btnarr.Add(btntan);
             Parentarr.Add(btntan.parent);
             btntan.SetParent(panl);
