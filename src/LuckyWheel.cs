@@ -173,7 +173,7 @@ public class LuckyWheel : tanchuang
 			scjinbi.single.fuwei();
 			finishparent finishpanl = (finishparent)tanchuang.getfotName("finishpanl");
 			finishpanl.successlizi1.SetActive(true);
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 

@@ -164,7 +164,7 @@ public class shangcParent : tanchuang
     public void goumaiguan()
     {
         backtype = 0;
-        backAction(base.transform, 0f);
+        backAction(transform, 0f);
     }
 
     protected override void callback()
@@ -277,7 +277,7 @@ public class shangcParent : tanchuang
     {
         PlaySound.Psound.playsound(0);
         backtype = 1;
-        backAction(base.transform, 0f);
+        backAction(transform, 0f);
     }
 
     public override void tyback()

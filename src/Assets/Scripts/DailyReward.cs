@@ -281,26 +281,26 @@ public class DailyReward : MonoBehaviour
 
 	private Image getjibiyun(int n)
     {
-		Image _jiyuArr=null;
+		Image yun=null;
 		if (jibiyunarr.Count == 0)
 		{
 			Transform _Tt = Instantiate(jibiyun, jinb[n]);
 			_Tt.SetAsFirstSibling();
 			_Tt.localPosition = Vector2.zero;
 			_Tt.localScale = Vector3.one;
-			_jiyuArr = _Tt.GetComponent<Image>();
-			_jiyuArr.color = new Color(1,1,1,0);
+			yun = _Tt.GetComponent<Image>();
+			yun.color = new Color(1,1,1,0);
 		}
 		else
 		{
-			_jiyuArr = jibiyunarr[0];
-			_jiyuArr.transform.SetParent(jinb[n]);
-			_jiyuArr.transform.localPosition = Vector2.zero;
-			_jiyuArr.transform.localScale = Vector3.one;
+			yun = jibiyunarr[0];
+			yun.transform.SetParent(jinb[n]);
+			yun.transform.localPosition = Vector2.zero;
+			yun.transform.localScale = Vector3.one;
 			jibiyunarr.RemoveAt(0);
 		}
-		jibiyunnow.Add(_jiyuArr);
-		return _jiyuArr;
+		jibiyunnow.Add(yun);
+		return yun;
     }
 
 	private IEnumerator guangyun()

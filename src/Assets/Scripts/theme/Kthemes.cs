@@ -53,9 +53,9 @@ public class Kthemes : KeyParent
         }
         else
         {
-            Vector3 v = transform.localPosition;
-            v.z = -10;
-            Kthemes.guixian.addAnchorPoint(v);
+            Vector3 pos = transform.localPosition;
+            pos.z = -10;
+            Kthemes.guixian.addAnchorPoint(pos);
 
             btn.color = new Color(200 / 255f, 200 / 255f, 200 / 255f, 200 / 255f);
 

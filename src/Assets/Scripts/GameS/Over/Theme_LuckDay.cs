@@ -45,7 +45,7 @@ public class Theme_LuckDay : LuckDay
         tween = spainbtn.transform.DOScale(0.95f, 0.5f).SetLoops(-1, LoopType.Yoyo).OnPause(() =>
         {
             spainbtn.transform.localScale = Vector3.one;
-        }).SetEase(Ease.Linear); ;
+        }).SetEase(Ease.Linear);
     }
 
 

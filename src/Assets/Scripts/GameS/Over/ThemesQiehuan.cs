@@ -50,7 +50,7 @@ public class ThemesQiehuan : tanchuang
         if (type != _type)
         {
             kuang[type].SetActive(false);
-            kuang[_type].SetActive(true); ;
+            kuang[_type].SetActive(true);
             type = _type;
         }
     }
