@@ -43,16 +43,16 @@ public class FbSavepanl : tanchuang
             sinOutobj.SetActive(false);
             saveobj.SetActive(true);
             string text = LanguageService.Instance.GetStringByKey("Data Save", "");
-            string text1 = ShareClass.languageNow != 0 ? text : "Sign in";
+            string signText = ShareClass.languageNow != 0 ? text : "Sign in";
             if (type == 0)
             {
                 title.text = text.ToUpper();
                 SaveContent.text = LanguageService.Instance.GetStringByKey("SaveContent", "");
-                savebtnText.text = text1;
+                savebtnText.text = signText;
             }
             else if (type == 1)
             {
-                title.text = text1.ToUpper();
+                title.text = signText.ToUpper();
                 SaveContent.text = LanguageService.Instance.GetStringByKey("SaveSuccess", "");
                 savebtnText.text = LanguageService.Instance.GetStringByKey("OK", "");
                 StasticsReporter.reportFacebookSuccess();
