@@ -55,7 +55,7 @@ public class DailyReward : MonoBehaviour
         jinduV.x = allstart * mackS;
         if (allstart >= 50)
         {
-			jinduV.x = (float)finishS;
+			jinduV.x = finishS;
 			now = 4;
         }
         else if (allstart >= 25)
@@ -281,32 +281,32 @@ public class DailyReward : MonoBehaviour
 
 	private Image getjibiyun(int n)
     {
-		Image _jiyuArr=null;
+		Image yun=null;
 		if (jibiyunarr.Count == 0)
 		{
 			Transform _Tt = Instantiate(jibiyun, jinb[n]);
 			_Tt.SetAsFirstSibling();
 			_Tt.localPosition = Vector2.zero;
 			_Tt.localScale = Vector3.one;
-			_jiyuArr = _Tt.GetComponent<Image>();
-			_jiyuArr.color = new Color(1,1,1,0);
+			yun = _Tt.GetComponent<Image>();
+			yun.color = new Color(1,1,1,0);
 		}
 		else
 		{
-			_jiyuArr = jibiyunarr[0];
-			_jiyuArr.transform.SetParent(jinb[n]);
-			_jiyuArr.transform.localPosition = Vector2.zero;
-			_jiyuArr.transform.localScale = Vector3.one;
+			yun = jibiyunarr[0];
+			yun.transform.SetParent(jinb[n]);
+			yun.transform.localPosition = Vector2.zero;
+			yun.transform.localScale = Vector3.one;
 			jibiyunarr.RemoveAt(0);
 		}
-		jibiyunnow.Add(_jiyuArr);
-		return _jiyuArr;
+		jibiyunnow.Add(yun);
+		return yun;
     }
 
 	private IEnumerator guangyun()
     {
-		int num2 = jibiyunnow.Count;
-		for (int i = 0; i < num2; i++)
+		int glowing = jibiyunnow.Count;
+		for (int i = 0; i < glowing; i++)
 		{
 			jibiyunnow[0].transform.DOComplete();
 		}
@@ -314,8 +314,8 @@ public class DailyReward : MonoBehaviour
 		WaitForSeconds tieme = new WaitForSeconds(0.7f);
 		while (m.Getxing.Count != 0)
 		{
-			int num = m.Getxing.Count;
-			for (int i = 0; i < num; i++)
+			int count = m.Getxing.Count;
+			for (int i = 0; i < count; i++)
 			{
 				Image yun = getjibiyun(m.Getxing[i]);
 				yun.DOFade(1f, 0.3f);
