@@ -20,7 +20,7 @@ public class helpParent : tanchuang
     {
         if (Input.GetMouseButtonDown(0))
         {
-            DG.Tweening.ShortcutExtensions.DOKill(this.rect, false);
+            this.rect.DOKill(false);
             this.sposx = Input.mousePosition.x;
         }
         if (Input.GetMouseButtonUp(0))
@@ -88,7 +88,7 @@ public class helpParent : tanchuang
             num = -1600f;
             num2 = 0.3f * (this.rect.anchoredPosition.x + 1600f) / 800f;
         }
-        ShortcutExtensions.DOLocalMoveX(this.rect, num, num2, false).OnComplete(delegate
+        this.rect.DOLocalMoveX(num, num2, false).OnComplete(delegate
         {
             this.SetActiveBtnAfterMove(this.type);
             this.dian[this.type].sprite = this.im[1];

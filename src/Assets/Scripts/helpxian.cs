@@ -18,8 +18,8 @@ public class helpxian : MonoBehaviour
 
     IEnumerator yinactor()
     {
-        ShortcutExtensions46.DOFade(yin, 1, 0.4f);
+        yin.DOFade(1, 0.4f);
         yield return new WaitForSeconds(0.4f);
-        ShortcutExtensions46.DOFade(yin, 0, 0.4f);
+        yin.DOFade(0, 0.4f);
     }
 }

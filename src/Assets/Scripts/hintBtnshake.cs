@@ -16,8 +16,8 @@ public class hintBtnshake: HintshakeP {
     private void shan()
     {
         ying = DOTween.Sequence();
-        ying.Append(ShortcutExtensions46.DOFade(yim,1,1.5f));
-        ying.Append(ShortcutExtensions46.DOFade(yim, 0, 1.5f));
+        ying.Append(yim.DOFade(1,1.5f));
+        ying.Append(yim.DOFade(0, 1.5f));
         ying.SetLoops(-1);
         ying.OnComplete(()=> {
             yim.color = new Color(1, 1, 1, 0);
