@@ -13,7 +13,7 @@ public class helpParent : tanchuang
     public ScrollRect Srect;
     private float sposx;
     private float jposx;
-    private bool f;
+    private bool pagedByButton;
     private int type;
 
     private void Update()
@@ -25,9 +25,9 @@ public class helpParent : tanchuang
         }
         if (Input.GetMouseButtonUp(0))
         {
-            if (this.f)
+            if (this.pagedByButton)
             {
-                this.f = false;
+                this.pagedByButton = false;
                 return;
             }
             this.jposx = Input.mousePosition.x;
@@ -65,18 +65,18 @@ public class helpParent : tanchuang
                 this.dian[i].sprite = this.im[0];
             }
         }
-        float num;
-        float num2;
+        float targetX;
+        float duration;
         if (this.type == 0)
         {
             this.btn[1].SetActive(false);
-            num = 0f;
-            num2 = -0.3f * this.rect.anchoredPosition.x / 800f;
+            targetX = 0f;
+            duration = -0.3f * this.rect.anchoredPosition.x / 800f;
         }
         else if (this.type == 1)
         {
-            num = -800f;
-            num2 = ((this.rect.anchoredPosition.x >= -800f) ? (800f + this.rect.anchoredPosition.x) : (num - this.rect.anchoredPosition.x)) * 0.3f / 800f;
+            targetX = -800f;
+            duration = ((this.rect.anchoredPosition.x >= -800f) ? (800f + this.rect.anchoredPosition.x) : (targetX - this.rect.anchoredPosition.x)) * 0.3f / 800f;
             if (this.Bezierxian != null)
             {
                 this.Bezierxian.SetActive(false);
@@ -85,10 +85,10 @@ public class helpParent : tanchuang
         else
         {
             this.btn[0].SetActive(false);
-            num = -1600f;
-            num2 = 0.3f * (this.rect.anchoredPosition.x + 1600f) / 800f;
+            targetX = -1600f;
+            duration = 0.3f * (this.rect.anchoredPosition.x + 1600f) / 800f;
         }
-        this.rect.DOLocalMoveX(num, num2, false).OnComplete(delegate
+        this.rect.DOLocalMoveX(targetX, duration, false).OnComplete(delegate
         {
             this.SetActiveBtnAfterMove(this.type);
             this.dian[this.type].sprite = this.im[1];
@@ -102,7 +102,7 @@ public class helpParent : tanchuang
     public void Buttonadd(int n)
     {
         this.indexchange(n);
-        this.f = true;
+        this.pagedByButton = true;
         PlaySound.Psound.playsound(0);
     }
 
