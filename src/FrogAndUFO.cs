@@ -72,15 +72,15 @@ public class FrogAndUFO : MonoBehaviour
 			return;
 		}
 		addcoin();
-		string text = game.LevelWord[wordP.x];
-		List<string> list = new List<string>();
+		string word = game.LevelWord[wordP.x];
+		List<string> candidates = new List<string>();
 		NotM = true;
-		list = getSlect();
-		if (list.Contains(text))
+		candidates = getSlect();
+		if (candidates.Contains(word))
 		{
-			if (list.Count > 1)
+			if (candidates.Count > 1)
 			{
-				list.Remove(text);
+				candidates.Remove(word);
 			}
 			else
 			{
@@ -89,10 +89,10 @@ public class FrogAndUFO : MonoBehaviour
 				return;
 			}
 		}
-		if (NotM && list.Count > 0)
+		if (NotM && candidates.Count > 0)
 		{
-			int index = UnityEngine.Random.Range(0, list.Count);
-			Wordposition(list[index]);
+			int index = UnityEngine.Random.Range(0, candidates.Count);
+			Wordposition(candidates[index]);
 		}
 		afterGain(first: false);
 	}
@@ -115,8 +115,8 @@ public class FrogAndUFO : MonoBehaviour
 		NotM = true;
 		if (!first)
 		{
-			ValueParent valueParent = game.Wordv[wordP.x][wordP.y];
-			if (valueParent.Vtype == 0)
+			ValueParent cell = game.Wordv[wordP.x][wordP.y];
+			if (cell.Vtype == 0)
 			{
 				letterPosion(wordP.x, wordP.y + 1);
 			}
@@ -127,67 +127,67 @@ public class FrogAndUFO : MonoBehaviour
 		}
 		if (NotM)
 		{
-			string text = game.LevelWord[wordP.x];
-			List<string> list = getSlect();
-			if (list.Contains(text) && list.Count > 1)
+			string word = game.LevelWord[wordP.x];
+			List<string> candidates = getSlect();
+			if (candidates.Contains(word) && candidates.Count > 1)
 			{
-				list.Remove(text);
+				candidates.Remove(word);
 			}
-			int index = UnityEngine.Random.Range(0, list.Count);
-			Wordposition(list[index]);
+			int index = UnityEngine.Random.Range(0, candidates.Count);
+			Wordposition(candidates[index]);
 		}
 		afterGain(first);
 	}
 
 	private List<string> getSlect(string word = "")
 	{
-		List<string> list = new List<string>();
-		List<string> list2 = new List<string>();
-		int num = game.LevelWord.Length - 1;
-		int num2 = game.LevelWord[num].Length;
-		bool flag = true;
-		for (int num3 = game.LevelWord.Length - 1; num3 > -1; num3--)
+		List<string> largest = new List<string>();
+		List<string> group = new List<string>();
+		int last = game.LevelWord.Length - 1;
+		int length = game.LevelWord[last].Length;
+		bool sameLength = true;
+		for (int i = game.LevelWord.Length - 1; i > -1; i--)
 		{
-			string text = game.LevelWord[num3];
-			flag = true;
-			if (text.Length == num2)
+			string candidate = game.LevelWord[i];
+			sameLength = true;
+			if (candidate.Length == length)
 			{
-				if (!game.WordFinish.Contains(text) && !text.Equals(word))
+				if (!game.WordFinish.Contains(candidate) && !candidate.Equals(word))
 				{
-					list2.Add(text);
+					group.Add(candidate);
 				}
 			}
 			else
 			{
-				num2 = text.Length;
-				flag = false;
+				length = candidate.Length;
+				sameLength = false;
 			}
-			if (!flag)
+			if (!sameLength)
 			{
-				if (list2.Count > list.Count)
+				if (group.Count > largest.Count)
 				{
-					list.Clear();
-					list2.ForEach(delegate(string _s)
+					largest.Clear();
+					group.ForEach(delegate(string _s)
 					{
-						list.Add(_s);
+						largest.Add(_s);
 					});
 				}
-				list2.Clear();
-				if (!game.WordFinish.Contains(text))
+				group.Clear();
+				if (!game.WordFinish.Contains(candidate))
 				{
-					list2.Add(text);
+					group.Add(candidate);
 				}
 			}
-			if (num3 == 0 && list2.Count > list.Count)
+			if (i == 0 && group.Count > largest.Count)
 			{
-				list.Clear();
-				list2.ForEach(delegate(string _s)
+				largest.Clear();
+				group.ForEach(delegate(string _s)
 				{
-					list.Add(_s);
+					largest.Add(_s);
 				});
 			}
 		}
-		return list;
+		return largest;
 	}
 
 	protected virtual void afterGain(bool first)
@@ -203,33 +203,33 @@ public class FrogAndUFO : MonoBehaviour
 
 	private void getTiaozhengweizhi()
 	{
-		Transform transform = game.Wordv[wordP.x][wordP.y].transform;
-		Vector2 vector = transform.position;
-		base.transform.SetParent(transform.parent);
-		RectTransform rectTransform = base.transform as RectTransform;
-		int num = -750;
-		if (vector.x > 0f)
+		Transform cell = game.Wordv[wordP.x][wordP.y].transform;
+		Vector2 pos = cell.position;
+		base.transform.SetParent(cell.parent);
+		RectTransform rect = base.transform as RectTransform;
+		int x = -750;
+		if (pos.x > 0f)
 		{
-			num = 750;
+			x = 750;
 		}
-		rectTransform.anchoredPosition = new Vector2(num, 0f);
-		rectTransform.SetParent(transform);
+		rect.anchoredPosition = new Vector2(x, 0f);
+		rect.SetParent(cell);
 	}
 
-	private void letterPosion(int n, int num = 0)
+	private void letterPosion(int n, int from = 0)
 	{
-		ValueParent[] array = game.Wordv[n];
-		for (int i = num; i < array.Length; i++)
+		ValueParent[] cells = game.Wordv[n];
+		for (int i = from; i < cells.Length; i++)
 		{
-			if (array[i].Vtype == 0)
+			if (cells[i].Vtype == 0)
 			{
 				if (wordP.y != i)
 				{
 					NotM = false;
 				}
 				wordP.y = i;
-				base.transform.SetParent(array[i].transform);
-				array[i].transform.SetAsLastSibling();
+				base.transform.SetParent(cells[i].transform);
+				cells[i].transform.SetAsLastSibling();
 				break;
 			}
 		}
@@ -237,28 +237,28 @@ public class FrogAndUFO : MonoBehaviour
 
 	private void Wordposition(string str)
 	{
-		int num = 0;
+		int index = 0;
 		string[] levelWord = game.LevelWord;
 		for (int i = 0; i < levelWord.Length; i++)
 		{
 			if (game.LevelWord[i].Equals(str))
 			{
-				num = i;
-				if (wordP.x != num)
+				index = i;
+				if (wordP.x != index)
 				{
 					NotM = false;
 				}
-				wordP.x = num;
+				wordP.x = index;
 				break;
 			}
 		}
-		letterPosion(num);
+		letterPosion(index);
 	}
 
 	private IEnumerator disappear()
 	{
 		Transform parant = game.Wordv[wordP.x][wordP.y].transform;
-		float time = (float)wordP.y * 0.05f - 0.1f;
+		float time = wordP.y * 0.05f - 0.1f;
 		if (time < 0f)
 		{
 			time = 0f;

@@ -22,10 +22,10 @@ public class Frogjump : FrogAndUFO
 		FrogAndUFO.single = this;
 		Frog = base.transform.GetComponent<Image>();
 		StartCoroutine("FrogActionBlink");
-		float num = size / 172f;
-		hight *= num;
-		endPosition.y = 17f * num;
-		base.transform.localScale = Vector2.one * (1.2f * num);
+		float rate = size / 172f;
+		hight *= rate;
+		endPosition.y = 17f * rate;
+		base.transform.localScale = Vector2.one * (1.2f * rate);
 		rectP = base.transform.GetComponent<RectTransform>();
 		gainreFerP(first: true);
 	}
@@ -38,18 +38,18 @@ public class Frogjump : FrogAndUFO
 		{
 			Frog.sprite = Jump[0];
 			yield return time;
-			int num = 0;
+			int frame = 0;
 			for (int i = 0; i < 7; i++)
 			{
 				if (i < 4)
 				{
-					num = i;
+					frame = i;
 				}
 				else
 				{
-					num = 6 - i;
+					frame = 6 - i;
 				}
-				Frog.sprite = Blink[num];
+				Frog.sprite = Blink[frame];
 				yield return time;
 			}
 			Frog.sprite = Jump[0];
@@ -82,7 +82,7 @@ public class Frogjump : FrogAndUFO
 		referP.y = ((!(nowP.y > endPosition.y)) ? endPosition.y : nowP.y) + hight;
 		float time = 0f;
 		float scal = 0f;
-		int num = 0;
+		int frame = 0;
 		while (true)
 		{
 			time += Time.deltaTime;
@@ -98,10 +98,10 @@ public class Frogjump : FrogAndUFO
 			Vector2 pos2 = Vector2.Lerp(referP, endPosition, scal);
 			Vector2 p = Vector2.Lerp(pos, pos2, scal);
 			rectP.anchoredPosition = p;
-			if (time >= (float)num * 0.1f)
+			if (time >= frame * 0.1f)
 			{
-				MovePic(num);
-				num++;
+				MovePic(frame);
+				frame++;
 			}
 			if (scal == 1f)
 			{
@@ -111,17 +111,17 @@ public class Frogjump : FrogAndUFO
 		}
 	}
 
-	private void MovePic(int num)
+	private void MovePic(int frame)
 	{
-		if (num == 0)
+		if (frame == 0)
 		{
 			StopCoroutine("FrogActionBlink");
 		}
-		else if (num == 8)
+		else if (frame == 8)
 		{
 			StartCoroutine("FrogActionBlink");
 		}
-		int num2 = (num < 5) ? num : (8 - num);
-		Frog.sprite = Jump[num2];
+		int pic = (frame < 5) ? frame : (8 - frame);
+		Frog.sprite = Jump[pic];
 	}
 }
