@@ -70,13 +70,13 @@ public class Mulhint : MonoBehaviour
 
 	public void replaceText(int type = 0)
 	{
-		int num = 0;
+		int lucky = 0;
 		if (type == 0)
 		{
-			num = PlayerPrefs.GetInt("luckhint4_4");
-			if (num > 0)
+			lucky = PlayerPrefs.GetInt("luckhint4_4");
+			if (lucky > 0)
 			{
-				luckh.text = $"x{num}";
+				luckh.text = $"x{lucky}";
 				luckh.gameObject.SetActive(value: true);
 				hinttext.gameObject.SetActive(value: false);
 			}
@@ -89,10 +89,10 @@ public class Mulhint : MonoBehaviour
 		}
 		else
 		{
-			num = PlayerPrefs.GetInt("luckletterhint4_4");
-			if (num > 0)
+			lucky = PlayerPrefs.GetInt("luckletterhint4_4");
+			if (lucky > 0)
 			{
-				luckL.text = $"x{num}";
+				luckL.text = $"x{lucky}";
 				coinText.gameObject.SetActive(value: false);
 				luckL.gameObject.SetActive(value: true);
 			}
@@ -105,22 +105,22 @@ public class Mulhint : MonoBehaviour
 		}
 	}
 
-	public void init(bool flag)
+	public void init(bool frogGuide)
 	{
 		if (!NewCelue.single.MulActive())
 		{
 			return;
 		}
-		string[] array = ReadPuzzle.puzzleW.Split('-');
-		string text = array[0];
-		if ((flag && !PlayerPrefs.HasKey("mulhintLV")) || (text.Length < 4 && PlayerPrefs.GetInt("wordtest5_1") == 0) || (PlayerPrefs.HasKey("letterhintsprice5_2") && PlayerPrefs.GetInt("letterhintsprice5_2") == 0) || !ShareClass.isUseLfAndLH52Vs43)
+		string[] parts = ReadPuzzle.puzzleW.Split('-');
+		string letters = parts[0];
+		if ((frogGuide && !PlayerPrefs.HasKey("mulhintLV")) || (letters.Length < 4 && PlayerPrefs.GetInt("wordtest5_1") == 0) || (PlayerPrefs.HasKey("letterhintsprice5_2") && PlayerPrefs.GetInt("letterhintsprice5_2") == 0) || !ShareClass.isUseLfAndLH52Vs43)
 		{
 			mulhintTran.gameObject.SetActive(value: false);
 			return;
 		}
 		if (!PlayerPrefs.HasKey("letterhintsprice5_2"))
 		{
-			coinnum = NewCelue.single.GetLetterHintsCoins(text.Length);
+			coinnum = NewCelue.single.GetLetterHintsCoins(letters.Length);
 		}
 		else
 		{
@@ -175,38 +175,37 @@ public class Mulhint : MonoBehaviour
 
 	public bool keyletter(out List<char> w, bool haspair = false)
 	{
-		List<char> list = new List<char>();
-		List<char> list2 = new List<char>();
-		string[] array = ReadPuzzle.puzzleW.Split('-');
-		string text = array[0];
-		string text2 = text;
-		foreach (char item in text2)
+		List<char> singles = new List<char>();
+		List<char> pairs = new List<char>();
+		string[] parts = ReadPuzzle.puzzleW.Split('-');
+		string letters = parts[0];
+		foreach (char letter in letters)
 		{
-			if (list2.Contains(item))
+			if (pairs.Contains(letter))
 			{
 				continue;
 			}
-			if (list.Contains(item))
+			if (singles.Contains(letter))
 			{
-				list2.Add(item);
-				list.Remove(item);
+				pairs.Add(letter);
+				singles.Remove(letter);
 			}
 			else
 			{
-				list.Add(item);
+				singles.Add(letter);
 			}
 		}
 		if (haspair)
 		{
-			list.AddRange(list2);
+			singles.AddRange(pairs);
 		}
-		w = list;
-		return list2.Count > 0;
+		w = singles;
+		return pairs.Count > 0;
 	}
 
 	private Dictionary<char, int> getKeyNumdic(List<char> word)
 	{
-		Dictionary<char, int> dictionary = new Dictionary<char, int>();
+		Dictionary<char, int> counts = new Dictionary<char, int>();
 		string[] levelWord = GameScene.single.LevelWord;
 		foreach (string text in levelWord)
 		{
@@ -214,44 +213,44 @@ public class Mulhint : MonoBehaviour
 			{
 				if (word.Contains(w))
 				{
-					if (dictionary.ContainsKey(w))
+					if (counts.ContainsKey(w))
 					{
-						dictionary[w]++;
+						counts[w]++;
 					}
 					else
 					{
-						dictionary[w] = 1;
+						counts[w] = 1;
 					}
 				}
 			}
 		}
-		return dictionary;
+		return counts;
 	}
 
 	public char SelectLetterSecond()
 	{
 		List<char> w = new List<char>();
-		bool flag = keyletter(out w);
+		bool hasPairs = keyletter(out w);
 		if (w.Count == 0)
 		{
 			keyletter(out w, haspair: true);
 		}
 		Dictionary<char, int> keyNumdic = getKeyNumdic(w);
-		int[] array = new int[2];
+		int[] highest = new int[2];
 		foreach (int value in keyNumdic.Values)
 		{
-			if (value >= array[0])
+			if (value >= highest[0])
 			{
-				array[1] = array[0];
-				array[0] = value;
+				highest[1] = highest[0];
+				highest[0] = value;
 			}
-			else if (value > array[1])
+			else if (value > highest[1])
 			{
-				array[1] = value;
+				highest[1] = value;
 			}
 		}
 		int num = 0;
-		num = ((!flag) ? array[1] : array[0]);
+		num = ((!hasPairs) ? highest[1] : highest[0]);
 		w.Clear();
 		foreach (char key in keyNumdic.Keys)
 		{
@@ -273,41 +272,41 @@ public class Mulhint : MonoBehaviour
 
 	private List<point> GetValueSelect()
 	{
-		List<point> list = new List<point>();
+		List<point> cells = new List<point>();
 		for (int i = 0; i < GameScene.single.LevelWord.Length; i++)
 		{
-			string text = GameScene.single.LevelWord[i];
-			for (int j = 0; j < text.Length; j++)
+			string word = GameScene.single.LevelWord[i];
+			for (int j = 0; j < word.Length; j++)
 			{
-				if (text[j] == seletkey)
+				if (word[j] == seletkey)
 				{
-					list.Add(new point(i, j));
+					cells.Add(new point(i, j));
 				}
 			}
 		}
-		return list;
+		return cells;
 	}
 
 	public void mulhints()
 	{
 		PlaySound.Psound.playsound(0);
 		btncanUse = false;
-		int num = PlayerPrefs.GetInt("luckletterhint4_4");
+		int lucky = PlayerPrefs.GetInt("luckletterhint4_4");
 		if (!isyd)
 		{
-			if (num > 0)
+			if (lucky > 0)
 			{
-				num--;
-				PlayerPrefs.SetInt("luckletterhint4_4", num);
+				lucky--;
+				PlayerPrefs.SetInt("luckletterhint4_4", lucky);
 				replaceText(1);
 			}
 			else
 			{
 				scjinbi.single.addcoin(-coinnum);
 			}
-			string[] array = ReadPuzzle.puzzleW.Split('-');
-			string text = array[0];
-			StasticsReporter.reportLetterHintsPurchase(text.Length, seletkey);
+			string[] parts = ReadPuzzle.puzzleW.Split('-');
+			string letters = parts[0];
+			StasticsReporter.reportLetterHintsPurchase(letters.Length, seletkey);
 		}
 		else
 		{
@@ -315,40 +314,40 @@ public class Mulhint : MonoBehaviour
 		}
 		PlayerPrefs.SetInt("mulhintLV", ShareClass.guan);
 		hintV.Clear();
-		List<ValueParent> list = new List<ValueParent>();
+		List<ValueParent> shown = new List<ValueParent>();
 		List<point> valueSelect = GetValueSelect();
 		int count = valueSelect.Count;
 		point a = new point(0, 0);
 		for (int i = 0; i < count; i++)
 		{
 			a = valueSelect[i];
-			ValueParent valueParent = GameScene.single.Wordv[a.x][a.y];
-			hintV.Add(valueParent);
-			if (valueParent.Vtype == 0)
+			ValueParent cell = GameScene.single.Wordv[a.x][a.y];
+			hintV.Add(cell);
+			if (cell.Vtype == 0)
 			{
 				hintaction(a, mulhintTran);
 			}
 			else
 			{
-				list.Add(valueParent);
+				shown.Add(cell);
 			}
 		}
 		FrogAndUFO.hint();
 		fhactionflag = 0;
-		if (list.Count != hintV.Count)
+		if (shown.Count != hintV.Count)
 		{
 			hintEndIsTrue();
 		}
 		if (!GameScene.single.sucflag)
 		{
-			count = list.Count;
+			count = shown.Count;
 			if (fhactionflag == 0)
 			{
 				if (hintV.Count > 0)
 				{
 					for (int j = 0; j < count; j++)
 					{
-						list[j].kuanforyd(1);
+						shown[j].kuanforyd(1);
 					}
 				}
 				fhactionflag = -1;
@@ -399,34 +398,34 @@ public class Mulhint : MonoBehaviour
 
 	protected void hintEndIsTrue()
 	{
-		int num = GameScene.single.LevelWord.Length;
-		int num2 = 0;
-		bool flag = false;
+		int wordCount = GameScene.single.LevelWord.Length;
+		int last = 0;
+		bool complete = false;
 		List<string> wordFinish = GameScene.single.WordFinish;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < wordCount; i++)
 		{
-			string text = GameScene.single.LevelWord[i];
-			if (wordFinish.Contains(text))
+			string word = GameScene.single.LevelWord[i];
+			if (wordFinish.Contains(word))
 			{
 				continue;
 			}
-			ValueParent[] array = GameScene.single.Wordv[i];
-			num2 = array.Length - 1;
-			flag = true;
-			for (int num3 = num2; num3 > -1; num3--)
+			ValueParent[] cells = GameScene.single.Wordv[i];
+			last = cells.Length - 1;
+			complete = true;
+			for (int j = last; j > -1; j--)
 			{
-				if (array[num3].Vtype == 0)
+				if (cells[j].Vtype == 0)
 				{
-					flag = false;
+					complete = false;
 					break;
 				}
 			}
-			if (flag)
+			if (complete)
 			{
-				wordFinish.Add(text);
+				wordFinish.Add(word);
 				GameScene.single.WordFinish = wordFinish;
 				StartCoroutine(GameScene.single.setValue(i, isHint: true));
-				if (wordFinish.Count == num)
+				if (wordFinish.Count == wordCount)
 				{
 					GameScene.single.sucflag = true;
 					ShareClass.zhepanlset(isopen: true);
@@ -447,13 +446,13 @@ public class Mulhint : MonoBehaviour
 
 	private void hintaction(point p, Transform tranP)
 	{
-		string text = GameScene.single.LevelWord[p.x][p.y].ToString();
-		themeHint.Value = text;
-		Transform transform = UnityEngine.Object.Instantiate(hintobj);
-		transform.SetParent(tranP);
-		transform.localScale = Vector3.one;
-		transform.localPosition = Vector2.zero;
-		transform.GetComponent<ArcMove>().end = GameScene.single.Wordv[p.x][p.y].transform.position;
+		string letter = GameScene.single.LevelWord[p.x][p.y].ToString();
+		themeHint.Value = letter;
+		Transform flyer = UnityEngine.Object.Instantiate(hintobj);
+		flyer.SetParent(tranP);
+		flyer.localScale = Vector3.one;
+		flyer.localPosition = Vector2.zero;
+		flyer.GetComponent<ArcMove>().end = GameScene.single.Wordv[p.x][p.y].transform.position;
 		StartCoroutine(hintEnd(p));
 	}
 
@@ -462,13 +461,13 @@ public class Mulhint : MonoBehaviour
 		ValueParent value = GameScene.single.Wordv[p.x][p.y];
 		value.Vtype = 3;
 		yield return new WaitForSeconds(0.5f);
-		string str = GameScene.single.LevelWord[p.x][p.y].ToString();
-		value.setValue(str, 1);
+		string letter = GameScene.single.LevelWord[p.x][p.y].ToString();
+		value.setValue(letter, 1);
 		if (hintpg != null)
 		{
-			Transform transform = UnityEngine.Object.Instantiate(hintpg);
-			transform.SetParent(value.transform);
-			transform.position = value.transform.position;
+			Transform effect = UnityEngine.Object.Instantiate(hintpg);
+			effect.SetParent(value.transform);
+			effect.position = value.transform.position;
 		}
 	}
 }
