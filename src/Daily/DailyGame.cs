@@ -20,7 +20,7 @@ public class DailyGame : GameScene
 
 
     int guan;
-    int num;
+    int solved;
     int dayLevel;
     Kthemes[] KthemesArray;
     protected override void wakeinit()
@@ -55,9 +55,9 @@ public class DailyGame : GameScene
         }
         dayLevel = PlayerPrefs.GetInt(ShareClass.DAILYLEVEL) % 100;
         DayBean day = DailySave.GetDayNow();
-        num = day.xing;
-        PlayerPrefs.SetInt(ShareClass.DAILYDATELEVEL, num);
-        testEvent.Gaevent(string.Format("daily num:{0}",num));
+        solved = day.xing;
+        PlayerPrefs.SetInt(ShareClass.DAILYDATELEVEL, solved);
+        testEvent.Gaevent(string.Format("daily num:{0}",solved));
         initGame();
         if (ShareClass.Theme != 0)
         {
@@ -99,12 +99,12 @@ public class DailyGame : GameScene
 
     protected void initguanword()
     {
-        guan = dayLevel + num * 100;
+        guan = dayLevel + solved * 100;
         string s;
         if (ShareClass.Theme == 0)
-            s = string.Format("Daily Challenge {0}/3", num + 1);
+            s = string.Format("Daily Challenge {0}/3", solved + 1);
         else
-            s = string.Format("Daily {0}/3", num + 1);
+            s = string.Format("Daily {0}/3", solved + 1);
         title.text = s;
         Vsize = Generalfunction.instance.CrossValue(out valuearr, out vstr, guan);
         wordLength.Clear();
@@ -117,21 +117,21 @@ public class DailyGame : GameScene
     protected override void valueArrf()
     {
         int n = vstr.Length;
-        bool flag = true;
+        bool complete = true;
         for (int i = 0; i < n; i++)
         {
             if (vstrF.Contains(vstr[i])) continue;
             int v = valuearr[i].Length;
-            flag = true;
+            complete = true;
             for (int j = 0; j < v; j++)
             {
                 if (valuearr[i][j].Vtype == 0)
                 {
-                    flag = false;
+                    complete = false;
                     break;
                 }
             }
-            if (flag)
+            if (complete)
             {
                 vstrF.Add(vstr[i]);
                 StartCoroutine(setValue(i, false));
@@ -187,8 +187,8 @@ public class DailyGame : GameScene
         }
         DailyControl.getxingnum++;
         PlayerPrefs.DeleteKey(ShareClass.EWKEY);
-        num++;
-        PlayerPrefs.SetInt(ShareClass.DAILYDATELEVEL, num);
+        solved++;
+        PlayerPrefs.SetInt(ShareClass.DAILYDATELEVEL, solved);
     }
 
     protected override void ADfinish()
@@ -273,8 +273,7 @@ public class DailyGame : GameScene
         KthemesArray = new Kthemes[keylist.Count];
         for (int i = 0; i < keylist.Count; i++)
         {
-            int a = i;
-            KthemesArray[a]=(Kthemes)keylist[a];
+            KthemesArray[i]=(Kthemes)keylist[i];
         }
         for (int i = 0; i < KthemesArray.Length; i++)
         {
@@ -283,14 +282,14 @@ public class DailyGame : GameScene
     }
     protected override void initkeySyNum()
     {
-        bool flag = true;
+        bool bought = true;
         if (!PlayerPrefs.HasKey("buykeynumdaily4_8") || PlayerPrefs.GetInt("buykeynumdaily4_8") != guan)
         { 
-            flag = false;
+            bought = false;
             PlayerPrefs.DeleteKey("buykeynumdaily4_8");
         }
         base.initkeySyNum();
-        keybuySet(flag);
+        keybuySet(bought);
     }
     public void keybuySet(bool flag, bool btnflag = false)
     {

@@ -132,9 +132,9 @@ public class gameCtroP : GameScene
     private IEnumerator weekCreat()
     {
         yield return null;
-        var q = GameObject.Find("Canvas").GetComponent<Transform>();
-        var trq = PreLoading.instance.gettranForname("weekGame");
-        var tr = Instantiate(trq, q);
+        var canvas = GameObject.Find("Canvas").GetComponent<Transform>();
+        var prefab = PreLoading.instance.gettranForname("weekGame");
+        var tr = Instantiate(prefab, canvas);
         tr.localScale = Vector2.one;
         var rect = (RectTransform)tr;
         rect.anchoredPosition = new Vector2(0f, 400f);
@@ -163,14 +163,14 @@ public class gameCtroP : GameScene
 
     protected override void initkeySyNum()
     {
-        var flag = true;
+        var bought = true;
         if (!PlayerPrefs.HasKey("buykeynumlevel4_6") || PlayerPrefs.GetInt("buykeynumlevel4_6") != ShareClass.guan)
         {
-            flag = false;
+            bought = false;
             PlayerPrefs.DeleteKey("buykeynumlevel4_6");
         }
         base.initkeySyNum();
-        keybuySet(flag);
+        keybuySet(bought);
     }
 
     public void keybuySet(bool flag, bool btnflag = false)
@@ -282,15 +282,15 @@ public class gameCtroP : GameScene
             return;
         }
         int num = valuearr[n].Length;
-        List<int> numlist = new List<int>();
+        List<int> hidden = new List<int>();
         for (int i = 0; i < num; i++)
         {
             if (valuearr[n][i].Vtype == 0)
             {
-                numlist.Add(i);
+                hidden.Add(i);
             }
         }
-        DictionaryBuy.Open(vstr[n], numlist);
+        DictionaryBuy.Open(vstr[n], hidden);
     }
 
     private void pandkey()
@@ -331,7 +331,7 @@ public class gameCtroP : GameScene
     private void initGtj()
     {
         AD.ad.cache();
-        bool f = false;
+        bool frogGuide = false;
         if (NewCelue.single.FrogActive())
         {
             Transform p = Instantiate(frogorUfo);
@@ -339,18 +339,18 @@ public class gameCtroP : GameScene
             FrogAndUFO FU = p.GetComponent<FrogAndUFO>();
             FU.game = this;
             FU.init(Vsize);
-            f = true;
+            frogGuide = true;
         }
-        if (!PlayerPrefs.HasKey("4_3frogyd") && f != false)
+        if (!PlayerPrefs.HasKey("4_3frogyd") && frogGuide != false)
         {
             Frogyd.Open();
         }
         else
         {
-            f = false;
+            frogGuide = false;
         }
-        Mulhint.single.init(f);
-        if (Mulhint.single.Isyd || f)
+        Mulhint.single.init(frogGuide);
+        if (Mulhint.single.Isyd || frogGuide)
         {
             return;
         }

@@ -82,8 +82,8 @@ public class GameScene : MonoBehaviour {
     void Awake()
     {
         
-        GameObject music = GameObject.Find("Canvas");
-        ShareClass.zhepanl = music.transform.Find("zhepanl").gameObject;
+        GameObject canvas = GameObject.Find("Canvas");
+        ShareClass.zhepanl = canvas.transform.Find("zhepanl").gameObject;
         zhepanl = ShareClass.zhepanl.GetComponent<Image>();
 
         vkarry = transform.GetComponent<valueKeyarry>();
@@ -227,7 +227,7 @@ public class GameScene : MonoBehaviour {
             isyd = true;
         }
 
-        bool flag = false;
+        bool handled = false;
         bool shakeflag = true;
 
         if (!wordLength.Contains(s.Length))
@@ -243,7 +243,7 @@ public class GameScene : MonoBehaviour {
             if (vstrF.Contains(s))
             {
                 havewords(s);
-                flag = true;
+                handled = true;
             }
             else
             {
@@ -266,25 +266,25 @@ public class GameScene : MonoBehaviour {
                         {
                             Dicyd.value = valuearr[i];
                         }
-                        flag = true;
+                        handled = true;
                         shakeflag = false;
                     }
                 }
             }
            
 
-            if (!flag)
+            if (!handled)
             {
-                int t = ep.containtype(s);//判断用户输入单词是否是包含的
-                if (t==2)
+                int bonusType = ep.containtype(s);//判断用户输入单词是否是包含的
+                if (bonusType==2)
                 {
                     tishi.single.setText(2);
-                    flag = true;
+                    handled = true;
                 }
-                else if (t==1)
+                else if (bonusType==1)
                 {
                     xText.Eword();
-                    flag = true;
+                    handled = true;
                     shakeflag = false;
                     StasticsReporter.reportLevelBonus(s);
                     Invoke("bonguli", 0.3f + s.Length * 0.1f);
@@ -304,19 +304,19 @@ public class GameScene : MonoBehaviour {
 
 
 
-        if (!flag)
+        if (!handled)
         {
             if (isyd)
             {
                
-                flag = true;
+                handled = true;
                 hintyd.yd(0);
                
             }
                
         }
    
-        if (flag)
+        if (handled)
         {
             xText.rect.gameObject.SetActive(false);
             xText.str = null;
@@ -413,18 +413,18 @@ public class GameScene : MonoBehaviour {
         if (n == spWnum)
         {
             float t = 0;
-           int num = speNum(ReadPuzzle.sW);
+           int coins = speNum(ReadPuzzle.sW);
                 
-            num *= NewCelue.single.getSpewCoin();
-            if (num < 10)
+            coins *= NewCelue.single.getSpewCoin();
+            if (coins < 10)
             {
-                t = 0.5f + num * 0.1f;
+                t = 0.5f + coins * 0.1f;
             }
             else
             {
                 t = 1.5f;
             }
-            scjinbi.single.addcoin(num, valuearr[n][0].transform);
+            scjinbi.single.addcoin(coins, valuearr[n][0].transform);
             PlayerPrefs.SetInt(ShareClass.SPELEVEL, ShareClass.guan);
             yield return new WaitForSeconds(t);
         }
@@ -700,19 +700,19 @@ public class GameScene : MonoBehaviour {
 
     protected virtual void initkeySyNum()
     {
-        string count = string.Empty;
+        string word = string.Empty;
         string key = string.Empty;
 
         for (int i = 0; i < vstr.Length; i++)
         {
-            count = vstr[i];
-            if (vstrF.Contains(count))
+            word = vstr[i];
+            if (vstrF.Contains(word))
             {
                 continue;
             }
-            for (int j = 0; j < count.Length; j++)
+            for (int j = 0; j < word.Length; j++)
             {
-                key = count[j].ToString();
+                key = word[j].ToString();
                 if (keysynum.ContainsKey(key))
                 {
                     keysynum[key]++;
@@ -737,19 +737,19 @@ public class GameScene : MonoBehaviour {
 
     public virtual void buykeybtn()
     {
-        int num = 250;
+        int price = 250;
         if (PlayerPrefs.HasKey("letterfrequency5_2")&& PlayerPrefs.GetInt("letterfrequency5_2") > 0)
         {
-            num = PlayerPrefs.GetInt("letterfrequency5_2");
+            price = PlayerPrefs.GetInt("letterfrequency5_2");
         }
-        if (scjinbi.single.coin<num)
+        if (scjinbi.single.coin<price)
         {
             shangcParent.shangcbtn(false);
             buykeyobj.interactable = true;
             return;
         }
         StasticsReporter.ReportItemPriceUserTimes("LF");
-        scjinbi.single.addcoin(-num);
+        scjinbi.single.addcoin(-price);
         taskInformation.instance.TotalLetter += 1;
         buykeyAction();
         buykeySuccess();
@@ -762,13 +762,12 @@ public class GameScene : MonoBehaviour {
 
     public void buykeyAction()
     {
-        List<KeyParent> l = keylist;
-        for (int i = 0; i < l.Count; i++)
+        for (int i = 0; i < keylist.Count; i++)
         {
             Transform tran = Instantiate<Transform>(buykprb, buykeyobj.transform);
             tran.localPosition = Vector2.zero;
             tran.localScale = Vector2.one;
-            tran.GetComponent<ArcMove>().end = l[i].NumInGameT.transform.position;
+            tran.GetComponent<ArcMove>().end = keylist[i].NumInGameT.transform.position;
         }
         Invoke("afterbuyKey", 0.5f);
     }
