@@ -17,8 +17,7 @@ public class DictionaryBuy : tanchuang
 			buystr = PlayerPrefs.GetString("en_wordbuy");
 			if (buystr != null && buystr != string.Empty)
 			{
-				string[] tmpArr = buystr.Split(',');
-				hasbuy = new List<string>(tmpArr);
+				hasbuy = new List<string>(buystr.Split(','));
 			}
 			else
 			{
@@ -64,10 +63,10 @@ public class DictionaryBuy : tanchuang
 		PlayerPrefs.SetInt("havedicyd", 1);
 		int keysi = PlayerPrefs.GetInt("huacipand4_3");
 		PlayerPrefs.SetInt("huacipand4_3", keysi+1);
-		int num = finishnum.Count;
-		cost = NewCelue.single.GetDefinition(num);
+		int hidden = finishnum.Count;
+		cost = NewCelue.single.GetDefinition(hidden);
 		int sluck = PlayerPrefs.GetInt("luckdefine4_4");
-		if(num == 0 && sluck>0)
+		if(hidden == 0 && sluck>0)
         {
 			coin.gameObject.SetActive(false);
 			luck.gameObject.SetActive(true);
@@ -79,7 +78,7 @@ public class DictionaryBuy : tanchuang
 			luck.gameObject.SetActive(false);
 			coin.text = cost.ToString();
 		}
-		type = num == 0 ? 0 : 1;
+		type = hidden == 0 ? 0 : 1;
 		StasticsReporter.reportDic(type);
 	}
 

@@ -45,19 +45,19 @@ public class DictionaryPanl : tanchuang
 	}
 	private void ReadText(string s)
 	{
-		meanP[] _markClip = DictionaryValue.getV(s);
-		int leng = _markClip.Length;
+		meanP[] parts = DictionaryValue.getV(s);
+		int leng = parts.Length;
 		if (leng > 1)
 		{
 			for (int i = 0; i < leng - 1; i++)
 			{
 				for (int j = i + 1; j < leng; j++)
 				{
-					if (_markClip[i].mean.Length < _markClip[j].mean.Length)
+					if (parts[i].mean.Length < parts[j].mean.Length)
 					{
-						meanP temp = _markClip[i];
-						_markClip[i] = _markClip[j];
-						_markClip[j] = temp;
+						meanP temp = parts[i];
+						parts[i] = parts[j];
+						parts[j] = temp;
 					}
 				}
 			}
@@ -69,7 +69,7 @@ public class DictionaryPanl : tanchuang
 			Tob.localScale = Vector3.one;
 			Tob.localPosition = Vector3.zero;
 			wordtype wordT = Tob.GetComponent<wordtype>();
-			wordT.set(_markClip[i]);
+			wordT.set(parts[i]);
 		}
 	}
 

@@ -62,10 +62,10 @@ public class wordtype : MonoBehaviour
     {
         type.text = p.type;
         int leng = p.mean.Length;
-        var v22 = Meaning.GetComponent<VerticalLayoutGroup>();
+        var layout = Meaning.GetComponent<VerticalLayoutGroup>();
         if (leng > 1)
         {
-            v22.padding.left = leftnum;
+            layout.padding.left = leftnum;
             for (int i = 0; i < leng; i++)
             {
                 Create(p.mean[i], i + 1);
@@ -74,25 +74,25 @@ public class wordtype : MonoBehaviour
         else
         {
             Create(p.mean[0]);
-            v22.padding.left = 70;
+            layout.padding.left = 70;
         }
     }
     private void Create(meanA s, int n = 0)
     {
-        Wtext w33 = tcreat();
+        Wtext entry = tcreat();
         if (n > 0)
         {
-            w33.num.text =string.Format("{0}. ", n);
-            w33.num.gameObject.SetActive(true);
+            entry.num.text =string.Format("{0}. ", n);
+            entry.num.gameObject.SetActive(true);
         }
-        w33.selftext.text = Textchuli(s.meanAndex[0]);
+        entry.selftext.text = Textchuli(s.meanAndex[0]);
         if (DictionaryPanl.finish)
         {
             for (int i = 1, j = s.meanAndex.Length; i < j; i++)
             {
-                w33 = tcreat();
-                w33.selftext.text = Textchuli(s.meanAndex[i]);
-                w33.selftext.color = c;
+                entry = tcreat();
+                entry.selftext.text = Textchuli(s.meanAndex[i]);
+                entry.selftext.color = c;
             }
         }
     }
@@ -109,11 +109,11 @@ public class wordtype : MonoBehaviour
     }
     Wtext tcreat()
     {
-        Transform t2 = (Transform)Instantiate(Wttran);
-        Wtext w = t2.GetComponent<Wtext>();
-        t2.SetParent((Transform)Meaning);
-        t2.localScale = Vector3.one;
-        t2.localPosition = Vector3.zero;
+        Transform t = Instantiate(Wttran);
+        Wtext w = t.GetComponent<Wtext>();
+        t.SetParent(Meaning);
+        t.localScale = Vector3.one;
+        t.localPosition = Vector3.zero;
         return w;
     }
     // Start is called before the first frame update
