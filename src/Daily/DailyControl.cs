@@ -93,7 +93,7 @@ public class DailyControl : MonoBehaviour
     //移动
     public void monthbtn(int n)
     {
-        bool flag = DailySave.MoveMonth(n);
+        bool canMoveOn = DailySave.MoveMonth(n);
         if (DailySave.GetCurrent.x != year)
         {
             year = DailySave.GetCurrent.x;
@@ -122,9 +122,9 @@ public class DailyControl : MonoBehaviour
         {
             PlaySound.Psound.playsound(0);
             moveAction(-n, str);
-            int num = n == -1 ? 1 : 0;
-            lastAndnextbtn[num].interactable = true;
-            if (!flag)
+            int other = n == -1 ? 1 : 0;
+            lastAndnextbtn[other].interactable = true;
+            if (!canMoveOn)
             {
                 n = n == -1 ? 0 : n;
                 lastAndnextbtn[n].interactable = false;
@@ -247,28 +247,28 @@ public class DailyControl : MonoBehaviour
     //玩
     public void play()
     {
-        string Scriptname;
+        string sceneName;
         PlaySound.Psound.playsound(0);
         DayBean d = DailySave.GetDayNow();
         if (d.xing != 3)
         {
             ShareClass.isDayGame = true;
-            Scriptname = ShareClass.Theme == 0 ? "Game" : "Game2";
+            sceneName = ShareClass.Theme == 0 ? "Game" : "Game2";
         }
         else
-            Scriptname = ShareClass.Theme == 0 ? "Start" : "Start2";
+            sceneName = ShareClass.Theme == 0 ? "Start" : "Start2";
 
         if (ShareClass.Theme != 0)
         {
             SceneFadeInOut x = Camera.main.GetComponent<SceneFadeInOut>();
             x.startFade(() =>
             {
-                PreLoading.instance.loadScene(Scriptname);
+                PreLoading.instance.loadScene(sceneName);
             });
         }
         else
         {
-            PreLoading.instance.loadScene(Scriptname);
+            PreLoading.instance.loadScene(sceneName);
 
         }
 
@@ -276,21 +276,21 @@ public class DailyControl : MonoBehaviour
     //后退
     public void backbtn()
     {
-        string Scriptname;
+        string sceneName;
         PlaySound.Psound.playsound(0);
-        Scriptname = ShareClass.Theme == 0 ? "Start" : "Start2";
+        sceneName = ShareClass.Theme == 0 ? "Start" : "Start2";
         PreLoading.instance.GlobalandTimeRemove("DailyHp");
         if (ShareClass.Theme != 0)
         {
             SceneFadeInOut x = Camera.main.GetComponent<SceneFadeInOut>();
             x.startFade(() =>
             {
-                PreLoading.instance.loadScene(Scriptname);
+                PreLoading.instance.loadScene(sceneName);
             });
         }
         else
         {
-            PreLoading.instance.loadScene(Scriptname);
+            PreLoading.instance.loadScene(sceneName);
 
         }
 

@@ -5,17 +5,17 @@ using UnityEngine.UI;
 public class dailyfinish : tanchuang
 {
     public Text title;
-    static int num;
+    static int solved;
 
     void Start()
     {
-        title.text = string.Format("DAILY CHALLENGE - {0}/3", num);
+        title.text = string.Format("DAILY CHALLENGE - {0}/3", solved);
     }
 
     public static void Open()
     {
-        num = PlayerPrefs.GetInt(ShareClass.DAILYDATELEVEL);
-        if (num == 3)
+        solved = PlayerPrefs.GetInt(ShareClass.DAILYDATELEVEL);
+        if (solved == 3)
         {//当天挑战完成：任务计数
             taskInformation.instance.TotalDaily += 1;
         }
@@ -27,8 +27,8 @@ public class dailyfinish : tanchuang
             before += d.xing;
         }
         DayBean day = DailySave.GetDayNow();
-        int after = before - day.xing + num;
-        day.xing = num;
+        int after = before - day.xing + solved;
+        day.xing = solved;
         for (int i = 0; i < DailyReward.c.Length; i++)
         {
             if (before < DailyReward.c[i] && after >= DailyReward.c[i])
@@ -44,7 +44,7 @@ public class dailyfinish : tanchuang
     public void next()
     {
         PlaySound.Psound.playsound(0);
-        if (num < 3)
+        if (solved < 3)
         {
             backAction(transform);
             return;

@@ -160,8 +160,8 @@ public class DailySave
     }
     public static bool MoveMonth(int n,bool btn = true)
     {
-        int flag = getCoinmonth();
-        if (flag == n && flag != 0&&btn!=false)
+        int coinDirection = getCoinmonth();
+        if (coinDirection == n && coinDirection != 0&&btn!=false)
         {
             Current = CoinMonth[0];
         }
