@@ -28,19 +28,19 @@ public class GHelp : helpParent
     IEnumerator Actor()
     {
         yield return new WaitForSeconds(0.3f);
-        int num;
+        int pos;
         while (true)
         {
             shou.gameObject.SetActive(true);
-            bool flag = true;
+            bool pending = true;
             shou.DOLocalMoveX(-150, 1f).OnUpdate(() =>
             {
-                num = (int)shou.anchoredPosition.x;
-                if (num > -190)
+                pos = (int)shou.anchoredPosition.x;
+                if (pos > -190)
                 {
-                    if (flag)
+                    if (pending)
                     {
-                        flag = false;
+                        pending = false;
                         Hbtn[0].set();
                         hx.setPoint(new Vector2(-150, 0));
                         hx.xiuzhen();
@@ -49,15 +49,15 @@ public class GHelp : helpParent
                 }
             });
             yield return new WaitForSeconds(1);
-            flag = true;
+            pending = true;
             shou.DOLocalMoveX(150, 1f).OnUpdate(() =>
             {
-                num = (int)shou.anchoredPosition.x;
-                if (num > 110)
+                pos = (int)shou.anchoredPosition.x;
+                if (pos > 110)
                 {
-                    if (flag)
+                    if (pending)
                     {
-                        flag = false;
+                        pending = false;
                         Hbtn[1].set();
                         Hsx[0].set();
                         hx.setPoint(new Vector2(150, 0));
@@ -67,15 +67,15 @@ public class GHelp : helpParent
                 hx.xiuzhen();
             });
             yield return new WaitForSeconds(1);
-            flag = true;
+            pending = true;
             shou.DOLocalMove(new Vector3(0, 150), 1f).OnUpdate(() =>
             {
-                num = (int)shou.anchoredPosition.y;
-                if (num > 112)
+                pos = (int)shou.anchoredPosition.y;
+                if (pos > 112)
                 {
-                    if (flag)
+                    if (pending)
                     {
-                        flag = false;
+                        pending = false;
                         Hbtn[2].set();
                         Hsx[1].set();
                         hx.setPoint(new Vector2(0, 150));
@@ -85,15 +85,15 @@ public class GHelp : helpParent
                 hx.xiuzhen();
             });
             yield return new WaitForSeconds(1);
-            flag = true;
+            pending = true;
             shou.DOLocalMoveY(-150, 0.5f).OnUpdate(() =>
             {
-                num = (int)shou.anchoredPosition.y;
-                if (num < -110)
+                pos = (int)shou.anchoredPosition.y;
+                if (pos < -110)
                 {
-                    if (flag)
+                    if (pending)
                     {
-                        flag = false;
+                        pending = false;
                         Hbtn[3].set();
                         Hsx[2].set();
                         hx.gameObject.SetActive(false);

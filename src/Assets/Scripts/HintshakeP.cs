@@ -33,11 +33,11 @@ public class HintshakeP : MonoBehaviour {
         ShareClass.zhepanlEvent += zhenpset;
     }
 
-    void zhenpset(bool flag)
+    void zhenpset(bool isopen)
     {
         if (ying != null)
         {
-            if (flag)
+            if (isopen)
             {
                 ying.Pause();
             }

@@ -3,19 +3,19 @@ using UnityEngine;
 using UnityEngine.UI;
 public class Skiplevel : tanchuang
 {
-    static int num = 0;
-    static List<int> arr = new List<int>();
+    static int misses = 0;
+    static List<int> opensAt = new List<int>();
     static bool active = false;
     public Text textCoin;
     void Start() {
         textCoin.text = NewCelue.single.skipCoin().ToString();
     }
     public static void init(int L,int w) {
-        num = PlayerPrefs.GetInt("skiplevelnum4_4");
+        misses = PlayerPrefs.GetInt("skiplevelnum4_4");
         active = NewCelue.single.SkipLevelActive(L);
         if(active) {
-            arr = NewCelue.single.skipnum(L, w);
-            testEvent.Gaevent(string.Format("arr:{0},{1},{2}", arr[0], arr[1], arr[2]));
+            opensAt = NewCelue.single.skipnum(L, w);
+            testEvent.Gaevent(string.Format("arr:{0},{1},{2}", opensAt[0], opensAt[1], opensAt[2]));
         }
        
     }
@@ -24,15 +24,15 @@ public class Skiplevel : tanchuang
         {
             return;
         }
-        num++;
-        PlayerPrefs.SetInt("skiplevelnum4_4", num);
-        if(arr[arr.Count-1]==num || (GameScene.single.NotFinish<4 && arr.Contains(num)))
+        misses++;
+        PlayerPrefs.SetInt("skiplevelnum4_4", misses);
+        if(opensAt[opensAt.Count-1]==misses || (GameScene.single.NotFinish<4 && opensAt.Contains(misses)))
         {
  
             tanchuang.CreatPrefabsForName("Skiplevel", 0, true);
-            for (int i = 0; i < arr.Count; i++)
+            for (int i = 0; i < opensAt.Count; i++)
             {
-                if(arr[i]==num)
+                if(opensAt[i]==misses)
                 {
                     StasticsReporter.reportSkiplevel(string.Format("Popup{0}", i + 1));
                     break;

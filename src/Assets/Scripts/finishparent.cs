@@ -223,11 +223,11 @@ public class finishparent : tanchuang
 	float Pagegift()
 	{
 		float time = 0f;
-		int[] arr = (int[])ReadChapter.packProgress(pageFflag?ShareClass.Pack-1:ShareClass.Pack);
+		int[] progress = (int[])ReadChapter.packProgress(pageFflag?ShareClass.Pack-1:ShareClass.Pack);
 		string str = Language.LanguageService.Instance.GetStringByKey ("Chapter", "");
-		chapterText.text = string.Format ("{0} {1}/{2}",str,arr[0]-1,arr[1]);
-		float num = 1f / arr [1];
-		jinduim.fillAmount = num * (arr [0]-1);
+		chapterText.text = string.Format ("{0} {1}/{2}",str,progress[0]-1,progress[1]);
+		float step = 1f / progress [1];
+		jinduim.fillAmount = step * (progress [0]-1);
 		chapterPanl.DOScale (1, 0.3f);
 		time = 0.5f;
 
@@ -241,15 +241,15 @@ public class finishparent : tanchuang
 		addBonuscoin (ref time);
 		time +=0.5f;
 
-		DOTween.To (() => jinduim.fillAmount, x => jinduim.fillAmount = x, arr [0] * num, 0.8f).SetDelay(time).OnStart(()=>{
+		DOTween.To (() => jinduim.fillAmount, x => jinduim.fillAmount = x, progress [0] * step, 0.8f).SetDelay(time).OnStart(()=>{
 			jinduim.sprite=jinduspr[0];
-			chapterText.text = string.Format ("{0} {1}/{2}",str,arr[0],arr[1]);
+			chapterText.text = string.Format ("{0} {1}/{2}",str,progress[0],progress[1]);
 		}).OnComplete(()=>{
 			jinduim.sprite=jinduspr[1];
 		});
 		time = time + 0.8f;
 		//gift
-		bool packageflag = arr [0] == arr [1];
+		bool packageflag = progress [0] == progress [1];
 
 		lastPageGetcoins = NewCelue.single.GetPackageReward ();
 		giftbox (packageflag, ref time);
@@ -265,14 +265,14 @@ public class finishparent : tanchuang
 		return time;
 	}
 	//礼盒
-	void giftbox(bool flag, ref float time)
+	void giftbox(bool packDone, ref float time)
 	{
 		Transform box = chapterPanl.transform.Find ("box");
 		Sequence mySequence = DOTween.Sequence ();
 		mySequence.Append (box.DOScaleY (0.5f, 0.2f));
 		mySequence.Append (box.DOScaleY (0.43f, 0.2f));
 		mySequence.Append (box.DOScaleY (0.47f, 0.2f));
-		if (flag) {
+		if (packDone) {
 			if (ShareClass.Theme != 0) {
 				CanvasGroup jbimg= jinduBar.GetComponent<CanvasGroup> ();
 				CanvasGroup Gimg= GropuAdd.GetComponent<CanvasGroup> ();
@@ -348,7 +348,7 @@ public class finishparent : tanchuang
 		mySequence.SetDelay (time-0.2f);
     
 
-		if (flag) {
+		if (packDone) {
 			time += 2.1f;
 		} else {
 			time += 0.6f;

@@ -6,17 +6,17 @@ using UnityEngine.UI;
 public class Evaluepanl : MonoBehaviour
 {
     public Epanl e;
-    private bool flag = false;
+    private bool pressedOnPanel = false;
 
     private void Update()
     {
         if (Input.GetMouseButtonDown(0))
         {
-            flag = IsPointerOverGameObject(Input.mousePosition);
+            pressedOnPanel = IsPointerOverGameObject(Input.mousePosition);
         }
         if (Input.GetMouseButtonUp(0))
         {
-            if (!IsPointerOverGameObject(Input.mousePosition) && !flag)
+            if (!IsPointerOverGameObject(Input.mousePosition) && !pressedOnPanel)
             {
                 e.dianji(false);
             }             
