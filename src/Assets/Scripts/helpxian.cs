@@ -3,25 +3,23 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-public class helpbtn : MonoBehaviour {
-    public Sprite[] im;
+public class helpxian : MonoBehaviour
+{
     public Image yin;
-    public Image btn;
-
     public void set()
     {
-        btn.sprite = im[1];
+        gameObject.SetActive(true);
         StartCoroutine(yinactor());
     }
-    public void clear() {
-        btn.sprite = im[0];
+    public void clear()
+    {
+        gameObject.SetActive(false);
     }
 
     IEnumerator yinactor()
     {
-        ShortcutExtensions46.DOFade(yin,1,0.4f);
+        yin.DOFade(1, 0.4f);
         yield return new WaitForSeconds(0.4f);
-        ShortcutExtensions46.DOFade(yin, 0, 0.4f);
+        yin.DOFade(0, 0.4f);
     }
-
 }

@@ -3,23 +3,25 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-public class helpxian : MonoBehaviour
-{
+public class helpbtn : MonoBehaviour {
+    public Sprite[] im;
     public Image yin;
+    public Image btn;
+
     public void set()
     {
-        gameObject.SetActive(true);
+        btn.sprite = im[1];
         StartCoroutine(yinactor());
     }
-    public void clear()
-    {
-        gameObject.SetActive(false);
+    public void clear() {
+        btn.sprite = im[0];
     }
 
     IEnumerator yinactor()
     {
-        ShortcutExtensions46.DOFade(yin, 1, 0.4f);
+        yin.DOFade(1,0.4f);
         yield return new WaitForSeconds(0.4f);
-        ShortcutExtensions46.DOFade(yin, 0, 0.4f);
+        yin.DOFade(0, 0.4f);
     }
+
 }
