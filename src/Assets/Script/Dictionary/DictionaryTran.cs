@@ -109,11 +109,11 @@ public class wordtype : MonoBehaviour
     }
     Wtext tcreat()
     {
-        Transform t = Instantiate(Wttran);
-        Wtext w = t.GetComponent<Wtext>();
-        t.SetParent(Meaning);
-        t.localScale = Vector3.one;
-        t.localPosition = Vector3.zero;
+        Transform tran = Instantiate(Wttran);
+        Wtext w = tran.GetComponent<Wtext>();
+        tran.SetParent(Meaning);
+        tran.localScale = Vector3.one;
+        tran.localPosition = Vector3.zero;
         return w;
     }
     // Start is called before the first frame update
